@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class CoinEffects : MonoBehaviour
+{
+    /// <summary>
+    /// Both moves run together. The path takes 1 s, and the local x move starts at 0.25 s and runs
+    /// 0.75 s, so both end at 1 s.
+    /// </summary>
+    public void DestroyConis()
+    {
+        iTween.MoveTo(gameObject, iTween.Hash("path", iTweenPath.GetPath("movecoins"), "time", 1, "easetype", iTween.EaseType.easeOutQuad));
+        iTween.MoveTo(gameObject, iTween.Hash("x", 0, "islocal", true, "delay", 0.25f, "time", 0.75f, "easetype", iTween.EaseType.easeInCubic));
+
+    }
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class DishesEffect : MonoBehaviour
+{
+    void OnEnable()
+    {
+        // Flies to the coin icon in 0.5s, then destroys itself. The icon pulses to 1.5 and returns
+        // after 0.5s.
+        LeanTween.move(gameObject, TopBar.instance.iconCoins.transform.position, 0.5f).setOnComplete(OnComplete);
+    }
+
+    void OnComplete()
+    {
+        iTween.ScaleTo(TopBar.instance.iconCoins.gameObject, iTween.Hash("scale", Vector3.one * 1.5f, "time", 0.3f));
+        iTween.ScaleTo(TopBar.instance.iconCoins.gameObject, iTween.Hash("scale", Vector3.one, "time", 0.3f, "delay", 0.5f));
+        Destroy(gameObject);
+    }
+}
