@@ -1,0 +1,127 @@
+// Stands in for Unity's UnityEngine.GameObject: components, activation (activeSelf / activeInHierarchy with
+// Awake, OnEnable and OnDisable in Unity's order), tags and GameObject.Find over live objects.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public sealed class GameObject : Object
+    {
+        internal readonly List<Component> components = new List<Component>();
+        internal bool activeSelfValue = true;
+        internal bool keptOnLoad;
+        /// <summary>A prefab or other asset: it is not in the scene, gets no Awake, Update or Find.</summary>
+        internal bool isAsset;
+        public string tag = "Untagged";
+        public int layer;
+
+        public GameObject() : this("New Game Object") { }
+        public GameObject(string name) : this(name, true) { }
+        public GameObject(string name, params Type[] components) : this(name, true)
+        {
+            foreach (var t in components) AddComponent(t);
+        }
+        internal GameObject(string name, bool register)
+        {
+            this.name = name;
+            Attach(new RectTransform());
+            if (register) EngineHost.Register(this);
+            else isAsset = true;
+        }
+
+        public GameObject gameObject => this;
+        public Transform transform => (Transform)components[0];
+        public bool activeSelf => activeSelfValue;
+        public bool activeInHierarchy => !destroyed && !isAsset && activeSelfValue && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        public bool CompareTag(string t) => tag == t;
+
+        internal void Attach(Component c)
+        {
+            c.gameObjectRef = this;
+            components.Add(c);
+        }
+
+        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+        public Component AddComponent(Type type)
+        {
+            var c = (Component)Activator.CreateInstance(type, true);
+            Attach(c);
+            if (activeInHierarchy) EngineHost.Activate(c);
+            return c;
+        }
+
+        public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
+        public Component GetComponent(Type type) => components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c));
+        public Component GetComponent(string type) => components.FirstOrDefault(c => !c.destroyed && c.GetType().Name == type);
+        public bool TryGetComponent<T>(out T component) { component = GetComponent<T>(); return component != null; }
+        public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
+        public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
+        public T GetComponentInChildren<T>(bool includeInactive) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
+        public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        {
+            var found = new List<T>();
+            Collect(this, includeInactive, found);
+            return found.ToArray();
+        }
+        static void Collect<T>(GameObject go, bool includeInactive, List<T> found)
+        {
+            if (!includeInactive && !go.activeInHierarchy && !go.isAsset) return;
+            found.AddRange(go.components.Where(c => !c.destroyed).OfType<T>());
+            foreach (Transform child in go.transform.Children) Collect(child.gameObject, includeInactive, found);
+        }
+        public T GetComponentInParent<T>()
+        {
+            for (Transform t = transform; t != null; t = t.parent)
+            {
+                T c = t.gameObject.GetComponent<T>();
+                if (c != null) return c;
+            }
+            return default;
+        }
+
+        public void SetActive(bool value)
+        {
+            if (destroyed || activeSelfValue == value) return;
+            bool wasActive = activeInHierarchy;
+            if (!value && wasActive) EngineHost.Deactivate(this);
+            activeSelfValue = value;
+            if (value && activeInHierarchy) RunActivation();
+        }
+
+        /// <summary>Awake and OnEnable for this object and its active children, as Unity does when they become active.</summary>
+        internal void RunActivation()
+        {
+            if (!activeInHierarchy) return;
+            foreach (var c in components.ToList()) if (!c.destroyed && c.gameObject == this) EngineHost.Activate(c);
+            foreach (Transform child in transform.Children.ToList())
+                if (child.gameObject.activeSelf) child.gameObject.RunActivation();
+        }
+
+        public void SendMessage(string methodName) => SendMessage(methodName, null);
+        public void SendMessage(string methodName, object value)
+        {
+            foreach (var c in components.OfType<MonoBehaviour>().ToList()) c.CallByName(methodName, value);
+        }
+
+        public static GameObject Find(string name)
+        {
+            if (name.Contains("/"))
+            {
+                string[] parts = name.Trim('/').Split('/');
+                foreach (var root in EngineHost.SceneObjects().Where(g => g.transform.parent == null && g.name == parts[0] && g.activeInHierarchy))
+                {
+                    Transform t = root.transform.Find(string.Join("/", parts.Skip(1)));
+                    if (parts.Length == 1) return root;
+                    if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+                }
+                return null;
+            }
+            return EngineHost.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+        }
+        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
+        public static GameObject FindGameObjectWithTag(string tag) => EngineHost.SceneObjects().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
+        public static GameObject[] FindGameObjectsWithTag(string tag) => EngineHost.SceneObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
+    }
+}

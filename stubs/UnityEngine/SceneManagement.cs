@@ -1,0 +1,48 @@
+// Stands in for Unity's UnityEngine.SceneManagement and AsyncOperation: a load records the scene asked
+// for and, at the end of the frame, destroys the old scene's objects (except those kept with
+// DontDestroyOnLoad) and tells the host through EngineHost.SceneLoaded. Scenes themselves are not written.
+using System;
+
+namespace UnityEngine
+{
+    public class AsyncOperation : YieldInstruction
+    {
+        public bool allowSceneActivation = true;
+        public bool isDone { get; private set; }
+        public float progress => isDone ? 1f : 0.9f;
+        public event Action<AsyncOperation> completed;
+        internal void Complete() { isDone = true; completed?.Invoke(this); }
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public enum LoadSceneMode { Single, Additive }
+
+    public struct Scene
+    {
+        public int buildIndex { get; internal set; }
+        public string name { get; internal set; }
+    }
+
+    public static class SceneManager
+    {
+        public static void LoadScene(int sceneBuildIndex) => EngineHost.RequestScene(sceneBuildIndex, null, null);
+        public static void LoadScene(string sceneName) => EngineHost.RequestScene(-1, sceneName, null);
+        public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) => LoadScene(sceneBuildIndex);
+        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => LoadSceneAsync(sceneBuildIndex, LoadSceneMode.Single);
+        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode)
+        {
+            var op = new AsyncOperation();
+            EngineHost.RequestScene(sceneBuildIndex, null, op);
+            return op;
+        }
+        public static AsyncOperation LoadSceneAsync(string sceneName)
+        {
+            var op = new AsyncOperation();
+            EngineHost.RequestScene(-1, sceneName, op);
+            return op;
+        }
+        public static Scene GetActiveScene() => new Scene { buildIndex = EngineHost.activeSceneIndex, name = EngineHost.activeSceneName };
+    }
+}

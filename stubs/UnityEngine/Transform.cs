@@ -1,0 +1,106 @@
+// Stands in for Unity's Transform and RectTransform: the parent/child hierarchy, local and world position
+// (world = parent's world position + local position; the stand-in does no rotation or scale math),
+// scale, Euler rotation, sibling order, Find by name or path, and a RectTransform's anchored position and size.
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public class Transform : Component, IEnumerable
+    {
+        Transform parentRef;
+        internal readonly List<Transform> children = new List<Transform>();
+        Vector3 local;
+        Vector3 scale = Vector3.one;
+        Vector3 euler;
+
+        internal IEnumerable<Transform> Children => children.Where(c => !c.destroyed);
+        public Transform parent { get => parentRef; set => SetParent(value, true); }
+        public Transform root => parentRef == null ? this : parentRef.root;
+        public int childCount => Children.Count();
+        public Transform GetChild(int index) => Children.ElementAt(index);
+        public IEnumerator GetEnumerator() => Children.ToList().GetEnumerator();
+
+        public void SetParent(Transform p) => SetParent(p, true);
+        public void SetParent(Transform p, bool worldPositionStays)
+        {
+            if (p == parentRef) return;
+            bool wasActive = gameObject.activeInHierarchy;
+            Vector3 world = position;
+            if (wasActive && p != null && !p.gameObject.activeInHierarchy) EngineHost.Deactivate(gameObject);
+            parentRef?.children.Remove(this);
+            parentRef = p;
+            p?.children.Add(this);
+            if (worldPositionStays) position = world;
+            if (!wasActive && gameObject.activeInHierarchy) gameObject.RunActivation();
+        }
+
+        public Vector3 localPosition { get => local; set => local = value; }
+        public Vector3 position
+        {
+            get => parentRef == null ? local : parentRef.position + local;
+            set => local = parentRef == null ? value : value - parentRef.position;
+        }
+        public Vector3 localScale { get => scale; set => scale = value; }
+        public Vector3 lossyScale => parentRef == null ? scale : Vector3.Scale(parentRef.lossyScale, scale);
+        public Vector3 localEulerAngles { get => euler; set => euler = value; }
+        public Vector3 eulerAngles { get => parentRef == null ? euler : parentRef.eulerAngles + euler; set => euler = parentRef == null ? value : value - parentRef.eulerAngles; }
+        public Quaternion localRotation { get => Quaternion.Euler(euler); set => euler = value.eulerAngles; }
+        public Quaternion rotation { get => Quaternion.Euler(eulerAngles); set => eulerAngles = value.eulerAngles; }
+        public void Translate(Vector3 delta) => local += delta;
+        public void Rotate(Vector3 e) => euler += e;
+        public void Rotate(float x, float y, float z) => euler += new Vector3(x, y, z);
+
+        public int GetSiblingIndex() => parentRef == null ? 0 : parentRef.children.IndexOf(this);
+        public void SetSiblingIndex(int index)
+        {
+            if (parentRef == null) return;
+            parentRef.children.Remove(this);
+            parentRef.children.Insert(Mathf.Clamp(index, 0, parentRef.children.Count), this);
+        }
+        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
+        public void SetAsFirstSibling() => SetSiblingIndex(0);
+
+        public Transform Find(string n)
+        {
+            Transform t = this;
+            foreach (var part in n.Split('/'))
+            {
+                t = t.Children.FirstOrDefault(c => c.name == part);
+                if (t == null) return null;
+            }
+            return t;
+        }
+        public Transform FindChild(string n) => Find(n);
+        public bool IsChildOf(Transform p) => this == p || (parentRef != null && parentRef.IsChildOf(p));
+
+        internal virtual void CopyLocalTo(Transform to)
+        {
+            to.local = local; to.scale = scale; to.euler = euler;
+        }
+    }
+
+    public class RectTransform : Transform
+    {
+        public Vector2 sizeDelta = new Vector2(100, 100);
+        public Vector2 anchorMin = new Vector2(0.5f, 0.5f);
+        public Vector2 anchorMax = new Vector2(0.5f, 0.5f);
+        public Vector2 pivot = new Vector2(0.5f, 0.5f);
+        public Vector2 anchoredPosition { get => localPosition; set => localPosition = new Vector3(value.x, value.y, localPosition.z); }
+        public Vector3 anchoredPosition3D { get => localPosition; set => localPosition = value; }
+        public Rect rect => new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y);
+        public Vector2 offsetMin { get; set; }
+        public Vector2 offsetMax { get; set; }
+        public void SetSizeWithCurrentAnchors(Axis axis, float size)
+        {
+            if (axis == Axis.Horizontal) sizeDelta = new Vector2(size, sizeDelta.y); else sizeDelta = new Vector2(sizeDelta.x, size);
+        }
+        public enum Axis { Horizontal, Vertical }
+        internal override void CopyLocalTo(Transform to)
+        {
+            base.CopyLocalTo(to);
+            if (to is RectTransform r) { r.sizeDelta = sizeDelta; r.anchorMin = anchorMin; r.anchorMax = anchorMax; r.pivot = pivot; }
+        }
+    }
+}
