@@ -38,9 +38,9 @@ public class LocalScores : MonoBehaviour
 				GameSetting.LstLeaderboadDetail = new List<LeaderboadInfo>();
 				for (int i = 0; i < GameSetting.LstLeaderboadItems[GameSetting.Num_LevelsTmp].Count; i++)
 				{
-					if (GameSetting.userID == GameSetting.LstLeaderboadItems[GameSetting.Num_LevelsTmp][i].id)
+					if (GameSetting.userID == GameSetting.LstLeaderboadItems[GameSetting.Num_LevelsTmp][i].ID)
 					{
-						if (GameSetting.Current_Coins >= GameSetting.LstLeaderboadItems[GameSetting.Num_LevelsTmp][i].score)
+						if (GameSetting.Current_Coins >= GameSetting.LstLeaderboadItems[GameSetting.Num_LevelsTmp][i].Score)
 						{
 							LeaderboadInfo lb = new LeaderboadInfo();
 							lb.ID = GameSetting.userID;
@@ -54,7 +54,7 @@ public class LocalScores : MonoBehaviour
 							// "You" row, so the player's stale entry is dropped.
 							for (j = i; j < GameSetting.LstLeaderboadItems[GameSetting.Num_LevelsTmp].Count; j++)
 							{
-								if (GameSetting.LstLeaderboadItems[GameSetting.Num_LevelsTmp][j].id != GameSetting.userID)
+								if (GameSetting.LstLeaderboadItems[GameSetting.Num_LevelsTmp][j].ID != GameSetting.userID)
 									GameSetting.LstLeaderboadDetail.Add(GameSetting.LstLeaderboadItems[GameSetting.Num_LevelsTmp][j]);
 							}
 							userIDEqual = true;
@@ -177,9 +177,9 @@ public class LocalScores : MonoBehaviour
 
             for (int i = 0; i < count; i++)
             {
-                designUser(GameSetting.LstLeaderboadItems[idLevel][i].score.ToString(), GameSetting.LstLeaderboadItems[idLevel][i].name.ToString(),
-                GameSetting.LstLeaderboadItems[idLevel][i].sprAvata);
-                if (GameSetting.LstLeaderboadItems[idLevel][i].id == GameSetting.userID)
+                designUser(GameSetting.LstLeaderboadItems[idLevel][i].Score.ToString(), GameSetting.LstLeaderboadItems[idLevel][i].Name.ToString(),
+                GameSetting.LstLeaderboadItems[idLevel][i].SprAvata);
+                if (GameSetting.LstLeaderboadItems[idLevel][i].ID == GameSetting.userID)
                     userIDEqual = true;
             }
 
