@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Name-keyed message hub. An observer registers under a notification name; posting that name calls
-/// the observer's public method of the same name with a Notification.
+/// the observer's public method of the same name with a Notification. It lives across scenes.
 /// </summary>
 public class NotificationCenter : Singleton<NotificationCenter>
 {
@@ -26,6 +26,11 @@ public class NotificationCenter : Singleton<NotificationCenter>
     }
 
     private Dictionary<string, List<Component>> notifications = new Dictionary<string, List<Component>>();
+
+    void Awake()
+    {
+        DontDestroyOnLoad(gameObject);
+    }
 
     public void AddObserver(Component observer, string name)
     {
