@@ -24,13 +24,13 @@ public class CharItemClick : MonoBehaviour
 	
 	/// <summary>
 	/// The selected customer is seated only if this seat is unlocked and the customer is not moving
-	/// and has a NORMAL order. The seat locks as it takes the customer. Every other path drops the
+	/// and has an on-table order. The seat locks as it takes the customer. Every other path drops the
 	/// selection and resets the animation of any selected customer.
 	/// </summary>
 	public void StartMoveCustomer (int index)
 	{
 		if (!IsLock) {
-			if (Singleton<GameManage>.Instance.IsSelectedCustomer && !Singleton<GameManage>.Instance.ObjCustomerCurrentSelect.IsMoving && Singleton<GameManage>.Instance.ObjCustomerCurrentSelect.TypeOrder == TypeOrder.NORMAL) {
+			if (Singleton<GameManage>.Instance.IsSelectedCustomer && !Singleton<GameManage>.Instance.ObjCustomerCurrentSelect.IsMoving && Singleton<GameManage>.Instance.ObjCustomerCurrentSelect.TypeOrder == OrderType.ORDERONTABLE) {
 				IsLock = true;
 				ObjCustomerCurrent = Singleton<GameManage>.Instance.ObjCustomerCurrentSelect;
 				

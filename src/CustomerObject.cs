@@ -8,23 +8,6 @@ using Mono.Data.Sqlite;
 using Spine.Unity; 
 using System.Linq;
 
-/// <summary>
-/// Copied from the chair's or bar product's TypePos when a restaurant-1 guest sits.
-/// </summary>
-public enum TypePosChar
-{
-    Chair,
-    Bar
-}
-
-/// <summary>
-/// Copied from ItemClick.TypePos when a guest in restaurants 2 to 4 takes a seat.
-/// </summary>
-public enum TypeMovePos
-{
-    TableInGarderning,
-    Bar
-}
 
 /// <summary>
 /// Drives one guest from entry to exit: it walks node paths held in Common, claims a bar seat or
@@ -681,7 +664,7 @@ public class CustomerObject : MonoBehaviour
                 Invoke("playCamera", 0.5f);
             }
         }
-        else if (MoveTarget == Target.START)
+        else if (MoveTarget == Target.TAKEACHAIR)
         {
             AnimationPlay("sitting-happy", false, 1f, false);
             if (cusNumber == 2)
@@ -722,7 +705,7 @@ public class CustomerObject : MonoBehaviour
                 Invoke("ReceiveFoodDone", 1.6f);
             }
         }
-        else if (MoveTarget == Target.START)
+        else if (MoveTarget == Target.TAKEACHAIR)
         {
             AnimationPlay("sitting-happy", false, 1f, false);
             if (cusNumber == 2 )
@@ -3219,7 +3202,7 @@ public class CustomerObject : MonoBehaviour
     {
         LoadInfoOrder(GameSetting.Num_Levels, ID_Cus);
         StatusPopup.SetActive(true);
-        if (MoveTarget == Target.START)
+        if (MoveTarget == Target.TAKEACHAIR)
         {
             StatusObj.transform.localPosition = new Vector2(0, 240);
             AnimationPlay("sitting-idle", true, 1f, false);
@@ -3415,7 +3398,7 @@ public class CustomerObject : MonoBehaviour
                     _productObj.isNull = false;
                     _productObj.ObjCustomerCurrent = null;
                 }
-                else if (MoveTarget == Target.START)
+                else if (MoveTarget == Target.TAKEACHAIR)
                 {
                     _chairObj.IsLock = false;
                     _chairObj.isNull = false;
@@ -3749,7 +3732,7 @@ public class CustomerObject : MonoBehaviour
         yield return new WaitForSecondsRealtime(time);
         ProductID.Clear();
         LstIDFoodTemp.Clear();
-        if(this.MoveTarget == Target.START)
+        if(this.MoveTarget == Target.TAKEACHAIR)
         {
             AnimationPlay("sitting-idle", true, 1f, false);
         }else if(this.MoveTarget == Target.GOTOBAR)

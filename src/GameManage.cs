@@ -907,7 +907,7 @@ public class GameManage : Singleton<GameManage>
         for (int i = 0; i < GameSetting.LstCustomerCreate.Count; i++)
         {
             Target target = GameSetting.LstCustomerCreate[i].MoveTarget;
-            if (target == Target.WAIT || target == Target.GOTOBAR)
+            if (target == Target.TAKEACHAIR || target == Target.GOTOBAR)
             {
                 if (GameSetting.LstCustomerCreate[i].ProductID.Count == 0 && !GameSetting.LstCustomerCreate[i].isPayment)
                 {

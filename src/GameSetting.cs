@@ -206,6 +206,16 @@ public class GameSetting : MonoBehaviour
         get { return PlayerPrefsX.GetInt("Sausage_Up", 1); }
         set { UserDataUtils.SetInt("Sausage_Up", value); }
     }
+    public static int Microware_Up
+    {
+        get { return PlayerPrefsX.GetInt("Microware_Up", 1); }
+        set { UserDataUtils.SetInt("Microware_Up", value); }
+    }
+    public static int Pizza_up
+    {
+        get { return PlayerPrefsX.GetInt("Pizza_up", 1); }
+        set { UserDataUtils.SetInt("Pizza_up", value); }
+    }
     public static int Chetkup_Up
     {
         get { return PlayerPrefsX.GetInt("Chetkup_Up", 1); }
@@ -1146,6 +1156,9 @@ public class GameSetting : MonoBehaviour
     public static int PricePartience;
     public static int PriceSpeed;
     public static int PriceFastcook;
+    public static int PriceBoost1;
+    public static int PriceBoost2;
+    public static int PriceBoost3;
     public static int priceChance;
     public static bool isPlusCoins;
     public static bool isPlusGems;
@@ -1252,6 +1265,7 @@ public class GameSetting : MonoBehaviour
 
     public static int MaxAdsEndgame;
     public static int MaxAdsEndgameTemp;
+    public static int countSkip;
     public static int WatchAds;
     public static int MaxWatchAds;
     public static int MaxWatchShop;

@@ -2,31 +2,6 @@ using UnityEngine;
 using UnityEngine.Purchasing.Security;
 
 /// <summary>
-/// Unity serializes this enum by its integer value. Inserting or reordering members changes which
-/// product existing buttons buy, so add new members at the end.
-/// </summary>
-public enum IAPType
-{
-    IAP_10_GEMS,
-    IAP_35_GEMS,
-    IAP_125_GEMS,
-    IAP_300_GEMS,
-    IAP_1000_GEMS,
-    IAP_2500_GEMS,
-    IAP_2500_COINS,
-    IAP_5000_COINS,
-    IAP_15000_COINS,
-    IAP_30000_COINS,
-    IAP_50000_COINS,
-    IAP_100000_COINS,
-    IAP_STARTERPARK,
-    IAP_BONUS,
-    IAP_STARTERPARK_SALESOFF,
-    IAP_CHEF_COMBO_PACK,
-    IAP_Sous_Chef_Pack,
-    IAP_Apprentice_Pack
-}
-/// <summary>
 /// One per buy button. The iapType set in the Inspector selects the product.
 /// </summary>
 public class IAPItem : MonoBehaviour

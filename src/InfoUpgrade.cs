@@ -940,7 +940,7 @@ public class InfoUpgrade : MonoBehaviour
                     // Up1 becomes the new live value. The next values shown for a later upgrade
                     // come from the next ShowUnlockItem call, not from here.
                     Common.TimeCookVotka = Up1;
-                    UserDataUtils.SetFloat("TimeCookCoca", Common.TimeCookVotka);
+                    UserDataUtils.SetFloat("TimeCookVotka", Common.TimeCookVotka);
                     // The order of these steps matters. Funds are taken and the new stat is stored
                     // first. Then the level is raised and saved. Only after that do
                     // OnUpgradeSuccess and OnUpdateProgress run. OnSetItemData picks the picture

@@ -206,9 +206,9 @@ public class NeedBuyCus : MonoBehaviour
         AudioManage.instance.PlayButtonClick();
         // With too few gems and internet, this opens the gem shop. Without internet, nothing
         // happens and the popup stays.
-        if (GameSupport.GameConstan.GetGem() >= priceBoost)
+        if (GameConstan.GetGem() >= priceBoost)
         {
-            GameSupport.GameConstan.AddGem(-priceBoost,true);
+            GameConstan.AddGem(-priceBoost,true);
             OnUseBoost();
         }
         else
@@ -223,9 +223,9 @@ public class NeedBuyCus : MonoBehaviour
     private void onClickBuy3Button()
     {
         AudioManage.instance.PlayButtonClick();
-        if (GameSupport.GameConstan.GetGem() >= GameSetting.Price3Customer)
+        if (GameConstan.GetGem() >= GameSetting.Price3Customer)
         {
-            GameSupport.GameConstan.AddGem(-GameSetting.Price3Customer, true);
+            GameConstan.AddGem(-GameSetting.Price3Customer, true);
             // Overwrites the stored count rather than adding to it. One use happens now and two
             // stay stored.
             GameSupport.GameData.boostNeedMoreCus = 2;
@@ -345,7 +345,7 @@ public class NeedBuyCus : MonoBehaviour
     public void NeedCusbuy()
     {
         AudioManage.instance.PlayButtonClick();
-        if (GameSupport.GameConstan.GetGem() >= priceBoost)
+        if (GameConstan.GetGem() >= priceBoost)
         {
             switch (GameSetting.IDRestaurant)
             {
@@ -362,7 +362,7 @@ public class NeedBuyCus : MonoBehaviour
             }
             GameSetting.CUS_NUM = 3;
             TopBar.instance.txtCUS_NUM.text = GameSetting.CUS_NUM + "";
-            GameSupport.GameConstan.AddGem(-priceBoost, true);
+            GameConstan.AddGem(-priceBoost, true);
             HideNeedCus();
             GameSetting.isNeedCus = false;
         }

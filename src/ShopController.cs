@@ -687,7 +687,7 @@ public class ShopController : MonoBehaviour
 	{
 		// The balance is credited straight away. The popup appears after the 0.5 s delay plus the
 		// 2.5 s scale tween in OnShowRewardAd, so about 3 s later.
-		GameConstan.AddCoin(GameSetting.CoinsWatchShop, isPlayEffect: false);
+		GameConstan.AddCoin(GameSetting.CoinsWatchShop, refresh: false);
 		DOVirtual.DelayedCall(0.5f, delegate
 		{
 			OnShowRewardAd(GameSetting.CoinsWatchShop, 0);
@@ -702,7 +702,7 @@ public class ShopController : MonoBehaviour
 
 	public void OnCheckRewardAdGems()
 	{
-		GameConstan.AddGem(GameSetting.GemsWatchShop, isPlayEffect: false);
+		GameConstan.AddGem(GameSetting.GemsWatchShop, refresh: false);
 		DOVirtual.DelayedCall(0.5f, delegate
 		{
 			OnShowRewardAd(0, GameSetting.GemsWatchShop);

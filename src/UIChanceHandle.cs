@@ -329,7 +329,7 @@ public class UIChanceHandle : MonoBehaviour
         GameSetting.Count_2nd++;
     }
     /// <summary>
-    /// NO_BURN resets every active clock. NO_CUSTOMER_LEAVE gives customers in REVIEW or GOTOBAR a
+    /// NO_BURN resets every active clock. NO_CUSTOMER_LEAVE gives customers in TAKEACHAIR or GOTOBAR a
     /// fresh TIME_CUS plus the speed delta. NO_RECYLE has no case, so only the flag cleared in
     /// OnUseBoost changes for it.
     /// </summary>
@@ -357,7 +357,7 @@ public class UIChanceHandle : MonoBehaviour
                 for (int i = 0; i < GameSetting.LstCustomerCreate.Count; i++)
                 {
                     CustomerObject cusObj = GameSetting.LstCustomerCreate[i].GetComponent<CustomerObject>();
-                    if (cusObj.MoveTarget == Target.REVIEW || cusObj.MoveTarget == Target.GOTOBAR)
+                    if (cusObj.MoveTarget == Target.TAKEACHAIR || cusObj.MoveTarget == Target.GOTOBAR)
                         cusObj.StatusObj.TimeLest.AddTimesBoost(GameSetting.TIME_CUS + GameSupport.GameData.OnGetDeltaSpeed());
                 }
                 break;

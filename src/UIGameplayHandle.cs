@@ -1,7 +1,7 @@
 using Assets.SimpleAndroidNotifications;
 using UnityEngine;
 using UnityEngine.UI;
-using static GameSupport;
+using GameSupport;
 
 public class UIGamePlayHandle : MonoBehaviour
 {

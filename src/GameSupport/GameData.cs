@@ -29,6 +29,11 @@ namespace GameSupport
         public const int ID_BURGER_RESTAURANT = 1;
         public const int ID_SEAFOOD_RESTAURANT = 2;
 
+        public const int BURGER = 1;
+        public const int BBQ = 2;
+        public const int SEAFOOD = 3;
+        public const int STEAKHOUSE = 4;
+
         public const float TIME_HOLD_DELAY = 0.5f;
 
         public static string userFacebookEmail
