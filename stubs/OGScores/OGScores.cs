@@ -1,11 +1,12 @@
 // Stands in for the Facebook Open Graph scores kit's reader (OGScores). Each user's scores are one OG
-// object whose text is "<OGscoresID>:level:score:bonus:time:..." (as OGScoresPost writes it, in
-// "source_token" or in the "object" definition's "og:title"). OGScoresRead reads the player's and the
-// friends' objects and pictures through FB.API (GET /me/friends, /<user id>/<OG action type> and
-// /<user id>/picture), fills OGlistMeScores (level, score, bonus, time), listOrderLevel (user id, name,
-// score, bonus, time, level, object id, place in the level; by level, best first) and fbImagesGet's
-// (user id, sprite) list, then goes on as LocalScores.leaderbAction says: "post" to OGScoresPost
-// (creating the player's object when there is none yet), "get" to LoadAllFriendsInfo.
+// object at the Graph path /<user>/<OG action type>, its text "<OGscoresID>:level:score:bonus:time:..."
+// (as OGScoresPost writes it, in "source_token" or in the "object" definition's "og:title").
+// OGScoresRead reads the player's ("me") and the friends' objects and pictures through FB.API (GET
+// /me/friends, /<user>/<OG action type>, /<user>/picture), fills OGlistMeScores (level, score, bonus,
+// time), listOrderLevel (user id, name, score, bonus, time, level, object path, place in the level; by
+// level, best first), ogscoresId (the player's object path) and fbImagesGet's (user id, sprite) list,
+// then goes on as LocalScores.leaderbAction says: "post" to OGScoresPost (creating the player's object
+// when there is none yet), "get" to LoadAllFriendsInfo.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -40,40 +41,37 @@ public class OGScores : MonoBehaviour
 
     IEnumerator Read()
     {
-        string me = fbuserid;
-        var users = new List<(string id, string name)> { (me, fbusername) };
+        var users = new List<(string path, string id, string name)> { ("me", fbuserid, fbusername) };
         IGraphResult answer = null;
         FB.API("/me/friends", HttpMethod.GET, r => answer = r);
         yield return new WaitUntil(() => answer != null);
         if (answer.Error == null)
-            foreach (JToken friend in JObject.Parse(answer.RawResult)["data"]) users.Add(((string)friend["id"], (string)friend["name"]));
+            foreach (JToken friend in JObject.Parse(answer.RawResult)["data"]) users.Add(((string)friend["id"], (string)friend["id"], (string)friend["name"]));
 
         string prefix = fbset.OGscoresID + ":";
         var rows = new List<object[]>();
         OGlistMeScores = new List<object>();
         foreach (var user in users)
         {
+            string objectPath = "/" + user.path + "/" + fbset.OGactionType;
             answer = null;
-            FB.API("/" + user.id + "/" + fbset.OGactionType, HttpMethod.GET, r => answer = r);
+            FB.API(objectPath, HttpMethod.GET, r => answer = r);
             yield return new WaitUntil(() => answer != null);
-            if (answer.Error == null)
+            JObject scores = answer.Error == null ? JObject.Parse(answer.RawResult) : new JObject();
+            string text = scores["object"] != null ? (string)JObject.Parse((string)scores["object"])["og:title"] : (string)scores["source_token"];
+            if (text != null && text.StartsWith(prefix))
             {
-                foreach (JToken obj in JObject.Parse(answer.RawResult)["data"])
+                string[] cells = text.Substring(prefix.Length).Split(':');
+                for (int i = 0; i + 3 < cells.Length; i += 4)
                 {
-                    string text = obj["object"] != null ? (string)JObject.Parse((string)obj["object"])["og:title"] : (string)obj["source_token"];
-                    if (text == null || !text.StartsWith(prefix)) continue;
-                    string[] cells = text.Substring(prefix.Length).Split(':');
-                    for (int i = 0; i + 3 < cells.Length; i += 4)
-                    {
-                        rows.Add(new object[] { user.id, user.name, long.Parse(cells[i + 1]), long.Parse(cells[i + 2]), long.Parse(cells[i + 3]), cells[i], (string)obj["id"] });
-                        if (user.id == me) OGlistMeScores.AddRange(new object[] { cells[i], long.Parse(cells[i + 1]), long.Parse(cells[i + 2]), long.Parse(cells[i + 3]) });
-                    }
-                    if (user.id == me) ogscoresId = (string)obj["id"];
+                    rows.Add(new object[] { user.id, user.name, long.Parse(cells[i + 1]), long.Parse(cells[i + 2]), long.Parse(cells[i + 3]), cells[i], objectPath });
+                    if (user.path == "me") OGlistMeScores.AddRange(new object[] { cells[i], long.Parse(cells[i + 1]), long.Parse(cells[i + 2]), long.Parse(cells[i + 3]) });
                 }
+                if (user.path == "me") ogscoresId = objectPath;
             }
             if (fbimagesget.velnefenList2.Contains(user.id)) continue;
             answer = null;
-            FB.API("/" + user.id + "/picture?type=square&height=128&width=128", HttpMethod.GET, r => answer = r);
+            FB.API("/" + user.path + "/picture?type=square&height=128&width=128", HttpMethod.GET, r => answer = r);
             yield return new WaitUntil(() => answer != null);
             if (answer.Error == null && answer.Texture != null)
             {
