@@ -4,7 +4,7 @@ using UnityEngine.Analytics;
 /// <summary>
 /// Tap target for a seat or position. It seats the selected customer or queues a character move.
 /// </summary>
-public class CharItemClick : MonoBehaviour
+public class ItemClick : MonoBehaviour
 {
 	public bool IsLock;
 	public bool isNull;
