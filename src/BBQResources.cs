@@ -406,11 +406,11 @@ public class BBQResources : MonoBehaviour
         GameSetting.isNeedCus = false;
 
         // If the key holds an int, GetFloat returns its default, which here is that int. Times
-        // saved either way are therefore read, and a missing key gives 0.
-        Common.BBQTimeCookMeat = PlayerPrefs.GetFloat("BBQTimeCookMeat", (int)PlayerPrefs.GetInt("BBQTimeCookMeat", 0));
-        Common.BBQTimeCookShirmp = PlayerPrefs.GetFloat("BBQTimeCookShirmp", (int)PlayerPrefs.GetInt("BBQTimeCookShirmp", 0));
-        Common.BBQTimeCookBeer = PlayerPrefs.GetFloat("BBQTimeCookBeer", (int)PlayerPrefs.GetInt("BBQTimeCookBeer", 0));
-        Common.BBQTimeCookSoup = PlayerPrefs.GetFloat("BBQTimeCookSoup", (int)PlayerPrefs.GetInt("BBQTimeCookSoup", 0));
+        // saved either way are therefore read, and a missing key keeps Common's starting time.
+        Common.BBQTimeCookMeat = PlayerPrefs.GetFloat("BBQTimeCookMeat", (int)PlayerPrefs.GetInt("BBQTimeCookMeat", (int)Common.BBQTimeCookMeat));
+        Common.BBQTimeCookShirmp = PlayerPrefs.GetFloat("BBQTimeCookShirmp", (int)PlayerPrefs.GetInt("BBQTimeCookShirmp", (int)Common.BBQTimeCookShirmp));
+        Common.BBQTimeCookBeer = PlayerPrefs.GetFloat("BBQTimeCookBeer", (int)PlayerPrefs.GetInt("BBQTimeCookBeer", (int)Common.BBQTimeCookBeer));
+        Common.BBQTimeCookSoup = PlayerPrefs.GetFloat("BBQTimeCookSoup", (int)PlayerPrefs.GetInt("BBQTimeCookSoup", (int)Common.BBQTimeCookSoup));
 
         // Each block restores a food that was already revealed, without animation. It hides the
         // reveal effect and shows the items and foods directly.

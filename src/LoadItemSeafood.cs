@@ -405,11 +405,11 @@ public class LoadItemSeafood : MonoBehaviour
         GameSetting.isNeedTimer = false;
         GameSetting.isNeedCus = false;
         // If the key was saved as an int, GetFloat returns its default, which is that int. A
-        // stored 5 therefore reads as 5f, and a missing key reads as 0.
-        Common.TimeCookFish = PlayerPrefs.GetFloat("TimeCookFish", PlayerPrefs.GetInt("TimeCookFish", 0));
-        Common.TimeCookLobster = PlayerPrefs.GetFloat("TimeCookLobster", PlayerPrefs.GetInt("TimeCookLobster", 0));
-        Common.TimeCookCoca = PlayerPrefs.GetFloat("TimeCookCoca", PlayerPrefs.GetInt("TimeCookCoca", 0));
-        Common.TimeCookSoup = PlayerPrefs.GetFloat("TimeCookSoup", PlayerPrefs.GetInt("TimeCookSoup", 0));
+        // stored 5 therefore reads as 5f, and a missing key keeps Common's starting time.
+        Common.TimeCookFish = PlayerPrefs.GetFloat("TimeCookFish", PlayerPrefs.GetInt("TimeCookFish", (int)Common.TimeCookFish));
+        Common.TimeCookLobster = PlayerPrefs.GetFloat("TimeCookLobster", PlayerPrefs.GetInt("TimeCookLobster", (int)Common.TimeCookLobster));
+        Common.TimeCookCoca = PlayerPrefs.GetFloat("TimeCookCoca", PlayerPrefs.GetInt("TimeCookCoca", (int)Common.TimeCookCoca));
+        Common.TimeCookSoup = PlayerPrefs.GetFloat("TimeCookSoup", PlayerPrefs.GetInt("TimeCookSoup", (int)Common.TimeCookSoup));
 
         // Only items whose unlock effect already played are shown here. OpenFood handles the rest
         // with animation.

@@ -348,10 +348,10 @@ public class ManageFood : MonoBehaviour
         // These flags are cleared every time the counter is enabled, so a new level never starts
         // in a won or lost state.
         GameSetting.isGamewin = GameSetting.isGameLose = GameSetting.isNeedTimer = GameSetting.isNeedCus = false;
-        Common.TimeCookBurger = PlayerPrefs.GetFloat("TimeCookBurger", (float)PlayerPrefs.GetInt("TimeCookBurger"));
-        Common.TimeCookHotdog = PlayerPrefs.GetFloat("TimeCookHotdog", (float)PlayerPrefs.GetInt("TimeCookHotdog"));
-        Common.TimeCookCoffee = PlayerPrefs.GetFloat("TimeCookCoffee", (float)PlayerPrefs.GetInt("TimeCookCoffee"));
-        Common.TimeCookPotato = PlayerPrefs.GetFloat("TimeCookPotato", (float)PlayerPrefs.GetInt("TimeCookPotato"));
+        Common.TimeCookBurger = PlayerPrefs.GetFloat("TimeCookBurger", (float)PlayerPrefs.GetInt("TimeCookBurger", (int)Common.TimeCookBurger));
+        Common.TimeCookHotdog = PlayerPrefs.GetFloat("TimeCookHotdog", (float)PlayerPrefs.GetInt("TimeCookHotdog", (int)Common.TimeCookHotdog));
+        Common.TimeCookCoffee = PlayerPrefs.GetFloat("TimeCookCoffee", (float)PlayerPrefs.GetInt("TimeCookCoffee", (int)Common.TimeCookCoffee));
+        Common.TimeCookPotato = PlayerPrefs.GetFloat("TimeCookPotato", (float)PlayerPrefs.GetInt("TimeCookPotato", (int)Common.TimeCookPotato));
         // The conditions below are the opposite of those in OpenFood (HasKey against !HasKey). For
         // any given key state, each unlocked station is handled by only one of the two paths.
         chekcNewItem = false;

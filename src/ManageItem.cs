@@ -273,10 +273,10 @@ public class ManageItem : MonoBehaviour
         GameSetting.isGamewin = GameSetting.isGameLose = GameSetting.isNeedTimer = GameSetting.isNeedCus = false;
 
         //_Kiểm tra đã nâng cấp thiết bị nấu ăn chưa
-        Common.TimeCookBittet = PlayerPrefs.GetFloat("TimeCookBittet", PlayerPrefs.GetInt("TimeCookBittet", 0));
-        Common.TimeCookDuiga = PlayerPrefs.GetFloat("TimeCookDuiga", PlayerPrefs.GetInt("TimeCookDuiga", 0));
-        Common.TimeCookVotka = PlayerPrefs.GetFloat("TimeCookVotka", PlayerPrefs.GetInt("TimeCookVotka", 0));
-        Common.TimeCookSoupSH = PlayerPrefs.GetFloat("TimeCookSoupSH", PlayerPrefs.GetInt("TimeCookSoupSH", 0));
+        Common.TimeCookBittet = PlayerPrefs.GetFloat("TimeCookBittet", PlayerPrefs.GetInt("TimeCookBittet", (int)Common.TimeCookBittet));
+        Common.TimeCookDuiga = PlayerPrefs.GetFloat("TimeCookDuiga", PlayerPrefs.GetInt("TimeCookDuiga", (int)Common.TimeCookDuiga));
+        Common.TimeCookVotka = PlayerPrefs.GetFloat("TimeCookVotka", PlayerPrefs.GetInt("TimeCookVotka", (int)Common.TimeCookVotka));
+        Common.TimeCookSoupSH = PlayerPrefs.GetFloat("TimeCookSoupSH", PlayerPrefs.GetInt("TimeCookSoupSH", (int)Common.TimeCookSoupSH));
         //_END
 
         if (GameSetting.UnlockFood1 <= GameSetting.Num_Levels && PlayerPrefs.HasKey("UnlockFood1"))
