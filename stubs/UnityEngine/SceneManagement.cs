@@ -8,10 +8,13 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         public bool allowSceneActivation = true;
-        public bool isDone { get; private set; }
+        bool done;
+        public bool isDone => done || Finished();
         public float progress => isDone ? 1f : 0.9f;
         public event Action<AsyncOperation> completed;
-        internal void Complete() { isDone = true; completed?.Invoke(this); }
+        internal void Complete() { done = true; completed?.Invoke(this); }
+        /// <summary>Whether work of another kind than a scene load (a web request) has finished.</summary>
+        internal virtual bool Finished() => false;
     }
 }
 
