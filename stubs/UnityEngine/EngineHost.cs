@@ -43,6 +43,7 @@ namespace UnityEngine
             Device = new DeviceSettings();
             Resources.registered.Clear();
             Application.OpenedUrls.Clear();
+            AudioListener.volume = 1f;
             Time.timeScale = 1f; Time.time = 0; Time.unscaledTime = 0; Time.frameCount = 0; Time.deltaTime = 0; Time.unscaledDeltaTime = 0;
             sceneStartTime = 0; activeSceneIndex = 0; activeSceneName = "Start";
             foreach (var hook in resetHooks.ToList()) hook();
