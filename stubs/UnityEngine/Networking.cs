@@ -1,5 +1,6 @@
 // Stands in for Unity's networking: WWW, WWWForm and UnityEngine.Networking's UnityWebRequest make real
-// requests (http and https through HttpClient, file:// and jar:file:// from disk). The host of a URL is
+// requests (http and https through HttpClient, file:// from disk, and jar:file://A!/B as the file B in the
+// folder A, for Application.dataPath is a folder standing for the app package). The host of a URL is
 // first looked up in EngineHost.HostMap ("host", "host:port" or "scheme://host:port"), which points the
 // game's placeholder hosts at this machine. A request starts when it is created or sent; the first check
 // of isDone (or a read of its result, or a coroutine frame waiting on it) waits for the real response, up
