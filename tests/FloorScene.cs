@@ -87,11 +87,7 @@ public static class FloorScene
         }
         var food = Make<ManageFood>("ManageFood", floor, false);
         Set(food, "ObjClockCola", Station(1)._clock);
-        FillArrays(food);
-        goal = Make<UIGoal>("UIGoal", floor, false);
-        FillArrays(play);
-        food.gameObject.SetActive(true);
-        play.gameObject.SetActive(true);
+        Open(food, play);
         return play;
     }
 
@@ -129,12 +125,18 @@ public static class FloorScene
         manage.LstItemClick = items.ToList();
         MonoBehaviour resources = idRestaurant == 2 ? Make<BBQResources>("Resources", floor, false) : idRestaurant == 3 ? (MonoBehaviour)Make<LoadItemSeafood>("Resources", floor, false) : Make<ManageItem>("Resources", floor, false);
         Set(resources, "tutorial", manage.Tutorial.GetComponent<TutorialHC>());
-        FillArrays(resources);
-        goal = Make<UIGoal>("UIGoal", floor, false);
-        FillArrays(manage);
-        resources.gameObject.SetActive(true);
-        manage.gameObject.SetActive(true);
+        Open(resources, manage);
         return manage;
+    }
+
+    /// <summary>The kitchen (its props filled) and the level manager come alive, with the goal banner waiting.</summary>
+    static void Open(MonoBehaviour kitchen, MonoBehaviour level)
+    {
+        FillArrays(kitchen);
+        goal = Make<UIGoal>("UIGoal", floor, false);
+        FillArrays(level);
+        kitchen.gameObject.SetActive(true);
+        level.gameObject.SetActive(true);
     }
 
     /// <summary>The goal banner opens the level, as the scene starts.</summary>
