@@ -61,7 +61,7 @@ public static class FloorScene
     public static GamePlay BuildBurger(int level)
     {
         LoadLevel(1, level);
-        var play = SceneBuilder.Create<GamePlay>("GamePlay", false);
+        var play = Make<GamePlay>("GamePlay", null, false);
         play.ObjCustomerPrefab = new[] { Customer(), Customer() };
         play.Tutorial = Make<TutorialHC>("Tutorial", floor, false).gameObject;
         play.ObjCharacter = Chef();
@@ -95,7 +95,8 @@ public static class FloorScene
     public static GameManage BuildRestaurant(int idRestaurant, int level)
     {
         LoadLevel(idRestaurant, level);
-        var manage = SceneBuilder.Create<GameManage>("GameManage", false);
+        var manage = Make<GameManage>("GameManage", null, false);
+        manage.TypePos = TypeMovePos.NONE;
         manage.ObjCustomerPrefab = new[] { Customer() };
         manage.Tutorial = Make<TutorialHC>("Tutorial", floor, false).gameObject;
         manage.ObjCharacter = Chef();
@@ -196,12 +197,13 @@ public static class FloorScene
                 return;
             }
             if (station.TypePos == TypePosChar.FRIES && !station._clock.isComplete) TapWhenIdle(tap);
-            if (station._clock != null) EngineHost.RunUntil(() => station._clock.isComplete || station._clock.LstCoffee.Contains(1), 30f);
+            if (station.TypePos == TypePosChar.FRIES || station.TypePos == TypePosChar.SODA) EngineHost.RunUntil(() => station._clock.isComplete || station._clock.LstCoffee.Contains(1), 30f);
             TapWhenIdle(tap);
             return;
         }
         ClockManage[] clocks = Singleton<GameManage>.Instance.LstItemClick[tap].GetComponentsInChildren<ClockManage>(true);
-        if (clocks.Length == 2) TapWhenIdle(tap);
+        // A pan, or an idle machine, is set going first.
+        if (clocks.Length == 2 || clocks.Length == 1 && !clocks[0].gameObject.activeSelf && !clocks[0].LstCoffee.Contains(1)) TapWhenIdle(tap);
         if (clocks.Length > 0) EngineHost.RunUntil(() => clocks.Any(c => c.isComplete || c.LstCoffee.Contains(1)), 30f);
         TapWhenIdle(tap);
     }
@@ -250,6 +252,12 @@ public static class FloorScene
     static T Make<T>(string name, Transform parent, bool active = true) where T : Component
     {
         var c = SceneBuilder.Create<T>(name, active, parent);
+        // Seats and bubbles start without a guest: drop the blank ones the builder made.
+        foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => f.FieldType == typeof(CustomerObject)))
+        {
+            if (f.GetValue(c) is CustomerObject blank && blank) UnityEngine.Object.DestroyImmediate(blank.gameObject);
+            f.SetValue(c, null);
+        }
         return c;
     }
 
@@ -301,7 +309,6 @@ public static class FloorScene
         guest.StatusPopup = guest.StatusObj.gameObject;
         UnityEngine.Object.DestroyImmediate(guest.StatusObj.TimeLest.gameObject);
         guest.StatusObj.TimeLest = Make<HeartTimeLest>("TimeLest", guest.StatusObj.transform);
-        UnityEngine.Object.DestroyImmediate(guest.StatusObj.TimeLest._CusScript.gameObject);
         guest.StatusObj.TimeLest._CusScript = guest;
         guest.StatusObj.LstDone = new[] { new GameObject("Done0"), new GameObject("Done1"), new GameObject("Done2") };
         foreach (GameObject done in guest.StatusObj.LstDone) done.transform.SetParent(guest.StatusObj.transform, false);

@@ -75,7 +75,7 @@ public class PlayLevelTests
     /// <summary>Serves each guest who waits with an order and collects the coins, until the level is won or nothing happens for two minutes.</summary>
     static void PlayToEnd()
     {
-        while (EngineHost.RunUntil(() => GameSetting.isGamewin || Waiting() != null || Object.FindObjectsOfType<ClickCoin>().Length > 0, 120f) && !GameSetting.isGamewin)
+        for (int turn = 0; turn < 200 && EngineHost.RunUntil(() => GameSetting.isGamewin || Waiting() != null || Object.FindObjectsOfType<ClickCoin>().Length > 0, 120f) && !GameSetting.isGamewin; turn++)
         {
             CustomerObject guest = Waiting();
             if (guest != null) FloorScene.Serve(guest);
