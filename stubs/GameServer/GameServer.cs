@@ -80,7 +80,7 @@ public sealed class GameServer : IDisposable
         {
             int o = path.IndexOf("/o/", StringComparison.Ordinal);
             byte[] file = null;
-            lock (Files) if (o < 0 || !Files.TryGetValue(path.Substring(o + 3), out file)) file = null;
+            if (o >= 0) lock (Files) Files.TryGetValue(path.Substring(o + 3), out file);
             Reply(ctx, file == null ? 404 : 200, file ?? new byte[0]);
             return;
         }
