@@ -1,0 +1,147 @@
+// Stands in for the Facebook SDK for Unity (Facebook.Unity): FB.Init, sign-in with read permissions, the
+// Graph API, link sharing and app events. There is no Facebook: FacebookAccount is the one local account
+// (its id, name, picture and friends, which a host or a test sets). Login signs it in; FB.API answers
+// GET /me, /me/picture and /me/friends from it, keeps what is POSTed (and answers GETs of those paths
+// with it) and needs a signed-in user. Shared links, app events and purchases are kept in lists.
+// Callbacks are called at once.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Newtonsoft.Json;
+using UnityEngine;
+
+namespace Facebook.Unity
+{
+    public delegate void InitDelegate();
+    public delegate void HideUnityDelegate(bool isUnityShown);
+    public delegate void FacebookDelegate<T>(T result) where T : IResult;
+
+    public enum HttpMethod { GET, POST }
+
+    public interface IResult
+    {
+        string Error { get; }
+        string RawResult { get; }
+        bool Cancelled { get; }
+        IDictionary<string, object> ResultDictionary { get; }
+    }
+    public interface ILoginResult : IResult { }
+    public interface IGraphResult : IResult { Texture2D Texture { get; } }
+    public interface IShareResult : IResult { string PostId { get; } }
+
+    sealed class Result : ILoginResult, IGraphResult, IShareResult
+    {
+        public string Error { get; set; }
+        public string RawResult { get; set; }
+        public bool Cancelled { get; set; }
+        public IDictionary<string, object> ResultDictionary { get; set; } = new Dictionary<string, object>();
+        public Texture2D Texture { get; set; }
+        public string PostId { get; set; }
+
+        public static Result Of(object answer)
+        {
+            string raw = JsonConvert.SerializeObject(answer);
+            return new Result { RawResult = raw, ResultDictionary = JsonConvert.DeserializeObject<Dictionary<string, object>>(raw) };
+        }
+    }
+
+    public class AccessToken
+    {
+        internal AccessToken(string userId, IEnumerable<string> permissions) { UserId = userId; Permissions = permissions.ToList(); }
+        /// <summary>The signed-in user's token, or null.</summary>
+        public static AccessToken CurrentAccessToken => FacebookAccount.token;
+        public string UserId { get; }
+        public IEnumerable<string> Permissions { get; }
+        public override string ToString() => "AccessToken(user " + UserId + ", " + string.Join(",", Permissions) + ")";
+    }
+
+    /// <summary>The device's one Facebook account and what the stand-in recorded; cleared by EngineHost.Reset.</summary>
+    public static class FacebookAccount
+    {
+        static FacebookAccount() => EngineHost.AddFrameHook(() => { }, Reset);
+
+        public static string UserId = "10000000001";
+        public static string UserName = "Local Player";
+        public static Texture2D Picture = new Texture2D(128, 128);
+        /// <summary>Friends who also play: (id, name).</summary>
+        public static readonly List<(string id, string name)> Friends = new List<(string, string)>();
+        /// <summary>What the game POSTed, by Graph path; a GET of that path answers it.</summary>
+        public static readonly Dictionary<string, IDictionary<string, string>> Posted = new Dictionary<string, IDictionary<string, string>>();
+        public static readonly List<Uri> SharedLinks = new List<Uri>();
+        /// <summary>Logged app events: name, value to sum, parameters.</summary>
+        public static readonly List<(string name, float? value, Dictionary<string, object> parameters)> AppEvents = new List<(string, float?, Dictionary<string, object>)>();
+        public static readonly List<(float amount, string currency, Dictionary<string, object> parameters)> Purchases = new List<(float, string, Dictionary<string, object>)>();
+        internal static bool initialized;
+        internal static AccessToken token;
+
+        static void Reset()
+        {
+            UserId = "10000000001";
+            UserName = "Local Player";
+            Picture = new Texture2D(128, 128);
+            Friends.Clear(); Posted.Clear(); SharedLinks.Clear(); AppEvents.Clear(); Purchases.Clear();
+            initialized = false;
+            token = null;
+        }
+    }
+
+    public static class FB
+    {
+        public static bool IsInitialized => FacebookAccount.initialized;
+        public static bool IsLoggedIn => AccessToken.CurrentAccessToken != null;
+
+        public static void Init(InitDelegate onInitComplete = null, HideUnityDelegate onHideUnity = null)
+        {
+            FacebookAccount.initialized = true;
+            onInitComplete?.Invoke();
+        }
+
+        /// <summary>Signs in the local account with those permissions.</summary>
+        public static void LogInWithReadPermissions(IEnumerable<string> permissions = null, FacebookDelegate<ILoginResult> callback = null)
+        {
+            if (!IsInitialized) { callback?.Invoke(new Result { Error = "FB.Init has not been called" }); return; }
+            FacebookAccount.token = new AccessToken(FacebookAccount.UserId, permissions ?? Enumerable.Empty<string>());
+            callback?.Invoke(Result.Of(new { user_id = FacebookAccount.UserId }));
+        }
+
+        public static void API(string query, HttpMethod method, FacebookDelegate<IGraphResult> callback = null, IDictionary<string, string> formData = null)
+        {
+            callback?.Invoke(Answer(query, method, formData));
+        }
+
+        static Result Answer(string query, HttpMethod method, IDictionary<string, string> formData)
+        {
+            if (!IsLoggedIn) return new Result { Error = "An active access token must be used" };
+            string path = query.Split('?')[0].Trim('/');
+            if (method == HttpMethod.POST)
+            {
+                FacebookAccount.Posted[path] = new Dictionary<string, string>(formData ?? new Dictionary<string, string>());
+                return Result.Of(new { success = true });
+            }
+            switch (path)
+            {
+                case "me": return Result.Of(new { id = FacebookAccount.UserId, name = FacebookAccount.UserName });
+                case "me/picture": var picture = Result.Of(new { }); picture.Texture = FacebookAccount.Picture; return picture;
+                case "me/friends": return Result.Of(new { data = FacebookAccount.Friends.Select(f => new { f.id, f.name }) });
+            }
+            if (FacebookAccount.Posted.TryGetValue(path, out var fields)) return Result.Of(fields);
+            return new Result { Error = "Unsupported get request: " + path };
+        }
+
+        public static void ShareLink(Uri contentURL, string contentTitle = "", string contentDescription = "", Uri photoURL = null, FacebookDelegate<IShareResult> callback = null)
+        {
+            FacebookAccount.SharedLinks.Add(contentURL);
+            callback?.Invoke(Result.Of(new { }));
+        }
+
+        public static void LogAppEvent(string logEvent, float? valueToSum = null, Dictionary<string, object> parameters = null)
+        {
+            FacebookAccount.AppEvents.Add((logEvent, valueToSum, parameters));
+        }
+
+        public static void LogPurchase(float logPurchase, string currency = null, Dictionary<string, object> parameters = null)
+        {
+            FacebookAccount.Purchases.Add((logPurchase, currency, parameters));
+        }
+    }
+}
