@@ -7,6 +7,7 @@
 using System;
 using Stubs.Tweening;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace DG.Tweening
 {
@@ -53,11 +54,11 @@ namespace DG.Tweening
 
     public static class DOVirtual
     {
-        /// <summary>Calls back after the delay in unscaled time, as the plug-in does by default.</summary>
-        public static Tween DelayedCall(float delay, TweenCallback callback)
+        /// <summary>Calls back after the delay, in unscaled time unless asked otherwise.</summary>
+        public static Tween DelayedCall(float delay, TweenCallback callback, bool ignoreTimeScale = true)
         {
             var tween = Tween.Start(new Tween(), null, delay, null, null);
-            tween.motion.unscaled = true;
+            tween.motion.unscaled = ignoreTimeScale;
             tween.motion.onComplete = () => callback();
             return tween;
         }
@@ -144,6 +145,18 @@ namespace DG.Tweening
         {
             Vector3 from = default;
             return Tween.Start(new Tweener(), target, duration, () => from = target.anchoredPosition, f => target.anchoredPosition = Motion.Lerp(from, endValue, f));
+        }
+
+        /// <summary>Image and Text: changes only the colour's alpha.</summary>
+        public static Tweener DOFade(this Graphic target, float endValue, float duration)
+        {
+            float from = 0f;
+            return Tween.Start(new Tweener(), target, duration, () => from = target.color.a, f =>
+            {
+                Color c = target.color;
+                c.a = Motion.Lerp(from, endValue, f);
+                target.color = c;
+            });
         }
     }
 }
