@@ -2,9 +2,10 @@
 // holding a named path in the scene. The keys the game passes are read: "position" or "x" (with
 // "islocal"), "path" (the object first moves to the path's start, then along its nodes, at an even
 // speed over the whole length), "scale", "time", "delay", "easetype" and "oncomplete" (a method name
-// sent to the tweened GameObject when the tween ends). Tweens run in scaled time on the engine
-// stand-in's frames (Stubs.Tweening.Motion); like the plug-in's components, they wait while their
-// GameObject is inactive and end with it when it is destroyed.
+// sent to the tweened GameObject when the tween ends). An "x" move changes only x, so it can run
+// beside a path move. Tweens run in scaled time on the engine stand-in's frames (Stubs.Tweening.Motion);
+// like the plug-in's components, they wait while their GameObject is inactive and end with it when it
+// is destroyed.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -34,15 +35,21 @@ public class iTween
             Run(target, args, () => points = new[] { t.position }.Concat(nodes).ToArray(), f => t.position = AlongPath(points, f));
             return;
         }
-        Vector3 from = default, to = default;
-        Run(target, args, () =>
+        if (args["position"] is Vector3 position)
         {
-            from = local ? t.localPosition : t.position;
-            to = args["position"] is Vector3 p ? p : from;
-            if (args.ContainsKey("x")) to.x = Convert.ToSingle(args["x"]);
-        }, f =>
+            Vector3 from = default;
+            Run(target, args, () => from = local ? t.localPosition : t.position, f =>
+            {
+                if (local) t.localPosition = Motion.Lerp(from, position, f); else t.position = Motion.Lerp(from, position, f);
+            });
+            return;
+        }
+        float x0 = 0f, x1 = Convert.ToSingle(args["x"]);
+        Run(target, args, () => x0 = local ? t.localPosition.x : t.position.x, f =>
         {
-            if (local) t.localPosition = Motion.Lerp(from, to, f); else t.position = Motion.Lerp(from, to, f);
+            Vector3 p = local ? t.localPosition : t.position;
+            p.x = Motion.Lerp(x0, x1, f);
+            if (local) t.localPosition = p; else t.position = p;
         });
     }
 
