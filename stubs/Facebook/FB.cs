@@ -128,20 +128,20 @@ namespace Facebook.Unity
             return new Result { Error = "Unsupported get request: " + path };
         }
 
-        public static void ShareLink(Uri contentURL, string contentTitle = "", string contentDescription = "", Uri photoURL = null, FacebookDelegate<IShareResult> callback = null)
+        public static void ShareLink(Uri link, string title = "", string description = "", Uri photo = null, FacebookDelegate<IShareResult> callback = null)
         {
-            FacebookAccount.SharedLinks.Add(contentURL);
+            FacebookAccount.SharedLinks.Add(link);
             callback?.Invoke(Result.Of(new { }));
         }
 
-        public static void LogAppEvent(string logEvent, float? valueToSum = null, Dictionary<string, object> parameters = null)
+        public static void LogAppEvent(string name, float? value = null, Dictionary<string, object> parameters = null)
         {
-            FacebookAccount.AppEvents.Add((logEvent, valueToSum, parameters));
+            FacebookAccount.AppEvents.Add((name, value, parameters));
         }
 
-        public static void LogPurchase(float logPurchase, string currency = null, Dictionary<string, object> parameters = null)
+        public static void LogPurchase(float amount, string currency = null, Dictionary<string, object> parameters = null)
         {
-            FacebookAccount.Purchases.Add((logPurchase, currency, parameters));
+            FacebookAccount.Purchases.Add((amount, currency, parameters));
         }
     }
 }

@@ -16,15 +16,15 @@ namespace I2.Loc
         public static string CurrentLanguage { get; set; } = "English";
 
         /// <summary>The other arguments (right-to-left fixes, parameters, another language) change nothing for the game's English terms.</summary>
-        public static string GetTranslation(string Term, bool FixForRTL = true, int maxLineLengthForRTL = 0, bool ignoreRTLnumbers = true,
-            bool applyParameters = false, UnityEngine.GameObject localParametersRoot = null, string overrideLanguage = null)
+        public static string GetTranslation(string term, bool fixRightToLeft = true, int maxLineLength = 0, bool ignoreNumbers = true,
+            bool applyParameters = false, UnityEngine.GameObject parametersRoot = null, string language = null)
         {
             if (terms == null)
             {
                 string file = Path.Combine(AppContext.BaseDirectory, "Data", "I2Languages.json");
                 terms = File.Exists(file) ? JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(file)) : new Dictionary<string, string>();
             }
-            return Term != null && terms.TryGetValue(Term, out var text) ? text : Term;
+            return term != null && terms.TryGetValue(term, out var text) ? text : term;
         }
     }
 }

@@ -15,9 +15,9 @@ public class LTDescr
     internal GameObject owner;
     public int id { get; internal set; }
 
-    public LTDescr setEase(LeanTweenType easeType)
+    public LTDescr setEase(LeanTweenType type)
     {
-        motion.ease = easeType == LeanTweenType.easeOutQuad ? Ease.OutQuad : Ease.Linear;
+        motion.ease = type == LeanTweenType.easeOutQuad ? Ease.OutQuad : Ease.Linear;
         return this;
     }
 
@@ -40,10 +40,10 @@ public static class LeanTween
         return Start(gameObject, gameObject, time, () => from = t.position, f => t.position = Motion.Lerp(from, to, f));
     }
 
-    public static LTDescr move(RectTransform rectTrans, Vector3 to, float time)
+    public static LTDescr move(RectTransform rect, Vector3 to, float time)
     {
         Vector3 from = default;
-        return Start(rectTrans, rectTrans.gameObject, time, () => from = rectTrans.anchoredPosition3D, f => rectTrans.anchoredPosition3D = Motion.Lerp(from, to, f));
+        return Start(rect, rect.gameObject, time, () => from = rect.anchoredPosition3D, f => rect.anchoredPosition3D = Motion.Lerp(from, to, f));
     }
 
     public static LTDescr moveLocal(GameObject gameObject, Vector3 to, float time)
@@ -54,7 +54,7 @@ public static class LeanTween
     }
 
     public static LTDescr scale(GameObject gameObject, Vector3 to, float time) => scale(gameObject.transform, to, time);
-    public static LTDescr scale(RectTransform rectTrans, Vector3 to, float time) => scale((Transform)rectTrans, to, time);
+    public static LTDescr scale(RectTransform rect, Vector3 to, float time) => scale((Transform)rect, to, time);
 
     static LTDescr scale(Transform t, Vector3 to, float time)
     {
@@ -62,17 +62,17 @@ public static class LeanTween
         return Start(t, t.gameObject, time, () => from = t.localScale, f => t.localScale = Motion.Lerp(from, to, f));
     }
 
-    public static LTDescr delayedCall(float delayTime, Action callback)
+    public static LTDescr delayedCall(float delay, Action callback)
     {
-        LTDescr d = Start(null, null, delayTime, null, null);
+        LTDescr d = Start(null, null, delay, null, null);
         d.motion.onComplete = callback;
         return d;
     }
 
     /// <summary>Stops the tween with that id (ids start at 1, so an unset id of 0 stops nothing).</summary>
-    public static void cancel(int uniqueId)
+    public static void cancel(int id)
     {
-        foreach (var d in live.ToArray()) if (d.id == uniqueId) Stop(d);
+        foreach (var d in live.ToArray()) if (d.id == id) Stop(d);
     }
 
     public static void cancel(GameObject gameObject)

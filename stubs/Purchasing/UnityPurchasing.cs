@@ -23,8 +23,8 @@ namespace UnityEngine.Purchasing
     {
         void OnInitialized(IStoreController controller, IExtensionProvider extensions);
         void OnInitializeFailed(InitializationFailureReason error);
-        PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e);
-        void OnPurchaseFailed(Product i, PurchaseFailureReason p);
+        PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs args);
+        void OnPurchaseFailed(Product product, PurchaseFailureReason reason);
     }
 
     public interface IStoreController
@@ -175,10 +175,10 @@ namespace UnityEngine.Purchasing.Security
 
     public class CrossPlatformValidator
     {
-        public CrossPlatformValidator(byte[] googlePublicKey, byte[] appleRootCert, string appBundleId) { }
+        public CrossPlatformValidator(byte[] googleKey, byte[] appleKey, string appId) { }
 
         /// <summary>Always refuses: no receipt can be checked without the store's keys.</summary>
-        public IPurchaseReceipt[] Validate(string unityIAPReceipt) => throw new IAPSecurityException("The receipt cannot be validated here");
+        public IPurchaseReceipt[] Validate(string receipt) => throw new IAPSecurityException("The receipt cannot be validated here");
     }
 
     public static class GooglePlayTangle { public static byte[] Data() => new byte[0]; }

@@ -13,7 +13,7 @@ namespace SimpleJSON
         readonly JToken token;
         internal JSONNode(JToken token) { this.token = token; }
 
-        public JSONNode this[string aKey] => new JSONNode((token as JObject)?[aKey]);
+        public JSONNode this[string key] => new JSONNode((token as JObject)?[key]);
 
         /// <summary>A string as it is, a number or true/false as its JSON text; an object, array, null or missing node gives "".</summary>
         public string Value
@@ -36,9 +36,9 @@ namespace SimpleJSON
 
     public static class JSON
     {
-        public static JSONNode Parse(string aJSON)
+        public static JSONNode Parse(string json)
         {
-            using (var reader = new JsonTextReader(new StringReader(aJSON)) { DateParseHandling = DateParseHandling.None })
+            using (var reader = new JsonTextReader(new StringReader(json)) { DateParseHandling = DateParseHandling.None })
                 return new JSONNode(JToken.ReadFrom(reader));
         }
     }

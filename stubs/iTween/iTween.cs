@@ -111,11 +111,11 @@ public class iTweenPath : MonoBehaviour
     public List<Vector3> nodes = new List<Vector3>();
 
     /// <summary>The nodes of the active iTweenPath with that name, or null (logged) when the scene has none.</summary>
-    public static Vector3[] GetPath(string requestedName)
+    public static Vector3[] GetPath(string name)
     {
-        var path = FindObjectsOfType<iTweenPath>().FirstOrDefault(p => p.pathName == requestedName);
+        var path = FindObjectsOfType<iTweenPath>().FirstOrDefault(p => p.pathName == name);
         if (path != null) return path.nodes.ToArray();
-        Debug.LogError("iTweenPath: the scene has no path named " + requestedName);
+        Debug.LogError("iTweenPath: the scene has no path named " + name);
         return null;
     }
 }
