@@ -139,8 +139,15 @@ public class IAPControler : MonoBehaviour, IStoreListener
         return m_StoreController != null && m_StoreExtensionProvider != null;
     }
 
+    /// <summary>
+    /// Asks the store for the product. Goods are given only in ProcessPurchase, once the store has
+    /// taken the payment; the branches below it are not reached.
+    /// </summary>
     public void BuyProductID(string productId)
     {
+        isClickBuy = true;
+        if (IsInitialized()) m_StoreController.InitiatePurchase(productId);
+        return;
         if (string.Equals(productId, "com.belronex.cookingstarchef.coinpack1", StringComparison.OrdinalIgnoreCase))
         {
             MyFirebaseTracking.BuyItemSucessfully("coins_pack_0", "coins",
