@@ -87,6 +87,9 @@ namespace Firebase.RemoteConfig
         /// <summary>There is no server to fetch from: the values stay the defaults; answers false (nothing new activated).</summary>
         public Task<bool> FetchAndActivateAsync() => Task.FromResult(false);
 
+        /// <summary>Makes the last fetched values live; no fetch ever brings any, so the defaults stay; answers false.</summary>
+        public Task<bool> ActivateAsync() => Task.FromResult(false);
+
         public ConfigValue GetValue(string key) => new ConfigValue(defaults.TryGetValue(key, out var v) ? v : null);
     }
 }
