@@ -1,0 +1,10 @@
+/// <summary>
+/// Kitchen upgrade screen of the BBQ restaurant.
+/// </summary>
+public class UIUpgradeBBQ : UIUpgradeItems<UIUpgradeBBQ>
+{
+    public void ResetBalance()
+    {
+        ShowBalance();
+    }
+}
