@@ -30,10 +30,6 @@ public class CustomerAds : UIPopupHandle
         }, "CustomerAds");
     }
 
-    /// <summary>
-    /// Infinite hearts start now and last Common.SpinRewardPack8 minutes, as
-    /// GameSetting.CheckImmortalHeart counts them.
-    /// </summary>
     void OnGiveReward()
     {
         int[] weights = { GameSetting.Per_customerAds_coins, GameSetting.Per_customerAds_gem, GameSetting.Per_customerAds_heart,
@@ -43,21 +39,7 @@ public class CustomerAds : UIPopupHandle
             GameSetting.Customerads_Boost1, GameSetting.Customerads_Boost2, GameSetting.Customerads_Boost3, GameSetting.Customerads_Boost4,
             GameSetting.Customerads_Boost5, GameSetting.Customerads_Boost6, GameSetting.Customerads_Boost7, GameSetting.Customerads_Boost8 };
         int pick = PickIndex(weights);
-        switch (pick)
-        {
-            case 0:
-                GameSetting.UpdateCoinGemEffect(amounts[0], 0);
-                break;
-            case 1:
-                GameSetting.UpdateCoinGemEffect(0, amounts[1]);
-                break;
-            case 2:
-                UserDataUtils.SetString("ImmortalHeart", DateTime.Now.ToString());
-                break;
-            default:
-                AddBoost(pick - 3, amounts[pick]);
-                break;
-        }
+        GiveReward(pick, amounts[pick]);
         Close();
     }
 
@@ -87,6 +69,29 @@ public class CustomerAds : UIPopupHandle
             roll -= weights[i];
         }
         return 0;
+    }
+
+    /// <summary>
+    /// kind 0 coins, 1 gems, 2 infinite hearts, 3 to 10 booster slots 0 to 7. Infinite hearts start
+    /// now and last Common.SpinRewardPack8 minutes, as GameSetting.CheckImmortalHeart counts them.
+    /// </summary>
+    public static void GiveReward(int kind, int amount)
+    {
+        switch (kind)
+        {
+            case 0:
+                GameSetting.UpdateCoinGemEffect(amount, 0);
+                break;
+            case 1:
+                GameSetting.UpdateCoinGemEffect(0, amount);
+                break;
+            case 2:
+                UserDataUtils.SetString("ImmortalHeart", DateTime.Now.ToString());
+                break;
+            default:
+                AddBoost(kind - 3, amount);
+                break;
+        }
     }
 
     /// <summary>

@@ -32,27 +32,37 @@ public class GroupRewardIAP : UIPopupHandle
     public void setValue(PACK_IAP pack)
     {
         bool sale = ShopController.isOffer;
+        int[] coins = sale
+            ? new[] { GameSetting.CoinsPack1Sales, GameSetting.CoinsPack2Sales, GameSetting.CoinsPack3Sales, GameSetting.CoinsPack4Sales, GameSetting.CoinsPack5Sales, GameSetting.CoinsPack6Sales }
+            : new[] { GameSetting.CoinsPack1, GameSetting.CoinsPack2, GameSetting.CoinsPack3, GameSetting.CoinsPack4, GameSetting.CoinsPack5, GameSetting.CoinsPack6 };
+        int[] gems = sale
+            ? new[] { GameSetting.GemsPack1Sales, GameSetting.GemsPack2Sales, GameSetting.GemsPack3Sales, GameSetting.GemsPack4Sales, GameSetting.GemsPack5Sales, GameSetting.GemsPack6Sales }
+            : new[] { GameSetting.GemsPack1, GameSetting.GemsPack2, GameSetting.GemsPack3, GameSetting.GemsPack4, GameSetting.GemsPack5, GameSetting.GemsPack6 };
+        int[] comboCoins = { GameSetting.CoinsPack7, GameSetting.CoinsPack8, GameSetting.CoinsPack9, GameSetting.CoinsPack10 };
+        int[] comboGems = { GameSetting.GemsPack7, GameSetting.GemsPack8, GameSetting.GemsPack9, GameSetting.GemsPack10 };
         int coin = 0, gem = 0;
-        switch (pack)
+        if (pack <= PACK_IAP.COINS_PACK6)
         {
-            case PACK_IAP.COINS_PACK1: coin = sale ? GameSetting.CoinsPack1Sales : GameSetting.CoinsPack1; break;
-            case PACK_IAP.COINS_PACK2: coin = sale ? GameSetting.CoinsPack2Sales : GameSetting.CoinsPack2; break;
-            case PACK_IAP.COINS_PACK3: coin = sale ? GameSetting.CoinsPack3Sales : GameSetting.CoinsPack3; break;
-            case PACK_IAP.COINS_PACK4: coin = sale ? GameSetting.CoinsPack4Sales : GameSetting.CoinsPack4; break;
-            case PACK_IAP.COINS_PACK5: coin = sale ? GameSetting.CoinsPack5Sales : GameSetting.CoinsPack5; break;
-            case PACK_IAP.COINS_PACK6: coin = sale ? GameSetting.CoinsPack6Sales : GameSetting.CoinsPack6; break;
-            case PACK_IAP.GEMS_PACK1: gem = sale ? GameSetting.GemsPack1Sales : GameSetting.GemsPack1; break;
-            case PACK_IAP.GEMS_PACK2: gem = sale ? GameSetting.GemsPack2Sales : GameSetting.GemsPack2; break;
-            case PACK_IAP.GEMS_PACK3: gem = sale ? GameSetting.GemsPack3Sales : GameSetting.GemsPack3; break;
-            case PACK_IAP.GEMS_PACK4: gem = sale ? GameSetting.GemsPack4Sales : GameSetting.GemsPack4; break;
-            case PACK_IAP.GEMS_PACK5: gem = sale ? GameSetting.GemsPack5Sales : GameSetting.GemsPack5; break;
-            case PACK_IAP.GEMS_PACK6: gem = sale ? GameSetting.GemsPack6Sales : GameSetting.GemsPack6; break;
-            case PACK_IAP.STARTERPACK: coin = GameSetting.CoinStarterPack; gem = GameSetting.GemStarterPack; break;
-            case PACK_IAP.SPECIAL_OFFER: coin = GameSetting.CoinSpecialOffer; gem = GameSetting.GemSpecialOffer; break;
-            case PACK_IAP.COMBO_PACK1: coin = GameSetting.CoinsPack7; gem = GameSetting.GemsPack7; break;
-            case PACK_IAP.COMBO_PACK2: coin = GameSetting.CoinsPack8; gem = GameSetting.GemsPack8; break;
-            case PACK_IAP.COMBO_PACK3: coin = GameSetting.CoinsPack9; gem = GameSetting.GemsPack9; break;
-            case PACK_IAP.COMBO_PACK4: coin = GameSetting.CoinsPack10; gem = GameSetting.GemsPack10; break;
+            coin = coins[pack - PACK_IAP.COINS_PACK1];
+        }
+        else if (pack <= PACK_IAP.GEMS_PACK6)
+        {
+            gem = gems[pack - PACK_IAP.GEMS_PACK1];
+        }
+        else if (pack == PACK_IAP.STARTERPACK)
+        {
+            coin = GameSetting.CoinStarterPack;
+            gem = GameSetting.GemStarterPack;
+        }
+        else if (pack == PACK_IAP.SPECIAL_OFFER)
+        {
+            coin = GameSetting.CoinSpecialOffer;
+            gem = GameSetting.GemSpecialOffer;
+        }
+        else
+        {
+            coin = comboCoins[pack - PACK_IAP.COMBO_PACK1];
+            gem = comboGems[pack - PACK_IAP.COMBO_PACK1];
         }
         groupCoin.SetActive(coin > 0);
         groupGem.SetActive(gem > 0);

@@ -82,21 +82,9 @@ public class SpinWheel : UIPopupHandle
     {
         int[] amounts = { Common.SpinRewardPack1, Common.SpinRewardPack2, Common.SpinRewardPack3, Common.SpinRewardPack4,
             Common.SpinRewardPack5, Common.SpinRewardPack6, Common.SpinRewardPack7, Common.SpinRewardPack8 };
-        switch (slice)
-        {
-            case 0:
-                GameSetting.UpdateCoinGemEffect(amounts[0], 0);
-                break;
-            case 1:
-                GameSetting.UpdateCoinGemEffect(0, amounts[1]);
-                break;
-            case 7:
-                UserDataUtils.SetString("ImmortalHeart", DateTime.Now.ToString());
-                break;
-            default:
-                CustomerAds.AddBoost(slice - 2, amounts[slice]);
-                break;
-        }
+        // Slices in CustomerAds.GiveReward's kinds: coins, gems, five boosters, infinite hearts.
+        int[] kinds = { 0, 1, 3, 4, 5, 6, 7, 2 };
+        CustomerAds.GiveReward(kinds[slice], amounts[slice]);
     }
 
     public void Close()
