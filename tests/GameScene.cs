@@ -14,7 +14,7 @@ using Xunit;
 /// The shared scene helper of the tests: a fresh engine and fresh game statics, with the test's own
 /// folders (PlayerPrefs, persistent data) holding its own copy of the built database.
 /// </summary>
-public static class GameScene
+public static partial class GameScene
 {
     public const string DatabaseName = "DataCSC_142.db";
     static List<(FieldInfo field, object value)> statics;
