@@ -1,0 +1,156 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The map's shop side as its scene holds it: the map handle with its top bar and canvas, the shop
+/// popup with the coin, gem and booster tabs (their buy buttons), the four kitchen upgrade screens
+/// with their cards and info panel, the store's controller and the ad SDK's controller.
+/// </summary>
+public static partial class GameScene
+{
+    /// <summary>The map at the saved level, with the game's settings loaded as the start scene loads them; online.</summary>
+    public static UIMapHandle ShopMap(int level)
+    {
+        PlayerPrefs.SetInt("Levels", level);
+        ConnectDB.LoadDataGame();
+        var canvas = new GameObject("Canvas");
+        WithArrays(SceneBuilder.Create<AudioManage>(activeChildren: true), 40);
+        SceneBuilder.Create<ResoureMapHandle>();
+        EngineHost.AddResource("Prefab/LoadAds", Prefab<LoadAds>("LoadAds"));
+        var map = SceneBuilder.Create<UIMapHandle>("UIMapHandle", false, canvas.transform);
+        map.canvas = canvas;
+        map.LstTusMap = new[] { map.tutorialMap, map.tutorialMap };
+        map.prefabNoInternetConnect = Prefab<UINoInternetHandle>("NoInternet");
+        map.prefabNoInternetBundle = Prefab<UINoInternetHandle>("NoInternetBundle");
+        Shop(map.shopController);
+        map.uiUpgradeBurger.LstItemHandle = UpgradeScreen<ItemUpgradeHandle>(map.uiUpgradeBurger, 13);
+        map.uiUpgradeBBQ.LstItemHandle = UpgradeScreen<ItemUpgradeHandle>(map.uiUpgradeBBQ, 13);
+        map.uiUpgradeSeafood.LstItemHandle = UpgradeScreen<ItemSeafoodHandle>(map.uiUpgradeSeafood, 12);
+        map.uiUpgradeSteakHouse.LstItemHandle = UpgradeScreen<ItemUpgradeHandle>(map.uiUpgradeSteakHouse, 13);
+        map.topBarMap.gameObject.SetActive(true);
+        map.gameObject.SetActive(true);
+        EngineHost.Step();
+        return map;
+    }
+
+    /// <summary>The store's controller, as the start scene holds it, once it has asked the store for its products (5 s in).</summary>
+    public static IAPControler Store()
+    {
+        var store = SceneBuilder.Create<IAPControler>();
+        EngineHost.RunUntil(() => IAPControler.m_StoreController != null, 6f, 0.1f);
+        return store;
+    }
+
+    /// <summary>The ad SDK's controller, as the start scene holds it, once the SDK has started (20 s in).</summary>
+    public static void AdSdk()
+    {
+        var ads = ExternalModules.UpLTV.UpLtvController.Instance;
+        EngineHost.Run(20.1f, 0.1f);
+    }
+
+    /// <summary>The shop's buy button of that pack, as the coin and gem tabs hold them.</summary>
+    public static Button BuyButton(ShopController shop, IAPType pack) =>
+        shop.GetComponentsInChildren<IAPItem>(true).First(i => i.iapType == pack).GetComponent<Button>();
+
+    /// <summary>The popups made from a prefab under the map's canvas that are still there.</summary>
+    public static int NoInternetNotices() => UnityEngine.Object.FindObjectsOfType<UINoInternetHandle>().Length;
+
+    static void Shop(ShopController shop)
+    {
+        WithArrays(shop.iapCoins, 14);
+        WithArrays(shop.iapGems, 14);
+        Under(shop.iapCoins, shop.tabCoin);
+        Under(shop.iapGems, shop.tabGem);
+        foreach (IAPType pack in Enum.GetValues(typeof(IAPType)))
+        {
+            var button = new GameObject(pack.ToString(), typeof(Button), typeof(IAPItem));
+            button.transform.SetParent((pack.ToString().EndsWith("GEMS") ? shop.tabGem : shop.tabCoin).transform, false);
+            var item = button.GetComponent<IAPItem>();
+            item.iapType = pack;
+            button.GetComponent<Button>().onClick.AddListener(item.ButtonClick);
+        }
+        Boosters(shop.tabBoost.transform);
+    }
+
+    /// <summary>The booster panel of the shop's booster tab and of the level's booster popup: eight slots, each an icon (lock and open marks) and a price button.</summary>
+    static BuyBosster Boosters(Transform under)
+    {
+        var boosters = WithArrays(SceneBuilder.Create<BuyBosster>("BuyBosster", true, under), 8);
+        foreach (Image icon in (Image[])Field(boosters, "LstIconBoost"))
+        {
+            new GameObject("Lock").transform.SetParent(icon.transform, false);
+            new GameObject("Open").transform.SetParent(icon.transform, false);
+        }
+        foreach (Image price in (Image[])Field(boosters, "LstBtnPrice")) price.gameObject.AddComponent<Button>();
+        return boosters;
+    }
+
+    /// <summary>A level's popups (UIGamePlayHandle) with the booster shop popup holding its booster panel; online.</summary>
+    public static UIGamePlayHandle LevelPopups()
+    {
+        ConnectDB.LoadDataGame();
+        new GameObject("Canvas");
+        WithArrays(SceneBuilder.Create<AudioManage>(activeChildren: true), 40);
+        var popups = SceneBuilder.Create<UIGamePlayHandle>("UIGamePlayHandle", false);
+        Boosters(popups.BoostPopUp.transform);
+        popups.gameObject.SetActive(true);
+        EngineHost.Step();
+        return popups;
+    }
+
+    /// <summary>An upgrade screen's cards (item id N at index N - 1) and its info panel, shown with the screen.</summary>
+    static T[] UpgradeScreen<T>(Component screen, int count) where T : Component
+    {
+        WithArrays(SceneBuilder.Create<InfoUpgrade>("InfoUpgrade", true, screen.transform), 3);
+        var cards = new T[count];
+        for (int i = 0; i < count; i++)
+        {
+            cards[i] = SceneBuilder.Create<T>("Card" + (i + 1), true, screen.transform);
+            typeof(T).GetField("id").SetValue(cards[i], i + 1);
+            // A seafood card's lock is the unbox animation.
+            if (cards[i] is ItemSeafoodHandle seafood) seafood.ObjLockItem.AddComponent<Spine.Unity.SkeletonGraphic>();
+        }
+        return cards;
+    }
+
+    static GameObject Prefab<T>(string name) where T : Component
+    {
+        GameObject prefab = EngineHost.CreatePrefab(name);
+        SceneBuilder.Fill(prefab.AddComponent<T>(), prefab.transform);
+        return prefab;
+    }
+
+    /// <summary>Puts the component's own object under the tab, active, so the tab's opening enables it.</summary>
+    static void Under(Component c, GameObject tab)
+    {
+        c.transform.SetParent(tab.transform, false);
+        c.gameObject.SetActive(true);
+    }
+
+    static object Field(object target, string name) =>
+        target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
+
+    /// <summary>Gives the component's empty Inspector arrays of scene items n entries each, as the scene lists them.</summary>
+    public static T WithArrays<T>(T target, int n) where T : Component
+    {
+        foreach (FieldInfo f in target.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+        {
+            Type element = f.FieldType.IsArray ? f.FieldType.GetElementType() : null;
+            if (element == null || !typeof(UnityEngine.Object).IsAssignableFrom(element) || ((Array)f.GetValue(target))?.Length > 0) continue;
+            Array items = Array.CreateInstance(element, n);
+            for (int i = 0; i < n; i++)
+            {
+                if (!(element == typeof(GameObject) || typeof(Component).IsAssignableFrom(element))) { items.SetValue(Activator.CreateInstance(element, true), i); continue; }
+                var go = new GameObject(f.Name + i);
+                go.transform.SetParent(target.transform, false);
+                items.SetValue(element == typeof(GameObject) ? go : (object)go.AddComponent(element), i);
+                if (typeof(MonoBehaviour).IsAssignableFrom(element)) SceneBuilder.Fill(go.GetComponent(element), go.transform);
+            }
+            f.SetValue(target, items);
+        }
+        return target;
+    }
+}

@@ -1,0 +1,116 @@
+using System.Linq;
+using GameSupport;
+using Polymer;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// Jobs 9 (shop), 10 (booster shop) and 16 (ads), run from the map or a level as the player opens
+/// them, with the store and the ad SDK as the start scene holds them.
+/// </summary>
+public class ShopTests
+{
+    [Fact]
+    public void Job9_ShopShowsStorePricesGivesOnlyPaidPacksAndPaysForAVideo()
+    {
+        GameScene.Reset();
+        StandInStore.CurrencyCode = "EUR";
+        StandInStore.Prices["com.belronex.cookingstarchef.gempack1"] = 2.49m;
+        GameScene.Store();
+        UIMapHandle map = GameScene.ShopMap(10);
+        ShopController shop = map.shopController;
+        map.OnShowShop(TAB_IAP.COIN);
+        EngineHost.Run(1f, 0.1f);
+        Assert.True(shop.tabCoin.activeSelf);
+        Assert.Equal("€0.99", shop.iapCoins.arrayPriceText[0].text);
+        shop.btnGem.onClick.Invoke();
+        Assert.True(shop.tabGem.activeSelf && !shop.tabCoin.activeSelf);
+        Assert.Equal("€2.49", shop.iapGems.arrayPriceText[0].text);
+
+        // The store answers unpaid: nothing is given. Only a paid purchase gives the pack.
+        Button buy = GameScene.BuyButton(shop, IAPType.IAP_2500_COINS);
+        buy.onClick.Invoke();
+        Assert.Equal(0, GameConstan.GetCoin());
+        Assert.False(PlayerPrefs.HasKey("NoAds"));
+        StandInStore.PayNextPurchase();
+        buy.onClick.Invoke();
+        Assert.Equal(GameSetting.CoinsPack1, GameConstan.GetCoin());
+        Assert.True(PlayerPrefs.HasKey("NoAds"));
+
+        // A video on the coin tab pays the shop's video coins; the labels count up once the reward is closed.
+        GameScene.AdSdk();
+        shop.btnCoin.onClick.Invoke();
+        shop.WatchVideo();
+        map.warningAds.OnClickWatch();
+        EngineHost.Run(3.5f, 0.1f);
+        shop.CloseRewardIAP();
+        EngineHost.Run(1.5f, 0.1f);
+        Assert.Equal(GameSetting.CoinsPack1 + GameSetting.CoinsWatchShop, GameConstan.GetCoin());
+        Assert.Equal(GameConstan.GetCoin().ToString(), shop.txtCoins.text);
+
+        // Offline, a video only brings the no-internet notice.
+        EngineHost.Device.internet = NetworkReachability.NotReachable;
+        shop.WatchVideo();
+        Assert.Equal(1, GameScene.NoInternetNotices());
+        Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("Exception"));
+    }
+
+    [Fact]
+    public void Job10_BoosterShopSellsBoostersForGemsAndOffersThePackWhenGemsAreShort()
+    {
+        GameScene.Reset();
+        PlayerPrefs.SetInt("Levels", 10);
+        UIGamePlayHandle level = GameScene.LevelPopups();
+        GameConstan.SetGem(GameSetting.PriceSpeed);
+        level.showBoostIngame();
+        EngineHost.Run(1f, 0.1f);
+        BuyBosster boosters = BuyBosster.Instance;
+        Assert.Equal(GameSetting.PriceSpeed.ToString(), boosters.GetComponentsInChildren<Text>(true).First(t => t.name == "txtPrice3").text);
+
+        boosters.ClickBuyBoost(3);
+        EngineHost.Run(1.5f, 0.1f);
+        Assert.Equal(0, GameConstan.GetGem());
+        Assert.Equal(GameData.DEFAULT_BOOST_QUANTITY + 3, GameData.boostShoeSpeed);
+        Assert.Equal("You have 6", boosters.txtNumBosst[2].text);
+        Assert.Equal("0", BoostShopController.Instance.txtGems.text);
+
+        // Too few gems: the starter pack is offered and nothing is bought.
+        boosters.ClickBuyBoost(3);
+        Assert.True(level.iapStarterPack.gameObject.activeSelf);
+        Assert.Equal(GameData.DEFAULT_BOOST_QUANTITY + 3, GameData.boostShoeSpeed);
+        Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("Exception"));
+    }
+
+    [Fact]
+    public void Job16_InterstitialsWaitForTheLevelAndStopWithNoAdsAndAVideoPaysItsReward()
+    {
+        GameScene.Reset();
+        UIMapHandle map = GameScene.ShopMap(GameSetting.Interstitial_Min_Level);
+        GameScene.AdSdk();
+        map.OnShowAds();
+        EngineHost.Step();
+        Assert.Empty(AdDevice.Shown);
+
+        PlayerPrefs.SetInt("Levels", GameSetting.Interstitial_Min_Level + 1);
+        map.OnShowAds();
+        Assert.Equal(0f, AudioListener.volume);
+        EngineHost.Step();
+        Assert.Equal(new[] { "interstitial" }, AdDevice.Shown.Select(a => a.kind));
+        Assert.Equal(1f, AudioListener.volume);
+
+        PlayerPrefs.SetString("NoAds", "OK");
+        map.OnShowAds();
+        EngineHost.Step();
+        Assert.Single(AdDevice.Shown);
+
+        // A rewarded video on the map's heart button gives its heart once watched.
+        GameConstan.SetHeart(3);
+        map.topBarMap.BuyHeart();
+        EngineHost.Step();
+        Assert.Equal(4, GameConstan.GetHeart());
+        Assert.Equal("4", map.topBarMap.txtHeart.text);
+        Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("Exception"));
+    }
+}
