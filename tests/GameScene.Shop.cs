@@ -55,6 +55,18 @@ public static partial class GameScene
     public static Button BuyButton(ShopController shop, IAPType pack) =>
         shop.GetComponentsInChildren<IAPItem>(true).First(i => i.iapType == pack).GetComponent<Button>();
 
+    /// <summary>The card of item id on the upgrade screen that is open (an ItemUpgradeHandle, or an ItemSeafoodHandle for seafood).</summary>
+    public static MonoBehaviour UpgradeCard(int id) =>
+        (MonoBehaviour)UIUpgradeHandle.Instance?.LstItemHandle[id - 1] ?? (MonoBehaviour)UIUpgradeBBQ.Instance?.LstItemHandle[id - 1] ??
+        (MonoBehaviour)UIUpgradeSeafood.Instance?.LstItemHandle[id - 1] ?? UIUpgradeSteakHouse.Instance?.LstItemHandle[id - 1];
+
+    /// <summary>The restaurant's bundle as a finished download keeps it, so its upgrade screen opens from the map.</summary>
+    public static void KeepBundle(string key, string file)
+    {
+        System.IO.File.WriteAllText(System.IO.Path.Combine(Application.persistentDataPath, file), "");
+        PlayerPrefs.SetString(key, "OK");
+    }
+
     /// <summary>The popups made from a prefab under the map's canvas that are still there.</summary>
     public static int NoInternetNotices() => UnityEngine.Object.FindObjectsOfType<UINoInternetHandle>().Length;
 
