@@ -28,7 +28,8 @@ public static partial class GameScene
     /// </summary>
     public static Startup StartScene()
     {
-        if (localServer == null) localServer = GameServer.Start("YOUR_PASS_PHRASE", "http://ip-api.com/json");
+        if (localServer == null) localServer = GameServer.Start("YOUR_PASS_PHRASE");
+        EngineHost.HostMap["ip-api.com"] = localServer.Address;
         new GameObject("Canvas");
         SceneBuilder.Create<APIConfig>();
         SceneBuilder.Create<AudioManage>();
