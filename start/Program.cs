@@ -37,12 +37,14 @@ public static class Program
         start.gameObject.SetActive(true);
 
         // Frames until the game asks for its next scene; the player accepts the privacy policy when it shows.
+        bool accepted = false;
         while (EngineHost.ScenesRequested.Count == 0 && Time.unscaledTime < 60)
         {
             EngineHost.Step(0.1f);
-            if (!policy.gameObject.activeSelf || Time.unscaledTime < 1) continue;
+            if (accepted || !policy.gameObject.activeSelf || Time.unscaledTime < 1) continue;
             Console.WriteLine("Privacy policy shown: the player taps Accept.");
             policy.OnClickAccept();
+            accepted = true;
         }
         int scene = EngineHost.ScenesRequested.Count > 0 ? EngineHost.ScenesRequested[0] : -1;
         if (scene == GameConstan.id_burger)
