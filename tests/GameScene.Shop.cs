@@ -91,12 +91,12 @@ public static partial class GameScene
     static BuyBosster Boosters(Transform under)
     {
         var boosters = WithArrays(SceneBuilder.Create<BuyBosster>("BuyBosster", true, under), 8);
-        foreach (Image icon in (Image[])Field(boosters, "LstIconBoost"))
+        foreach (Image icon in Field<Image[]>(boosters, "LstIconBoost"))
         {
             new GameObject("Lock").transform.SetParent(icon.transform, false);
             new GameObject("Open").transform.SetParent(icon.transform, false);
         }
-        foreach (Image price in (Image[])Field(boosters, "LstBtnPrice")) price.gameObject.AddComponent<Button>();
+        foreach (Image price in Field<Image[]>(boosters, "LstBtnPrice")) price.gameObject.AddComponent<Button>();
         return boosters;
     }
 
@@ -141,9 +141,6 @@ public static partial class GameScene
         c.transform.SetParent(tab.transform, false);
         c.gameObject.SetActive(true);
     }
-
-    static object Field(object target, string name) =>
-        target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
 
     /// <summary>Gives the component's empty Inspector arrays of scene items n entries each, as the scene lists them.</summary>
     public static T WithArrays<T>(T target, int n) where T : Component
