@@ -8,7 +8,8 @@ using Xunit;
 
 /// <summary>
 /// Jobs 9 (shop), 10 (booster shop) and 16 (ads), run from the map or a level as the player opens
-/// them, with the store and the ad SDK as the start scene holds them.
+/// them, with the store and the ad SDK as the start scene holds them; then the coin, gem, heart and
+/// booster count rules they rest on.
 /// </summary>
 public class ShopTests
 {
@@ -112,5 +113,53 @@ public class ShopTests
         Assert.Equal(4, GameConstan.GetHeart());
         Assert.Equal("4", map.topBarMap.txtHeart.text);
         Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("Exception"));
+    }
+
+    /// <summary>Spending is adding a negative amount; the map's top bar shows a change at once unless the caller shows it later.</summary>
+    [Fact]
+    public void CoinsAndGemsAreKeptAndShownOnTheMap()
+    {
+        GameScene.Reset();
+        UIMapHandle map = GameScene.ShopMap(10);
+        GameConstan.AddCoin(300);
+        GameConstan.AddCoin(-120);
+        GameConstan.AddGem(7);
+        GameConstan.AddGem(-2);
+        Assert.Equal((180, 5), (PlayerPrefs.GetInt("PlayerCoins"), PlayerPrefs.GetInt("PlayerGems1")));
+        Assert.Equal(("180", "5"), (map.topBarMap.txtCoins.text, map.topBarMap.txtGems.text));
+        GameConstan.AddCoin(20, false);
+        GameConstan.AddGem(1, false);
+        Assert.Equal((200, 6), (GameConstan.GetCoin(), GameConstan.GetGem()));
+        Assert.Equal(("180", "5"), (map.topBarMap.txtCoins.text, map.topBarMap.txtGems.text));
+    }
+
+    [Fact]
+    public void HeartsStayBetweenNoneAndFive()
+    {
+        GameScene.Reset();
+        Assert.Equal(5, GameConstan.GetHeart());
+        GameConstan.SetHeart(9);
+        Assert.Equal(5, GameConstan.GetHeart());
+        GameConstan.AddHeart(-7);
+        Assert.Equal(0, GameConstan.GetHeart());
+        GameConstan.AddHeart(2);
+        Assert.Equal(2, PlayerPrefs.GetInt("PlayerHeart"));
+        PlayerPrefs.SetInt("PlayerHeart", 8);
+        Assert.Equal(5, GameConstan.GetHeart());
+        PlayerPrefs.SetInt("PlayerHeart", -3);
+        Assert.Equal(0, GameConstan.GetHeart());
+        Assert.Equal(0, PlayerPrefs.GetInt("PlayerHeart"));
+    }
+
+    /// <summary>A new player has three of each of the nine boosters, and each keeps its own count.</summary>
+    [Fact]
+    public void EachBoosterStartsWithThreeAndKeepsItsOwnCount()
+    {
+        GameScene.Reset();
+        var boosters = new[] { "boostShoeSpeed", "boostPatience", "boostFastCook", "boostNeedMoreCus", "boostNeedMoreTime", "boost2ndChance", "boostNoFire", "boostTimer", "boostPrice" }
+            .Select(name => typeof(GameData).GetProperty(name)).ToArray();
+        Assert.All(boosters, b => Assert.Equal(GameData.DEFAULT_BOOST_QUANTITY, b.GetValue(null)));
+        for (int i = 0; i < boosters.Length; i++) boosters[i].SetValue(null, (int)boosters[i].GetValue(null) + i + 1);
+        for (int i = 0; i < boosters.Length; i++) Assert.Equal(GameData.DEFAULT_BOOST_QUANTITY + i + 1, boosters[i].GetValue(null));
     }
 }
