@@ -29,8 +29,11 @@ public class ShopTests
         shop.btnGem.onClick.Invoke();
         Assert.True(shop.tabGem.activeSelf && !shop.tabCoin.activeSelf);
         Assert.Equal("€2.49", shop.iapGems.arrayPriceText[0].text);
+        shop.btnBoost.onClick.Invoke();
+        Assert.True(shop.tabBoost.activeSelf && BuyBosster.Instance);
 
         // The store answers unpaid: nothing is given. Only a paid purchase gives the pack.
+        shop.btnCoin.onClick.Invoke();
         Button buy = GameScene.BuyButton(shop, IAPType.IAP_2500_COINS);
         buy.onClick.Invoke();
         Assert.Equal(0, GameConstan.GetCoin());
@@ -39,10 +42,10 @@ public class ShopTests
         buy.onClick.Invoke();
         Assert.Equal(GameSetting.CoinsPack1, GameConstan.GetCoin());
         Assert.True(PlayerPrefs.HasKey("NoAds"));
+        Assert.Equal("+" + GameSetting.CoinsPack1, map.GroupRewardIAP.txtCoins.text);
 
         // A video on the coin tab pays the shop's video coins; the labels count up once the reward is closed.
         GameScene.AdSdk();
-        shop.btnCoin.onClick.Invoke();
         shop.WatchVideo();
         map.warningAds.OnClickWatch();
         EngineHost.Run(3.5f, 0.1f);
