@@ -362,11 +362,11 @@ public class AudioManage : MonoBehaviour
                 if (UIMapHandle.Instance)
                     TopBarMap.Instance.updateHeart();
             }
+            // The flags are reset so the next pause works them out again.
+            checkOpenMusic = false;
+            checkOpenSound = false;
+            NotificationManager.CancelAll();
         }
-        // The flags are reset so the next pause works them out again.
-        checkOpenMusic = false;
-        checkOpenSound = false;
-        NotificationManager.CancelAll();
     }
 
     public void stopSound()

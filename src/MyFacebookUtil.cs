@@ -121,6 +121,7 @@ public class MyFacebookUtil : MonoBehaviour
             // The ID is saved before the name request, so a failed /me still counts as logged in
             // for IsLoginFB.
             fbUser.m_FBID = token.UserId;
+            GameSetting.userID = token.UserId;
             SaveFBUserInfo(fbUser);
 
             foreach (string perm in token.Permissions)

@@ -1,8 +1,9 @@
 // Stands in for the game's own server: its account API (login_and_get_data and
 // force_set_user_info_sync[_basic], form posts under /api/) and the file storage that serves the
-// restaurants' asset bundles. An HttpListener on 127.0.0.1 at a free port; Start points the hosts of the
-// given URLs at it through EngineHost.HostMap. It keeps each user's record as the game sends it and
-// answers from it in the JSON shape APIConfig reads: {"status":0,"data":{...}}.
+// restaurants' asset bundles (or any other file by its path, such as a picture "<user>/picture" of the
+// Graph API's host when a test maps that host here). An HttpListener on 127.0.0.1 at a free port; Start
+// points the hosts of the given URLs at it through EngineHost.HostMap. It keeps each user's record as the
+// game sends it and answers from it in the JSON shape APIConfig reads: {"status":0,"data":{...}}.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -26,7 +27,7 @@ public sealed class GameServer : IDisposable
 
     /// <summary>Each user's record by username: field name to value, as the game last sent it (lock it to read).</summary>
     public readonly Dictionary<string, Dictionary<string, string>> Users = new Dictionary<string, Dictionary<string, string>>();
-    /// <summary>Stored files by object name ("AssetsBundle/bbq"); the three restaurant bundles are blank placeholders.</summary>
+    /// <summary>Stored files by object name ("AssetsBundle/bbq") or by path; the three restaurant bundles are blank placeholders.</summary>
     public readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>
     {
         ["AssetsBundle/bbq"] = new byte[4096], ["AssetsBundle/seafood"] = new byte[4096], ["AssetsBundle/steakhouse"] = new byte[4096],
@@ -80,7 +81,7 @@ public sealed class GameServer : IDisposable
         {
             int o = path.IndexOf("/o/", StringComparison.Ordinal);
             byte[] file = null;
-            if (o >= 0) lock (Files) Files.TryGetValue(path.Substring(o + 3), out file);
+            lock (Files) Files.TryGetValue(o >= 0 ? path.Substring(o + 3) : path.TrimStart('/'), out file);
             Reply(ctx, file == null ? 404 : 200, file ?? new byte[0]);
             return;
         }

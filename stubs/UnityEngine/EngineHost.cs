@@ -1,6 +1,7 @@
 // Stands in for the Unity player loop. The host (the start example) or a test drives it: Step advances the
 // simulated clock by a delta and runs one frame (Start, Update, coroutines, Invoke, tweens, LateUpdate,
-// end-of-frame coroutines, Destroy and a scene switch asked for during the frame).
+// end-of-frame coroutines, Destroy and a scene switch asked for during the frame); Pause sends the app to the
+// background and back.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -96,6 +97,12 @@ namespace UnityEngine
             RunCoroutines(true);
             foreach (var d in destroyQueue.Where(d => d.due <= Time.time).ToList()) { destroyQueue.Remove(d); DestroyNow(d.obj); }
             SwitchScene();
+        }
+
+        /// <summary>The app goes to the background (true) or comes back (false): OnApplicationPause on every active behaviour.</summary>
+        public static void Pause(bool paused)
+        {
+            foreach (var b in Behaviours()) if (b.isActiveAndEnabled) b.CallByName("OnApplicationPause", paused);
         }
 
         /// <summary>Steps frames of deltaTime until the given simulated (unscaled) seconds have passed.</summary>
