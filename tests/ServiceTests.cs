@@ -82,6 +82,11 @@ public class ServiceTests
         Assert.Equal(new[] { "1 Stone 900", "2 You 750" }, scores.LstItems.GetComponentsInChildren<ItemLeader>().Select(r => r.txtRank.text + " " + r.txtName.text + " " + r.txtScore.text));
         Assert.StartsWith("cookscores:level3:750:0:", FacebookAccount.Posted["me/scores"]["source_token"]);
         Assert.DoesNotContain("Exception", string.Join("\n", EngineHost.Logs));
+
+        GameScene.Relaunch();
+        panel = GameScene.FacebookPanel();
+        Assert.Equal("Ann Lee", panel.m_LbUserName.text);
+        Assert.False(panel.m_BtnLogin.gameObject.activeSelf);
     }
 
     /// <summary>A level's kept score is replaced only by a score at least as high; another level gets its own row.</summary>
@@ -193,8 +198,8 @@ public class ServiceTests
         GameSetting.IDRestaurant = GameSupport.GameData.BBQ;
         download.gameObject.SetActive(true);
         download.StartDownloadBundleBBQ();
-        Assert.True(download.transform.Find("UIDowload").gameObject.activeSelf);
-        Assert.Equal("0%", download.transform.Find("txtProgress").GetComponent<Text>().text);
+        Assert.True(GameScene.Field<GameObject>(download, "UIDowload").activeSelf);
+        Assert.Equal("0%", GameScene.Field<Text>(download, "txtProgress").text);
         EngineHost.Run(1f, 0.1f);
         Assert.Equal(storage.Files["AssetsBundle/bbq"], File.ReadAllBytes(bundle));
         Assert.Equal("OK", PlayerPrefs.GetString("BundleBBQ"));
