@@ -43,6 +43,12 @@ public class ShopTests
         Assert.Equal(GameSetting.CoinsPack1, GameConstan.GetCoin());
         Assert.True(PlayerPrefs.HasKey("NoAds"));
         Assert.Equal("+" + GameSetting.CoinsPack1, map.GroupRewardIAP.txtCoins.text);
+        // On an iPhone the receipt is checked first, and a receipt that cannot be checked gives nothing.
+        EngineHost.Device.platform = RuntimePlatform.IPhonePlayer;
+        StandInStore.PayNextPurchase();
+        buy.onClick.Invoke();
+        Assert.Equal(GameSetting.CoinsPack1, GameConstan.GetCoin());
+        EngineHost.Device.platform = RuntimePlatform.LinuxPlayer;
 
         // A video on the coin tab pays the shop's video coins; the labels count up once the reward is closed.
         GameScene.AdSdk();
