@@ -37,7 +37,7 @@ public static class FloorScene
     static UIGoal goal;
 
     /// <summary>Level settings as the level screen loads them, the persistent audio, and the HUD.</summary>
-    static void LoadLevel(int idRestaurant, int level)
+    public static void LoadLevel(int idRestaurant, int level)
     {
         GameSetting.IDRestaurant = idRestaurant;
         GameSetting.Num_Levels = level;
@@ -300,7 +300,7 @@ public static class FloorScene
     }
 
     /// <summary>The guest prefab: the order bubble with its patience bar, the pay and tip bubbles.</summary>
-    static GameObject Customer()
+    public static GameObject Customer()
     {
         GameObject prefab = EngineHost.CreatePrefab("Customer");
         var guest = prefab.AddComponent<CustomerObject>();
@@ -327,7 +327,7 @@ public static class FloorScene
         target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
 
     /// <summary>Gives the component's empty Inspector arrays and lists of scene items 40 entries each, as the scene lists its props.</summary>
-    static void FillArrays(Component target)
+    public static void FillArrays(Component target)
     {
         foreach (FieldInfo f in target.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
         {
