@@ -36,10 +36,12 @@ public class MapController : MonoBehaviour
     }
 
     /// <summary>
-    /// DailyBonus saves the last claimed day, and a day-1 claim stamps TimeLogin. Day N is due once
-    /// N - 1 calendar days have passed since that stamp; after day 7 a new calendar starts on the
-    /// 7th day after it. For example, day 3 claimed on a calendar started Monday makes day 4 due
-    /// from Thursday. Returns 0 when nothing is due.
+    /// DailyBonus saves the last claimed day, and a day-1 claim stamps TimeLogin. Day N of the
+    /// calendar falls N - 1 calendar days after that stamp and is due when it is past the day
+    /// claimed, so a day is claimed at most once and days missed are skipped. From the 7th day
+    /// after the stamp a new calendar starts at day 1. For example, on a calendar started Monday
+    /// with day 3 claimed, day 4 is due on Thursday, or day 5 on Friday if Thursday was missed.
+    /// Returns 0 when nothing is due.
     /// </summary>
     int OnGetDueDay()
     {
@@ -47,12 +49,11 @@ public class MapController : MonoBehaviour
         {
             return 1;
         }
-        int claimed = PlayerPrefs.GetInt("DailyBonus");
-        int days = (DateTime.Now.Date - DateTime.Parse(PlayerPrefs.GetString("TimeLogin")).Date).Days;
-        if (claimed >= 7)
+        int day = (DateTime.Now.Date - DateTime.Parse(PlayerPrefs.GetString("TimeLogin")).Date).Days + 1;
+        if (day > 7)
         {
-            return days >= 7 ? 1 : 0;
+            return 1;
         }
-        return days >= claimed ? claimed + 1 : 0;
+        return day > PlayerPrefs.GetInt("DailyBonus") ? day : 0;
     }
 }
