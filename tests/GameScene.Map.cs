@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -10,7 +9,7 @@ using UnityEngine.UI;
 /// </summary>
 public static partial class GameScene
 {
-    public const int MapLevels = 150;
+    const int MapLevels = 150;
 
     /// <summary>Builds the map as the start scene leaves the game (settings and stars loaded) and lets Unity run Awake, OnEnable and Start on it.</summary>
     public static ManageLevel BuildMap()

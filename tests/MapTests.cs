@@ -1,6 +1,9 @@
+using System;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
+using Object = UnityEngine.Object;
 
 /// <summary>
 /// Jobs 2, 3 and 12: the level map, the level screen and the daily bonus, run on the built map scene.
@@ -57,18 +60,15 @@ public class MapTests
     public void Job3_LevelScreenShowsGoalsTogglesBoostersAndPlays()
     {
         GameScene.Reset();
-        PlayerPrefs.SetInt("Levels", 12);
-        PlayerPrefs.SetInt("TutorialMap", 1);
         PlayerPrefs.SetInt("numberStar10", 2);
         GameSupport.GameData.boostNoFire = 1;
         GameSupport.GameData.boostTimer = 0;
-        ManageLevel map = GameScene.BuildMap();
+        ManageLevel map = Map(12, reset: false);
         UIMapHandle ui = UIMapHandle.Instance;
-        EngineHost.Run(3f, 0.1f);
         LevelScreen screen = OpenLevel(map, 10);
-        // Level 10 of the burger restaurant: 34 coins to earn, two stars earned.
+        // Level 10 of the burger restaurant: 34 coins to earn in 1:30, two stars earned.
         Assert.Equal("Level 10", screen.Level.text);
-        Assert.Equal("34", screen.txtGoal1.text);
+        Assert.Equal(("34", "1:30"), (screen.txtGoal1.text, GameScene.Field<Text>(screen, "txtTarget").text));
         Assert.Equal(2, screen._starEffect.starFX.Count(s => s.activeSelf));
         Assert.True(screen.btnUpgrade.gameObject.activeSelf);
 
@@ -120,7 +120,7 @@ public class MapTests
         Map(5, true);
         DailyBonus daily = UIMapHandle.Instance.dailyBonus;
         Assert.Equal(1, daily.CurDay);
-        Assert.Equal(new[] { "100", "200", "300", "400", "500", "700", "1000" }, GameScene.Field<UnityEngine.UI.Text[]>(daily, "LstTxtReward").Select(t => t.text));
+        Assert.Equal(new[] { "100", "200", "300", "400", "500", "700", "1000" }, GameScene.Field<Text[]>(daily, "LstTxtReward").Select(t => t.text));
         int coins = GameConstan.GetCoin();
         Assert.True(EngineHost.RunUntil(() => GameScene.Field<GameObject>(daily, "btnOK").activeSelf, 5f, 0.1f));
         daily.Close();
@@ -132,7 +132,7 @@ public class MapTests
         Assert.NotNull(SpinWheel.Instance);
 
         // The next day: day 2, doubled by a video.
-        PlayerPrefs.SetString("TimeLogin", System.DateTime.Now.AddDays(-1).ToString());
+        PlayerPrefs.SetString("TimeLogin", DateTime.Now.AddDays(-1).ToString());
         GameScene.Relaunch();
         Reopen(true);
         daily = UIMapHandle.Instance.dailyBonus;
@@ -140,7 +140,7 @@ public class MapTests
         Assert.True(EngineHost.RunUntil(() => GameScene.Field<GameObject>(daily, "btnOK").activeSelf, 5f, 0.1f));
         daily.showVideoX2();
         EngineHost.Run(0.5f, 0.1f);
-        Assert.Equal("+400", GameScene.Field<UnityEngine.UI.Text>(daily, "coinNum").text);
+        Assert.Equal("+400", GameScene.Field<Text>(daily, "coinNum").text);
         daily.CloseX2();
         EngineHost.Run(2f, 0.1f);
         Assert.Equal(coins + 100 + 400, GameConstan.GetCoin());
@@ -159,7 +159,7 @@ public class MapTests
             daily.gameObject.SetActive(false);
             PlayerPrefs.DeleteKey("DailyBonus");
             if (claimed > 0) PlayerPrefs.SetInt("DailyBonus", claimed);
-            PlayerPrefs.SetString("TimeLogin", System.DateTime.Now.AddDays(-daysAgo).ToString());
+            PlayerPrefs.SetString("TimeLogin", DateTime.Now.AddDays(-daysAgo).ToString());
             MapController.instance.onCheckShowDailyBonus();
             Assert.Equal(due, daily.gameObject.activeSelf ? daily.CurDay : 0);
         }
@@ -185,7 +185,7 @@ public class MapTests
 
     static LevelScreen OpenLevel(ManageLevel map, int level)
     {
-        map.Drag_Level[level - 1].GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        map.Drag_Level[level - 1].GetComponent<Button>().onClick.Invoke();
         EngineHost.Run(3f, 0.1f);
         return LevelScreen.instance;
     }
