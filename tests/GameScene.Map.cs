@@ -87,16 +87,12 @@ public static partial class GameScene
 
     static GameObject[] Children(string name, int n, Transform parent) => Children<Transform>(name, n, parent).Select(t => t.gameObject).ToArray();
 
-    static T[] Children<T>(string name, int n, Transform parent) where T : Component
+    /// <summary>n inactive children of parent holding T, as the scene's lists hold them.</summary>
+    static T[] Children<T>(string name, int n, Transform parent) where T : Component => Many(n, i =>
     {
-        var items = new T[n];
-        for (int i = 0; i < n; i++)
-        {
-            var go = new GameObject(name + i);
-            go.SetActive(false);
-            go.transform.SetParent(parent, false);
-            items[i] = go.GetComponent<T>() ?? go.AddComponent<T>();
-        }
-        return items;
-    }
+        var go = new GameObject(name + i);
+        go.SetActive(false);
+        go.transform.SetParent(parent, false);
+        return go.GetComponent<T>() ?? go.AddComponent<T>();
+    });
 }

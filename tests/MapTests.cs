@@ -97,6 +97,7 @@ public class MapTests
         EngineHost.RunUntil(() => EngineHost.ScenesRequested.Count > 0, 5f, 0.1f);
         Assert.Equal(new[] { GameConstan.id_burger }, EngineHost.ScenesRequested);
         Assert.Equal((4, 7), (GameSetting.TimeInitCusMin, GameSetting.TimeInitCusMax));
+        Assert.NotNull(ManageSprite.LstSprBurger);
 
         // BBQ's level 32 needs its bundle: offline, a notice; online, the download, then the restaurant.
         map = Map(35);
@@ -124,7 +125,7 @@ public class MapTests
         int coins = GameConstan.GetCoin();
         Assert.True(EngineHost.RunUntil(() => GameScene.Field<GameObject>(daily, "btnOK").activeSelf, 5f, 0.1f));
         daily.Close();
-        daily.Close();
+        daily.Close(); // a second tap pays nothing more
         EngineHost.Run(2f, 0.1f);
         Assert.Equal(coins + 100, GameConstan.GetCoin());
         Assert.Equal(1, PlayerPrefs.GetInt("DailyBonus"));
