@@ -48,7 +48,9 @@ public static class FloorScene
         // Returning player: the level tutorials and the burn tutorial were seen.
         foreach (string key in new[] { "TutorialHC", "TutorialItemBurn", "Tutorial" + level }) PlayerPrefs.SetString(key, "OK");
         new GameObject("Canvas");
-        AudioManage audio = Make<AudioManage>("AudioManage", null);
+        AudioManage audio = Make<AudioManage>("AudioManage", null, false);
+        FillArrays(audio);
+        audio.gameObject.SetActive(true);
         floor = new GameObject("Floor").transform;
         Make<UIGamePlayHandle>("UIGamePlayHandle", null);
         Make<TopBar>("TopBar", null);
@@ -63,6 +65,7 @@ public static class FloorScene
         LoadLevel(1, level);
         var play = Make<GamePlay>("GamePlay", null, false);
         play.ObjCustomerPrefab = new[] { Customer(), Customer() };
+        play.LstCustomer.SetActive(true);
         play.Tutorial = Make<TutorialHC>("Tutorial", floor, false).gameObject;
         play.ObjCharacter = Chef();
         play.LstYummy = Many<PlayYummy>(6);
@@ -75,10 +78,11 @@ public static class FloorScene
             station.CoinsMinus.AddComponent<BonusController>().textCoin = new GameObject("Text", typeof(Text)).GetComponent<Text>();
             play.ListProductObj.Add(station);
         }
-        Station(1)._clock = Clock(ClockType.SODA, Station(1).transform);
-        Station(6)._clock = Clock(ClockType.FIRES, Station(6).transform);
+        ProductObject S(int i) => play.ListProductObj[i];
+        S(1)._clock = Clock(ClockType.SODA, S(1).transform);
+        S(6)._clock = Clock(ClockType.FIRES, S(6).transform);
         foreach (int pan in new[] { 3, 14 })
-            Station(pan)._controPan.LstClock = new[] { Clock(pan == 3 ? ClockType.BURGER : ClockType.HOTDOG, Station(pan).transform), Clock(pan == 3 ? ClockType.BURGER : ClockType.HOTDOG, Station(pan).transform) };
+            S(pan)._controPan.LstClock = new[] { Clock(pan == 3 ? ClockType.BURGER : ClockType.HOTDOG, S(pan).transform), Clock(pan == 3 ? ClockType.BURGER : ClockType.HOTDOG, S(pan).transform) };
         for (int i = 0; i < 4; i++)
         {
             var chair = Make<ChairObject>("Chair" + i, floor);
@@ -86,7 +90,7 @@ public static class FloorScene
             play.ListChairObj.Add(chair);
         }
         var food = Make<ManageFood>("ManageFood", floor, false);
-        Set(food, "ObjClockCola", Station(1)._clock);
+        Set(food, "ObjClockCola", S(1)._clock);
         Open(food, play);
         return play;
     }
@@ -98,6 +102,7 @@ public static class FloorScene
         var manage = Make<GameManage>("GameManage", null, false);
         manage.TypePos = TypeMovePos.NONE;
         manage.ObjCustomerPrefab = new[] { Customer() };
+        manage.LstCustomer.SetActive(true);
         manage.Tutorial = Make<TutorialHC>("Tutorial", floor, false).gameObject;
         manage.ObjCharacter = Chef();
         manage.LstYummy = Many<PlayYummy>(6);
