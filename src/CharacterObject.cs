@@ -12,7 +12,7 @@ using M = TypeMovePos;
 /// points along the counter), one LstSpawnpoint per step.
 /// At a station it starts cooking on a free pan slot, takes what a clock has cooked, pours a drink,
 /// adds a topping or throws its plates in the bin; at a seat it hands the guest each plate that is
-/// a dish of the order (CustomerObject's serving methods) and collects the coins waiting there.
+/// a dish of the order (CustomerObject's serving methods).
 /// A plate is the set of stations that made it, and a dish is the set its recipe names.
 /// </summary>
 public class CharacterObject : MonoBehaviour
@@ -186,7 +186,7 @@ public class CharacterObject : MonoBehaviour
             case P.CHAIR4:
                 ProductObject bar = play.ListProductObj.Find(p => p.TypePos == pos && p.ObjCustomerCurrent != null);
                 ChairObject chair = play.ListChairObj.Find(c => c.TypePos == pos);
-                Serve(bar != null ? bar.ObjCustomerCurrent : chair != null ? chair.ObjCustomerCurrent : null, pos - P.BAR1 + 1);
+                Serve(bar != null ? bar.ObjCustomerCurrent : chair != null ? chair.ObjCustomerCurrent : null);
                 break;
         }
         if (station != null) station.CheckClick.SetActive(false);
@@ -265,13 +265,11 @@ public class CharacterObject : MonoBehaviour
                 break;
             case M.BAR1:
             case M.BAR2:
-                Serve(item.ObjCustomerCurrent, pos - M.BAR1 + 1);
-                break;
             case M.CHAIR1:
             case M.CHAIR2:
             case M.CHAIR3:
             case M.CHAIR4:
-                Serve(item.ObjCustomerCurrent, pos - M.CHAIR1 + 3);
+                Serve(item.ObjCustomerCurrent);
                 break;
             default:
                 if (pos >= M.POINT1 && pos <= M.POINT10) AddTopping((int)pos);
@@ -363,10 +361,9 @@ public class CharacterObject : MonoBehaviour
     #endregion
 
     #region Serving
-    /// <summary>Collects the seat's coins, then hands over every plate the guest ordered.</summary>
-    void Serve(CustomerObject guest, int seatId)
+    /// <summary>Hands over every plate the guest ordered.</summary>
+    void Serve(CustomerObject guest)
     {
-        ClickCoin.Collect(seatId);
         if (guest == null || guest.IsMoving) return;
         long[] recipes = Recipes();
         for (int i = LstPlate.Count - 1; i >= 0; i--)
@@ -414,7 +411,10 @@ public class CharacterObject : MonoBehaviour
 
     static long[] burger, bbq, seafood, steakhouse;
 
-    /// <summary>Recipes by dish id (CustomerObject.ProductID: Cus_Order's id, less one in restaurant 1).</summary>
+    /// <summary>
+    /// Recipes by dish id (CustomerObject.ProductID: Cus_Order's id, less one in restaurant 1), as
+    /// the recipe cards (UIInstructionHandle) list their ingredients.
+    /// </summary>
     static long[] Recipes()
     {
         switch (GameSetting.IDRestaurant)
@@ -431,13 +431,14 @@ public class CharacterObject : MonoBehaviour
             default:
                 if (steakhouse == null)
                 {
-                    // Beef (2-8) and chicken (9-15) each with a set of their three sides.
+                    // Beef (2-8) and chicken (9-15), each with one of the seven sets of its three
+                    // sides: dish 2 + k (9 + k) has side j when bit j of k + 1 is set.
                     steakhouse = new long[18];
                     steakhouse[1] = B(M.COFFEE);
                     for (int k = 0; k < 7; k++)
                     {
-                        steakhouse[2 + k] = B(M.PAN1) | (long)k << (int)M.POINT1;
-                        steakhouse[9 + k] = B(M.PAN2) | (long)k << (int)M.POINT4;
+                        steakhouse[2 + k] = B(M.PAN1) | (long)(k + 1) << (int)M.POINT1;
+                        steakhouse[9 + k] = B(M.PAN2) | (long)(k + 1) << (int)M.POINT4;
                     }
                     steakhouse[16] = B(M.SOUP);
                     steakhouse[17] = B(M.SNACK);

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -6,13 +5,11 @@ using UnityEngine.UI;
 /// A guest's pay bubble (the chair guest's BubblePayment or the bar guest's tip bubble). The guest
 /// adds the price to NumCoins and sets the tip, then ClickBubbleCoins shows the coins on the seat
 /// (id: 1-2 the bar seats, 3-6 the chairs), where they wait after the guest has gone. Tapping the
-/// bubble, or the chef reaching the seat, pays them into the level; a bar guest then leaves.
+/// bubble pays them into the level; a bar guest then leaves.
 /// While a bubble waits the level cannot end, and its seat counts as taken for the spawner.
 /// </summary>
 public class ClickCoin : MonoBehaviour
 {
-    static List<ClickCoin> LstWaiting = new List<ClickCoin>();
-
     public int id;
     public int NumCoins;
     public int NumCoinsTIP;
@@ -36,7 +33,6 @@ public class ClickCoin : MonoBehaviour
         gameObject.SetActive(true);
         if (isWaiting) return;
         isWaiting = true;
-        LstWaiting.Add(this);
         if (GameSetting.IDRestaurant == 1) Singleton<GamePlay>.Instance.CountCoinsTip++;
         else Singleton<GameManage>.Instance.CountCoinsTip++;
     }
@@ -46,7 +42,6 @@ public class ClickCoin : MonoBehaviour
     {
         if (!isWaiting) return;
         isWaiting = false;
-        LstWaiting.Remove(this);
         GameSetting.Current_Coins += NumCoins + NumCoinsTIP;
         GameSetting.Coins_Tip += NumCoinsTIP;
         NumCoins = NumCoinsTIP = 0;
@@ -58,12 +53,5 @@ public class ClickCoin : MonoBehaviour
         gameObject.SetActive(false);
         if (_home != null) transform.SetParent(_home, false);
         if (isBar) _customer.LestDoneServe();
-    }
-
-    /// <summary>The chef collects the coins waiting on seat id, if any.</summary>
-    public static void Collect(int id)
-    {
-        ClickCoin coin = LstWaiting.Find(c => c != null && c.id == id);
-        if (coin != null) coin.OnClickCoins();
     }
 }

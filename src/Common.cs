@@ -40,9 +40,10 @@ public static class Common
     #endregion
 
     #region Customer paths
-    static readonly int[][] Start149 = { new[] { 206, 178, 149 }, new[] { 206, 178, 149 } };
-    static readonly int[][] Start148 = { new[] { 206, 176, 148 }, new[] { 206, 176, 148 } };
-    static readonly int[][] Start149Door204 = { new[] { 204, 177, 149 }, new[] { 204, 177, 149 } };
+    /// <summary>From the start node (row 0: 223, 221 in seafood, 198 in the steakhouse; row 1: 208, 203 in the steakhouse) through the door to the waiting node.</summary>
+    static readonly int[][] Start149 = { new[] { 215, 206, 178, 149 }, new[] { 207, 206, 178, 149 } };
+    static readonly int[][] Start148 = { new[] { 214, 206, 176, 148 }, new[] { 207, 206, 176, 148 } };
+    static readonly int[][] Start149Door204 = { new[] { 201, 204, 177, 149 }, new[] { 203, 204, 177, 149 } };
     static readonly int[][] Chairs151 = { new[] { 150, 151 }, new[] { 154, 155 }, new[] { 156, 157 }, new[] { 160, 161 } };
     static readonly int[][] Bar92 = { new[] { 121, 92 }, new[] { 121, 95 } };
     static readonly int[][] Bar91 = { new[] { 121, 91 }, new[] { 121, 95 } };

@@ -7,13 +7,14 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Builds a restaurant floor as its scene holds it: the HUD and level manager, the stations with
-/// their clocks, the seats, the chef with its walk points and a customer prefab, then plays taps as
-/// a player would (a station's or seat's StartMoveCharacter, a coin bubble's button).
+/// Builds a restaurant floor as its scene holds it: the HUD, boosters and level manager, the stations
+/// with their clocks, the seats, the chef with its walk points and the guest prefabs, then plays taps
+/// as a player would (a station's or seat's StartMoveCharacter, a coin bubble's button).
 /// Burger tap indices are ListProductObj indices; restaurants 2-4 use LstItemClick indices.
 /// </summary>
 public static class FloorScene
 {
+    /// <summary>The burger stations in ListProductObj order (GamePlay, ClockManage and ProductObject read 1, 2, 6, 7 and 8 by index).</summary>
     public static readonly TypePosChar[] BurgerStations =
     {
         TypePosChar.DISKMEAT, TypePosChar.SODA, TypePosChar.RECYCLEBIN, TypePosChar.PANBURGER, TypePosChar.LECTUCE, TypePosChar.TOMATO,
@@ -33,56 +34,84 @@ public static class FloorScene
         new[] { ClockType.PANBITTET, ClockType.PANDUIGA, ClockType.SHPANVOTKA, ClockType.SHPANSOUP }
     };
 
+    /// <summary>
+    /// The dishes as the recipe cards (UIInstructionHandle) show them, as the stations tapped in turn, by
+    /// CustomerObject.ProductID: restaurant 1 from 0, the others from 1. Burger pans are loaded from their disk.
+    /// </summary>
+    static readonly string[][] Dishes =
+    {
+        new[] { "DISKMEAT PANBURGER", "SODA", "DISKMEAT PANBURGER LECTUCE", "DISKMEAT PANBURGER TOMATO", "DISKMEAT PANBURGER LECTUCE TOMATO",
+            "DISKHOTDOG PANHOTDOG", "DISKHOTDOG PANHOTDOG TUONG", "DISKHOTDOG PANHOTDOG TUONG", "FRIES", "CUPCAKE", "SNACK" },
+        new[] { null, "COFFEE", "PAN1 POINT1", "PAN1 POINT1 POINT2", "PAN1 POINT1 POINT3", "PAN1 POINT1 POINT2 POINT3", "PAN2 POINT4", "PAN2 POINT5",
+            "PAN2 POINT4 POINT5", "SOUP" },
+        new[] { null, "COFFEE", "PAN1", "PAN1 POINT1", "PAN1 POINT1 POINT2", "PAN2", "PAN2 POINT3", "PAN2 POINT3 POINT4", "SOUP" },
+        new[] { null, "COFFEE", "PAN1 POINT1", "PAN1 POINT2", "PAN1 POINT2 POINT1", "PAN1 POINT3", "PAN1 POINT3 POINT1", "PAN1 POINT2 POINT3",
+            "PAN1 POINT2 POINT1 POINT3", "PAN2 POINT4", "PAN2 POINT5", "PAN2 POINT5 POINT4", "PAN2 POINT6", "PAN2 POINT6 POINT4", "PAN2 POINT6 POINT5",
+            "PAN2 POINT6 POINT5 POINT4", "SOUP" }
+    };
+
+    /// <summary>The keys of the level tutorials a returning player has seen (plus "Tutorial" + level).</summary>
+    static readonly string[] TutorialKeys = { "TutorialHC", "TutorialItemBurn", "TutorialSpeed", "TutorialPatience", "TutorialFastcook",
+        "TutorialKetchup", "TutorialLectuce", "TutorialTomato", GameSupport.PlayerPrefKey.UNLOCK_CUPCAKE_GAMEPLAY };
+
+    /// <summary>Frame length of the play loops.</summary>
+    public const float Frame = 0.05f;
+
     static Transform floor;
     static UIGoal goal;
 
-    /// <summary>Level settings as the level screen loads them, the persistent audio, and the HUD.</summary>
-    static void LoadLevel(int idRestaurant, int level)
+    /// <summary>The game's settings as start-up loads them, the level's as the level screen does, the persistent audio, and the HUD.</summary>
+    static void LoadLevel(int idRestaurant, int level, bool tutorialsSeen)
     {
+        ConnectDB.LoadDataGame();
+        ConnectDB.InitStar();
+        ConnectDB.LoadUnlockFood();
         GameSetting.IDRestaurant = idRestaurant;
         GameSetting.Num_Levels = level;
         ConnectDB.LoadCusNum("Cus_Order" + idRestaurant, level);
         ConnectDB.LoadInfoGameplay(idRestaurant == 1 ? "GamePlay1" : "Gameplay" + idRestaurant, level);
         ConnectDB.LoadTimeInitCus(level);
         ManageSprite.LoadSprite(idRestaurant);
-        // Returning player: the level tutorials and the burn tutorial were seen.
-        foreach (string key in new[] { "TutorialHC", "TutorialItemBurn", "Tutorial" + level }) PlayerPrefs.SetString(key, "OK");
+        if (tutorialsSeen) foreach (string key in TutorialKeys.Append("Tutorial" + level)) PlayerPrefs.SetString(key, "OK");
         new GameObject("Canvas");
-        AudioManage audio = Make<AudioManage>("AudioManage", null, false);
-        FillArrays(audio);
-        audio.gameObject.SetActive(true);
+        Live(Make<AudioManage>("AudioManage", null, false));
         floor = new GameObject("Floor").transform;
         Make<UIGamePlayHandle>("UIGamePlayHandle", null);
         Make<TopBar>("TopBar", null);
-        Make<BoostGameplay>("BoostGameplay", null);
-        Make<ManageLike>("ManageLike", null);
+        var boosts = Make<BoostGameplay>("BoostGameplay", null, false);
+        boosts.popupInfoBoost = Make<UIBoostInfo>("BoostInfo", floor, false).gameObject;
+        FillArrays(boosts);
+        // The fast-cook slot draws its icon on a child image.
+        new GameObject("Icon", typeof(Image)).transform.SetParent(Get<Image[]>(boosts, "LstItemBoost")[2].transform, false);
+        boosts.gameObject.SetActive(true);
+        Live(Make<ManageLike>("ManageLike", null, false));
         EngineHost.Step();
     }
 
-    /// <summary>Restaurant 1 at the given level, not started yet.</summary>
-    public static GamePlay BuildBurger(int level)
+    /// <summary>Restaurant 1 at the given level, not started yet; tutorialsSeen false plays it as a new player.</summary>
+    public static GamePlay BuildBurger(int level, bool tutorialsSeen = true)
     {
-        LoadLevel(1, level);
+        LoadLevel(1, level, tutorialsSeen);
         var play = Make<GamePlay>("GamePlay", null, false);
         play.ObjCustomerPrefab = new[] { Customer(), Customer() };
         play.LstCustomer.SetActive(true);
         play.Tutorial = Make<TutorialHC>("Tutorial", floor, false).gameObject;
         play.ObjCharacter = Chef();
         play.LstYummy = Many<PlayYummy>(6);
-        for (int i = 0; i < BurgerStations.Length; i++)
+        foreach (TypePosChar pos in BurgerStations)
         {
-            var station = Make<ProductObject>(BurgerStations[i].ToString(), floor);
-            station.TypePos = BurgerStations[i];
+            var station = Make<ProductObject>(pos.ToString(), floor);
+            station.TypePos = pos;
             station.itemSpines = new[] { Make<ItemSpine>("Spine", station.transform) };
             station.CoinsMinus = EngineHost.CreatePrefab("Minus");
             station.CoinsMinus.AddComponent<BonusController>().textCoin = new GameObject("Text", typeof(Text)).GetComponent<Text>();
             play.ListProductObj.Add(station);
         }
-        ProductObject S(int i) => play.ListProductObj[i];
-        S(1)._clock = Clock(ClockType.SODA, S(1).transform);
-        S(6)._clock = Clock(ClockType.FIRES, S(6).transform);
-        foreach (int pan in new[] { 3, 14 })
-            S(pan)._controPan.LstClock = new[] { Clock(pan == 3 ? ClockType.BURGER : ClockType.HOTDOG, S(pan).transform), Clock(pan == 3 ? ClockType.BURGER : ClockType.HOTDOG, S(pan).transform) };
+        ProductObject S(TypePosChar pos) => play.ListProductObj.Find(p => p.TypePos == pos);
+        S(TypePosChar.SODA)._clock = Clock(ClockType.SODA, S(TypePosChar.SODA).transform);
+        S(TypePosChar.FRIES)._clock = Clock(ClockType.FIRES, S(TypePosChar.FRIES).transform);
+        foreach (var (pan, type) in new[] { (TypePosChar.PANBURGER, ClockType.BURGER), (TypePosChar.PANHOTDOG, ClockType.HOTDOG) })
+            S(pan)._controPan.LstClock = new[] { Clock(type, S(pan).transform), Clock(type, S(pan).transform) };
         for (int i = 0; i < 4; i++)
         {
             var chair = Make<ChairObject>("Chair" + i, floor);
@@ -90,15 +119,15 @@ public static class FloorScene
             play.ListChairObj.Add(chair);
         }
         var food = Make<ManageFood>("ManageFood", floor, false);
-        Set(food, "ObjClockCola", S(1)._clock);
+        Set(food, "ObjClockCola", S(TypePosChar.SODA)._clock);
         Open(food, play);
         return play;
     }
 
     /// <summary>Restaurant 2 (BBQ), 3 (seafood) or 4 (steakhouse) at the given level, not started yet.</summary>
-    public static GameManage BuildRestaurant(int idRestaurant, int level)
+    public static GameManage BuildRestaurant(int idRestaurant, int level, bool tutorialsSeen = true)
     {
-        LoadLevel(idRestaurant, level);
+        LoadLevel(idRestaurant, level, tutorialsSeen);
         var manage = Make<GameManage>("GameManage", null, false);
         manage.TypePos = TypeMovePos.NONE;
         manage.ObjCustomerPrefab = new[] { Customer() };
@@ -131,6 +160,7 @@ public static class FloorScene
         manage.LstItemClick = items.ToList();
         MonoBehaviour resources = idRestaurant == 2 ? Make<BBQResources>("Resources", floor, false) : idRestaurant == 3 ? (MonoBehaviour)Make<LoadItemSeafood>("Resources", floor, false) : Make<ManageItem>("Resources", floor, false);
         Set(resources, "tutorial", manage.Tutorial.GetComponent<TutorialHC>());
+        if (resources is BBQResources) Set(resources, "_clockBeer", items[ItemIndex(items, TypeMovePos.COFFEE)].GetComponentInChildren<ClockManage>(true));
         Open(resources, manage);
         return manage;
     }
@@ -149,7 +179,7 @@ public static class FloorScene
     public static void StartLevel()
     {
         goal.gameObject.SetActive(true);
-        EngineHost.RunUntil(() => GameSetting.isStartGame, 10f);
+        EngineHost.RunUntil(() => GameSetting.isStartGame, 10f, Frame);
     }
 
     public static ProductObject Station(int index) => Singleton<GamePlay>.Instance.ListProductObj[index];
@@ -164,9 +194,9 @@ public static class FloorScene
     public static void TapWhenIdle(int index, float maxSeconds = 30f)
     {
         CharacterObject chef = CharacterObject.Instance;
-        EngineHost.RunUntil(() => !chef.IsMoving && QueueEmpty(), maxSeconds);
+        EngineHost.RunUntil(() => !chef.IsMoving && QueueEmpty(), maxSeconds, Frame);
         Tap(index);
-        EngineHost.RunUntil(() => !chef.IsMoving && QueueEmpty(), maxSeconds);
+        EngineHost.RunUntil(() => !chef.IsMoving && QueueEmpty(), maxSeconds, Frame);
     }
 
     static bool QueueEmpty() => GameSetting.IDRestaurant == 1 ? GameSetting.ListId.Count == 0 : Singleton<GameManage>.Instance.ListId.Count == 0;
@@ -178,79 +208,66 @@ public static class FloorScene
         return Singleton<GameManage>.Instance.LstItemClick.FindIndex(i => i.ObjCustomerCurrent == guest);
     }
 
+    /// <summary>The tap index of a station, by its TypePosChar (restaurant 1) or TypeMovePos name.</summary>
+    public static int IndexOf(string station) => GameSetting.IDRestaurant == 1
+        ? Array.IndexOf(BurgerStations, Enum.Parse<TypePosChar>(station))
+        : ItemIndex(Singleton<GameManage>.Instance.LstItemClick, Enum.Parse<TypeMovePos>(station));
+
+    static int ItemIndex(IList<ItemClick> items, TypeMovePos pos) => items.ToList().FindIndex(i => i.TypePos == pos);
+
+    /// <summary>The clocks at tap index i: a pan's two slots, a machine's one, else none.</summary>
+    public static ClockManage[] Clocks(int index)
+    {
+        if (GameSetting.IDRestaurant != 1) return Singleton<GameManage>.Instance.LstItemClick[index].GetComponentsInChildren<ClockManage>(true);
+        ProductObject s = Station(index);
+        switch (s.TypePos)
+        {
+            case TypePosChar.PANBURGER: case TypePosChar.PANHOTDOG: return s._controPan.LstClock;
+            case TypePosChar.SODA: case TypePosChar.FRIES: return new[] { s._clock };
+        }
+        return new ClockManage[0];
+    }
+
     /// <summary>Cooks every dish the guest still wants, as the recipe cards show them, and carries each to its seat.</summary>
     public static void Serve(CustomerObject guest)
     {
         foreach (int dish in guest.ProductID.ToList())
         {
-            foreach (int tap in Recipe(dish)) Cook(tap);
+            foreach (string station in Dishes[GameSetting.IDRestaurant - 1][dish].Split(' ')) Cook(IndexOf(station));
+            // A guest whose patience ran out meanwhile has left.
+            if (!GameSetting.LstCustomerCreate.Contains(guest) || guest.IsMoving) return;
             TapWhenIdle(SeatOf(guest));
         }
     }
 
-    /// <summary>A pan is tapped to cook and tapped again once done; a machine is waited for; the rest are taken at once.</summary>
-    static void Cook(int tap)
+    /// <summary>A pan or machine is set going when idle and waited for; then the station is tapped to take its part.</summary>
+    public static void Cook(int tap)
     {
-        if (GameSetting.IDRestaurant == 1)
-        {
-            ProductObject station = Station(tap);
-            if (station.TypePos == TypePosChar.DISKMEAT || station.TypePos == TypePosChar.DISKHOTDOG)
-            {
-                ProductObject pan = Station(station.TypePos == TypePosChar.DISKMEAT ? 3 : 14);
-                TapWhenIdle(tap);
-                EngineHost.RunUntil(() => pan._controPan.LstClock.Any(c => c.isComplete), 30f);
-                return;
-            }
-            if (station.TypePos == TypePosChar.FRIES && !station._clock.isComplete) TapWhenIdle(tap);
-            if (station.TypePos == TypePosChar.FRIES || station.TypePos == TypePosChar.SODA) EngineHost.RunUntil(() => station._clock.isComplete || station._clock.LstCoffee.Contains(1), 30f);
-            TapWhenIdle(tap);
-            return;
-        }
-        ClockManage[] clocks = Singleton<GameManage>.Instance.LstItemClick[tap].GetComponentsInChildren<ClockManage>(true);
-        // A pan, or an idle machine, is set going first.
-        if (clocks.Length == 2 || clocks.Length == 1 && !clocks[0].gameObject.activeSelf && !clocks[0].LstCoffee.Contains(1)) TapWhenIdle(tap);
-        if (clocks.Length > 0) EngineHost.RunUntil(() => clocks.Any(c => c.isComplete || c.LstCoffee.Contains(1)), 30f);
+        ClockManage[] clocks = Clocks(tap);
+        bool Ready() => clocks.Any(c => c.isComplete || c.LstCoffee.Contains(1));
+        if (clocks.Length > 0 && !Ready() && !clocks.Any(c => c.gameObject.activeSelf)) TapWhenIdle(tap);
+        if (clocks.Length > 0) EngineHost.RunUntil(Ready, 30f, Frame);
         TapWhenIdle(tap);
     }
-
-    /// <summary>The taps that make a dish (ids as in CustomerObject.ProductID).</summary>
-    static int[] Recipe(int dish)
-    {
-        if (GameSetting.IDRestaurant == 1)
-            return new[] { new[] { 0, 3 }, new[] { 1 }, new[] { 0, 3, 4 }, new[] { 0, 3, 5 }, new[] { 0, 3, 4, 5 }, new[] { 13, 14 }, new[] { 13, 14, 15 }, new[] { 13, 14, 15 }, new[] { 6 }, new[] { 16 }, new[] { 17 } }[dish];
-        int pan1 = ItemIndex(TypeMovePos.PAN1), pan2 = ItemIndex(TypeMovePos.PAN2), point1 = ItemIndex(TypeMovePos.POINT1);
-        switch (GameSetting.IDRestaurant * 100 + dish)
-        {
-            case 201: case 301: case 401: return new[] { ItemIndex(TypeMovePos.COFFEE) };
-            case 209: case 308: case 416: return new[] { ItemIndex(TypeMovePos.SOUP) };
-            case 210: case 309: case 417: return new[] { ItemIndex(TypeMovePos.SNACK) };
-            case 310: return new[] { ItemIndex(TypeMovePos.BANHKEM1) };
-            case 202: return new[] { pan1, point1 };
-            case 203: return new[] { pan1, point1, point1 + 1 };
-            case 204: return new[] { pan1, point1, point1 + 2 };
-            case 205: return new[] { pan1, point1, point1 + 1, point1 + 2 };
-            case 206: return new[] { pan2, point1 + 3 };
-            case 207: return new[] { pan2, point1 + 4 };
-            case 208: return new[] { pan2, point1 + 3, point1 + 4 };
-            case 302: return new[] { pan1 };
-            case 303: return new[] { pan1, point1 };
-            case 304: return new[] { pan1, point1, point1 + 1 };
-            case 305: return new[] { pan2 };
-            case 306: return new[] { pan2, point1 + 2 };
-            case 307: return new[] { pan2, point1 + 2, point1 + 3 };
-        }
-        int sides = dish <= 8 ? dish - 2 : dish - 9;
-        var taps = new List<int> { dish <= 8 ? pan1 : pan2 };
-        for (int k = 0; k < 3; k++) if ((sides >> k & 1) != 0) taps.Add(point1 + k + (dish <= 8 ? 0 : 3));
-        return taps.ToArray();
-    }
-
-    static int ItemIndex(TypeMovePos pos) => Singleton<GameManage>.Instance.LstItemClick.FindIndex(i => i.TypePos == pos);
 
     /// <summary>Taps every coin bubble waiting on the floor.</summary>
     public static void CollectCoins()
     {
         foreach (ClickCoin coin in UnityEngine.Object.FindObjectsOfType<ClickCoin>()) coin.OnClickCoins();
+    }
+
+    /// <summary>A guest seated with an order the bubble shows.</summary>
+    public static CustomerObject Waiting() => GameSetting.LstCustomerCreate.FirstOrDefault(g => g.isOrder && !g.IsMoving && g.ProductID.Count > 0 && g.StatusPopup.activeSelf);
+
+    /// <summary>Serves each guest who waits with an order and collects the coins, until the level is won or nothing happens for two minutes.</summary>
+    public static void PlayToEnd()
+    {
+        for (int turn = 0; turn < 200 && EngineHost.RunUntil(() => GameSetting.isGamewin || Waiting() != null || UnityEngine.Object.FindObjectsOfType<ClickCoin>().Length > 0, 120f, Frame) && !GameSetting.isGamewin; turn++)
+        {
+            CustomerObject guest = Waiting();
+            if (guest != null) Serve(guest);
+            CollectCoins();
+        }
     }
 
     #region Building blocks
@@ -264,6 +281,13 @@ public static class FloorScene
             f.SetValue(c, null);
         }
         return c;
+    }
+
+    /// <summary>Fills the component's prop lists and wakes it.</summary>
+    static void Live(Component c)
+    {
+        FillArrays(c);
+        c.gameObject.SetActive(true);
     }
 
     static List<T> Many<T>(int n) where T : Component
@@ -331,14 +355,18 @@ public static class FloorScene
     static void Set(object target, string field, object value) =>
         target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
 
-    /// <summary>Gives the component's empty Inspector arrays and lists of scene items 40 entries each, as the scene lists its props.</summary>
+    static T Get<T>(object target, string field) =>
+        (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
+
+    static readonly Type[] Props = { typeof(GameObject), typeof(Sprite), typeof(AudioClip), typeof(Image), typeof(RectTransform), typeof(SelfDestroy), typeof(UIEffectItem), typeof(LikeEffect) };
+
+    /// <summary>Gives the component's empty Inspector arrays and lists of scene props 40 entries each, as the scene lists its props.</summary>
     static void FillArrays(Component target)
     {
         foreach (FieldInfo f in target.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
         {
             Type element = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>) ? f.FieldType.GetGenericArguments()[0] : null;
-            if (element == null || !(element == typeof(GameObject) || element == typeof(Sprite) || element == typeof(AudioClip) || element == typeof(Image) || element == typeof(SelfDestroy) || element == typeof(UIEffectItem))) continue;
-            if (f.GetValue(target) is ICollection old && old.Count > 0) continue;
+            if (!Props.Contains(element) || f.GetValue(target) is ICollection old && old.Count > 0) continue;
             Array items = Array.CreateInstance(element, 40);
             for (int i = 0; i < 40; i++)
             {
@@ -346,7 +374,7 @@ public static class FloorScene
                 var go = new GameObject(f.Name + i, typeof(UIEffectItem));
                 go.SetActive(false);
                 go.transform.SetParent(target.transform, false);
-                items.SetValue(element == typeof(GameObject) ? go : (object)(go.GetComponent(element) ?? go.AddComponent(element)), i);
+                items.SetValue(element == typeof(GameObject) ? go : element == typeof(RectTransform) ? go.transform : (object)(go.GetComponent(element) ?? go.AddComponent(element)), i);
             }
             f.SetValue(target, f.FieldType.IsArray ? items : Activator.CreateInstance(f.FieldType, items));
         }

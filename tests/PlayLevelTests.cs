@@ -1,10 +1,12 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using GameData = GameSupport.GameData;
 
 /// <summary>
-/// Jobs 4 and 5: a level played on a built floor through the game's own classes, and the rules the
-/// floor rests on (a guest's patience, a pan's cooking and burning).
+/// Jobs 4, 5 and 8: levels played on a built floor through the game's own classes, the in-level
+/// boosters, and the rules the floor rests on (a guest's patience, a pan's cooking and burning, what
+/// the chef may hand over and throw away).
 /// </summary>
 public class PlayLevelTests
 {
@@ -12,23 +14,85 @@ public class PlayLevelTests
     public void Job4_BurgerLevelIsWonByServingEveryGuest()
     {
         GameScene.Reset();
-        FloorScene.BuildBurger(1);
+        FloorScene.BuildBurger(3);
         FloorScene.StartLevel();
-        PlayToEnd();
+        // Level 3 brings the hotdog: its stations are revealed once, and guests order it with burgers and coffee.
+        Assert.True(PlayerPrefs.HasKey("NewItem1"));
+        FloorScene.PlayToEnd();
         Assert.True(GameSetting.isGamewin);
-        Assert.True(GameSetting.Current_Dishes > 0);
+        Assert.Equal(GameSetting.CUS_NUM, GameSetting.LstCusID.Count);
+        Assert.True(GameSetting.Current_Coins >= GameSetting.STAR1);
+        Assert.Equal("0", TopBar.instance.txtCUS_NUM.text);
+        EngineHost.Run(2f, FloorScene.Frame);
+        Assert.True(UIGamePlayHandle.Instance.gameWin.gameObject.activeSelf);
+    }
+
+    /// <summary>A new player's first level of a restaurant: its food is revealed, its tutorial brings the first guest, and once it is closed the level goes on to its goal.</summary>
+    [Theory]
+    [InlineData(2, 31, "UnlockBBQMeat1")]
+    [InlineData(3, 71, "SNewItem1")]
+    [InlineData(4, 111, "UnlockFood1")]
+    public void Job5_RestaurantLevelIsWonAfterItsTutorial(int restaurant, int level, string revealed)
+    {
+        GameScene.Reset();
+        FloorScene.BuildRestaurant(restaurant, level, tutorialsSeen: false);
+        FloorScene.StartLevel();
+        Assert.True(PlayerPrefs.HasKey(revealed));
+        Assert.True(TutorialHC.Instance.gameObject.activeSelf);
+        Assert.True(EngineHost.RunUntil(() => FloorScene.Waiting() != null, 30f, FloorScene.Frame));
+        FloorScene.Serve(FloorScene.Waiting());
+        Assert.True(EngineHost.RunUntil(() => Object.FindObjectsOfType<ClickCoin>().Length > 0, 10f, FloorScene.Frame));
+        FloorScene.CollectCoins();
+        Assert.Single(GameSetting.LstCusID);
+        TutorialHC.Instance.OnFinish();
+        Assert.True(PlayerPrefs.HasKey("Tutorial" + level));
+        FloorScene.PlayToEnd();
+        Assert.True(GameSetting.isGamewin);
+        Assert.Equal(GameSetting.CUS_NUM, GameSetting.LstCusID.Count);
         Assert.True(GameSetting.Current_Coins >= GameSetting.STAR1);
     }
 
     [Fact]
-    public void Job5_BbqLevelIsWonByServingEveryGuest()
+    public void Job8_BoostersRunTheChefRefillPatienceAndCookFastEachUsingOne()
     {
         GameScene.Reset();
-        FloorScene.BuildRestaurant(2, 32);
+        FloorScene.BuildBurger(1);
         FloorScene.StartLevel();
-        PlayToEnd();
-        Assert.True(GameSetting.isGamewin);
-        Assert.True(GameSetting.Current_Coins >= GameSetting.STAR1);
+        Assert.True(EngineHost.RunUntil(() => FloorScene.Waiting() != null && FloorScene.Waiting().isSad, 60f, FloorScene.Frame));
+        HeartTimeLest patience = FloorScene.Waiting().StatusObj.TimeLest;
+        float walk = WalkTime(13);
+        ClockManage slot = FloorScene.Station(3)._controPan.LstClock[0];
+        FloorScene.TapWhenIdle(0);
+        float cookStart = Time.time, cook = Common.TimeCookBurger;
+
+        BoostGameplay boosts = BoostGameplay.Instance;
+        boosts.UsingBoost1();
+        boosts.UsingBoost2();
+        boosts.UsingBoost3();
+        Assert.Equal(new[] { 2, 2, 2 }, new[] { GameData.boostShoeSpeed, GameData.boostPatience, GameData.boostFastCook });
+        Assert.Equal("2", boosts.txtNumBoost2.text);
+        Assert.Equal(1f, patience.TimeBar.fillAmount);
+        Assert.True(EngineHost.RunUntil(() => slot.isComplete, 30f, FloorScene.Frame));
+        Assert.InRange(Time.time - cookStart, 0f, GameSetting.TimeBoostCook + 0.2f);
+        Assert.True(GameSetting.TimeBoostCook + 0.2f < cook);
+        // The same walk back (two points along the counter) now runs.
+        Assert.True(WalkTime(0) < walk * 0.8f);
+    }
+
+    [Fact]
+    public void Job8_NoSpeedBoosterLeftShowsItsInfoAndPrice()
+    {
+        GameScene.Reset();
+        PlayerPrefs.SetInt(GameSupport.PlayerPrefKey.BOOST_GAMEPLAY_1, 0);
+        FloorScene.BuildBurger(1);
+        FloorScene.StartLevel();
+        BoostGameplay.Instance.UsingBoost1();
+        var info = BoostGameplay.Instance.popupInfoBoost.GetComponent<UIBoostInfo>();
+        Assert.True(info.gameObject.activeSelf);
+        Assert.Equal(GameSetting.PriceSpeed.ToString(), info.txtPrice.text);
+        Assert.Equal("+", BoostGameplay.Instance.txtNumBoost1.text);
+        Assert.False(GameSetting.isSpeedBoost);
+        Assert.Equal(0, GameData.boostShoeSpeed);
     }
 
     [Fact]
@@ -37,13 +101,13 @@ public class PlayLevelTests
         GameScene.Reset();
         FloorScene.BuildBurger(1);
         FloorScene.StartLevel();
-        Assert.True(EngineHost.RunUntil(() => GameSetting.LstCustomerCreate.Any(g => g.isOrder && !g.IsMoving), 60f));
-        CustomerObject guest = GameSetting.LstCustomerCreate.First(g => g.isOrder);
+        Assert.True(EngineHost.RunUntil(() => FloorScene.Waiting() != null, 60f, FloorScene.Frame));
+        CustomerObject guest = FloorScene.Waiting();
         float seated = Time.time;
-        Assert.True(EngineHost.RunUntil(() => guest.isSad, GameSetting.TIME_CUS));
+        Assert.True(EngineHost.RunUntil(() => guest.isSad, GameSetting.TIME_CUS, FloorScene.Frame));
         Assert.InRange(Time.time - seated, GameSetting.TIME_CUS * 0.5f - 0.5f, GameSetting.TIME_CUS * 0.5f + 0.5f);
-        Assert.True(EngineHost.RunUntil(() => guest.isAngry, GameSetting.TIME_CUS));
-        Assert.True(EngineHost.RunUntil(() => !GameSetting.LstCustomerCreate.Contains(guest), GameSetting.TIME_CUS + 30f));
+        Assert.True(EngineHost.RunUntil(() => guest.isAngry, GameSetting.TIME_CUS, FloorScene.Frame));
+        Assert.True(EngineHost.RunUntil(() => !GameSetting.LstCustomerCreate.Contains(guest), GameSetting.TIME_CUS + 30f, FloorScene.Frame));
         Assert.InRange(Time.time - seated, GameSetting.TIME_CUS, GameSetting.TIME_CUS + 30f);
         Assert.True(GameSetting.isHungry);
         Assert.Equal(0, GameSetting.Current_Coins);
@@ -58,9 +122,9 @@ public class PlayLevelTests
         ClockManage slot = FloorScene.Station(3)._controPan.LstClock[0];
         FloorScene.TapWhenIdle(0);
         float started = Time.time;
-        Assert.True(EngineHost.RunUntil(() => slot.isComplete, 30f));
+        Assert.True(EngineHost.RunUntil(() => slot.isComplete, 30f, FloorScene.Frame));
         Assert.InRange(Time.time - started, Common.TimeCookBurger - 0.1f, Common.TimeCookBurger + 0.2f);
-        Assert.True(EngineHost.RunUntil(() => slot.isDone, 30f));
+        Assert.True(EngineHost.RunUntil(() => slot.isDone, 30f, FloorScene.Frame));
         Assert.InRange(Time.time - started, Common.TimeCookBurger + Common.TimeBurntBurger - 0.1f, Common.TimeCookBurger + Common.TimeBurntBurger + 0.2f);
         Assert.True(GameSetting.isItemFire);
         Assert.False(slot.gameObject.activeSelf);
@@ -72,16 +136,30 @@ public class PlayLevelTests
         Assert.Equal(coins - 3, GameSetting.Current_Coins);
     }
 
-    /// <summary>Serves each guest who waits with an order and collects the coins, until the level is won or nothing happens for two minutes.</summary>
-    static void PlayToEnd()
+    /// <summary>A coffee is no burger: the guest keeps waiting for the order, and the plate thrown in the bin costs 3 coins.</summary>
+    [Fact]
+    public void ChefHandsOnlyTheOrderedDishAndThePlateThrownAwayCostsThreeCoins()
     {
-        for (int turn = 0; turn < 200 && EngineHost.RunUntil(() => GameSetting.isGamewin || Waiting() != null || Object.FindObjectsOfType<ClickCoin>().Length > 0, 120f) && !GameSetting.isGamewin; turn++)
-        {
-            CustomerObject guest = Waiting();
-            if (guest != null) FloorScene.Serve(guest);
-            FloorScene.CollectCoins();
-        }
+        GameScene.Reset();
+        FloorScene.BuildBurger(1);
+        FloorScene.StartLevel();
+        Assert.True(EngineHost.RunUntil(() => FloorScene.Waiting() != null, 60f, FloorScene.Frame));
+        CustomerObject guest = FloorScene.Waiting();
+        FloorScene.Cook(FloorScene.IndexOf("SODA"));
+        FloorScene.TapWhenIdle(FloorScene.SeatOf(guest));
+        Assert.Equal(new[] { 0 }, guest.ProductID);
+        Assert.Equal(0, GameSetting.Current_Dishes);
+        FloorScene.TapWhenIdle(FloorScene.IndexOf("RECYCLEBIN"));
+        Assert.Equal(-3, GameSetting.Current_Coins);
+        Assert.True(GameSetting.isItemRecebin);
     }
 
-    static CustomerObject Waiting() => GameSetting.LstCustomerCreate.FirstOrDefault(g => g.isOrder && !g.IsMoving && g.ProductID.Count > 0 && g.StatusPopup.activeSelf);
+    /// <summary>Seconds the chef takes to reach burger station i.</summary>
+    static float WalkTime(int station)
+    {
+        EngineHost.RunUntil(() => !CharacterObject.Instance.IsMoving, 10f, FloorScene.Frame);
+        float start = Time.time;
+        FloorScene.TapWhenIdle(station);
+        return Time.time - start;
+    }
 }
