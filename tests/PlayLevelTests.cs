@@ -55,11 +55,8 @@ public class PlayLevelTests
     [Fact]
     public void Job8_BoostersRunTheChefRefillPatienceAndCookFastEachUsingOne()
     {
-        GameScene.Reset();
-        FloorScene.BuildBurger(1);
-        FloorScene.StartLevel();
-        Assert.True(EngineHost.RunUntil(() => FloorScene.Waiting() != null && FloorScene.Waiting().isSad, 60f, FloorScene.Frame));
-        HeartTimeLest patience = FloorScene.Waiting().StatusObj.TimeLest;
+        HeartTimeLest patience = FirstGuestOfLevel1().StatusObj.TimeLest;
+        Assert.True(EngineHost.RunUntil(() => patience.isSad, 60f, FloorScene.Frame));
         float walk = WalkTime(13);
         ClockManage slot = FloorScene.Station(3)._controPan.LstClock[0];
         FloorScene.TapWhenIdle(0);
@@ -98,11 +95,7 @@ public class PlayLevelTests
     [Fact]
     public void UnservedGuestTurnsSadThenAngryAndLeaves()
     {
-        GameScene.Reset();
-        FloorScene.BuildBurger(1);
-        FloorScene.StartLevel();
-        Assert.True(EngineHost.RunUntil(() => FloorScene.Waiting() != null, 60f, FloorScene.Frame));
-        CustomerObject guest = FloorScene.Waiting();
+        CustomerObject guest = FirstGuestOfLevel1();
         float seated = Time.time;
         Assert.True(EngineHost.RunUntil(() => guest.isSad, GameSetting.TIME_CUS, FloorScene.Frame));
         Assert.InRange(Time.time - seated, GameSetting.TIME_CUS * 0.5f - 0.5f, GameSetting.TIME_CUS * 0.5f + 0.5f);
@@ -116,9 +109,7 @@ public class PlayLevelTests
     [Fact]
     public void PanCooksThenBurnsAndTheBurntPattyCostsThreeCoins()
     {
-        GameScene.Reset();
-        FloorScene.BuildBurger(1);
-        FloorScene.StartLevel();
+        FirstGuestOfLevel1();
         ClockManage slot = FloorScene.Station(3)._controPan.LstClock[0];
         FloorScene.TapWhenIdle(0);
         float started = Time.time;
@@ -140,11 +131,7 @@ public class PlayLevelTests
     [Fact]
     public void ChefHandsOnlyTheOrderedDishAndThePlateThrownAwayCostsThreeCoins()
     {
-        GameScene.Reset();
-        FloorScene.BuildBurger(1);
-        FloorScene.StartLevel();
-        Assert.True(EngineHost.RunUntil(() => FloorScene.Waiting() != null, 60f, FloorScene.Frame));
-        CustomerObject guest = FloorScene.Waiting();
+        CustomerObject guest = FirstGuestOfLevel1();
         FloorScene.Cook(FloorScene.IndexOf("SODA"));
         FloorScene.TapWhenIdle(FloorScene.SeatOf(guest));
         Assert.Equal(new[] { 0 }, guest.ProductID);
@@ -152,6 +139,16 @@ public class PlayLevelTests
         FloorScene.TapWhenIdle(FloorScene.IndexOf("RECYCLEBIN"));
         Assert.Equal(-3, GameSetting.Current_Coins);
         Assert.True(GameSetting.isItemRecebin);
+    }
+
+    /// <summary>Burger level 1 for a returning player, started, with its first guest seated and ordering.</summary>
+    static CustomerObject FirstGuestOfLevel1()
+    {
+        GameScene.Reset();
+        FloorScene.BuildBurger(1);
+        FloorScene.StartLevel();
+        Assert.True(EngineHost.RunUntil(() => FloorScene.Waiting() != null, 60f, FloorScene.Frame));
+        return FloorScene.Waiting();
     }
 
     /// <summary>Seconds the chef takes to reach burger station i.</summary>
