@@ -74,7 +74,7 @@ public static class FloorScene
         ManageSprite.LoadSprite(idRestaurant);
         if (tutorialsSeen) foreach (string key in TutorialKeys.Append("Tutorial" + level)) PlayerPrefs.SetString(key, "OK");
         new GameObject("Canvas");
-        Live(Make<AudioManage>("AudioManage", null, false));
+        FillArrays(GameScene.Audio());
         floor = new GameObject("Floor").transform;
         Make<UIGamePlayHandle>("UIGamePlayHandle", null);
         Make<TopBar>("TopBar", null);
@@ -82,9 +82,11 @@ public static class FloorScene
         boosts.popupInfoBoost = Make<UIBoostInfo>("BoostInfo", floor, false).gameObject;
         FillArrays(boosts);
         // The fast-cook slot draws its icon on a child image.
-        new GameObject("Icon", typeof(Image)).transform.SetParent(Get<Image[]>(boosts, "LstItemBoost")[2].transform, false);
+        new GameObject("Icon", typeof(Image)).transform.SetParent(GameScene.Field<Image[]>(boosts, "LstItemBoost")[2].transform, false);
         boosts.gameObject.SetActive(true);
-        Live(Make<ManageLike>("ManageLike", null, false));
+        var likes = Make<ManageLike>("ManageLike", null, false);
+        FillArrays(likes);
+        likes.gameObject.SetActive(true);
         EngineHost.Step();
     }
 
@@ -119,7 +121,7 @@ public static class FloorScene
             play.ListChairObj.Add(chair);
         }
         var food = Make<ManageFood>("ManageFood", floor, false);
-        Set(food, "ObjClockCola", S(TypePosChar.SODA)._clock);
+        GameScene.Field(food, "ObjClockCola", S(TypePosChar.SODA)._clock);
         Open(food, play);
         return play;
     }
@@ -159,8 +161,8 @@ public static class FloorScene
         }
         manage.LstItemClick = items.ToList();
         MonoBehaviour resources = idRestaurant == 2 ? Make<BBQResources>("Resources", floor, false) : idRestaurant == 3 ? (MonoBehaviour)Make<LoadItemSeafood>("Resources", floor, false) : Make<ManageItem>("Resources", floor, false);
-        Set(resources, "tutorial", manage.Tutorial.GetComponent<TutorialHC>());
-        if (resources is BBQResources) Set(resources, "_clockBeer", items[ItemIndex(items, TypeMovePos.COFFEE)].GetComponentInChildren<ClockManage>(true));
+        GameScene.Field(resources, "tutorial", manage.Tutorial.GetComponent<TutorialHC>());
+        if (resources is BBQResources) GameScene.Field(resources, "_clockBeer", items[ItemIndex(items, TypeMovePos.COFFEE)].GetComponentInChildren<ClockManage>(true));
         Open(resources, manage);
         return manage;
     }
@@ -283,13 +285,6 @@ public static class FloorScene
         return c;
     }
 
-    /// <summary>Fills the component's prop lists and wakes it.</summary>
-    static void Live(Component c)
-    {
-        FillArrays(c);
-        c.gameObject.SetActive(true);
-    }
-
     static List<T> Many<T>(int n) where T : Component
     {
         var list = new List<T>();
@@ -351,12 +346,6 @@ public static class FloorScene
         SceneBuilder.Fill(guest, prefab.transform);
         return prefab;
     }
-
-    static void Set(object target, string field, object value) =>
-        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
-
-    static T Get<T>(object target, string field) =>
-        (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
 
     static readonly Type[] Props = { typeof(GameObject), typeof(Sprite), typeof(AudioClip), typeof(Image), typeof(RectTransform), typeof(SelfDestroy), typeof(UIEffectItem), typeof(LikeEffect) };
 
