@@ -189,7 +189,9 @@ public class CharacterObject : MonoBehaviour
                 Serve(bar != null ? bar.ObjCustomerCurrent : chair != null ? chair.ObjCustomerCurrent : null);
                 break;
         }
-        if (station != null) station.CheckClick.SetActive(false);
+        if (station == null) return;
+        station.PlayClickSpineAnimation();
+        station.CheckClick.SetActive(false);
     }
 
     /// <summary>The fryer gives its portions once done and starts again when they are gone.</summary>

@@ -18,17 +18,19 @@ public static class Common
     #endregion
 
     #region Cook and burn times
-    public static float TimeCookBurger = 5, TimeBurntBurger = 8, TimeCookHotdog = 5, TimeBurntHotdog = 8, TimeCookCoffee = 4, TimeCookPotato = 6;
-    public static float BBQTimeCookMeat = 6, BBQTimeBurntMeat = 8, BBQTimeCookShirmp = 6, BBQTimeBurntShirmp = 8, BBQTimeCookBeer = 4, BBQTimeCookSoup = 6;
-    public static float TimeCookFish = 6, TimeBurntFish = 8, TimeCookLobster = 7, TimeBurntLobster = 8, TimeCookCoca = 4, TimeCookSoup = 6;
-    public static float TimeCookBittet = 7, TimeBurntBittet = 8, TimeCookDuiga = 7, TimeBurntDuiga = 8, TimeCookVotka = 4, TimeCookSoupSH = 6;
+    /// <summary>Rank 1 of the Upgrade_* tables, until a saved upgrade replaces them.</summary>
+    public static float TimeCookBurger = 8, TimeBurntBurger = 6, TimeCookHotdog = 8, TimeBurntHotdog = 6, TimeCookCoffee = 5, TimeCookPotato = 6;
+    public static float BBQTimeCookMeat = 8, BBQTimeBurntMeat = 6, BBQTimeCookShirmp = 8, BBQTimeBurntShirmp = 6, BBQTimeCookBeer = 5, BBQTimeCookSoup = 8;
+    public static float TimeCookFish = 8, TimeBurntFish = 6, TimeCookLobster = 8, TimeBurntLobster = 6, TimeCookCoca = 5, TimeCookSoup = 8;
+    public static float TimeCookBittet = 8, TimeBurntBittet = 6, TimeCookDuiga = 8, TimeBurntDuiga = 6, TimeCookVotka = 5, TimeCookSoupSH = 8;
     #endregion
 
     #region Prices
-    public static int BunBurgerPrice = 3, MeatPrice = 5, LectucePrice = 2, TomatoPrice = 2, BunHotdogPrice = 3, HotdogPrice = 4, TuongPrice = 2, CoffeePrice = 3, PotatoPrice = 4;
-    public static int BBQMeat_Price = 6, BBQCorn_Price = 2, BBQChili_Price = 2, BBQSuppose_Price = 2, BBQShirmp_Price = 7, BBQCucumer_Price = 2, BBQLemon_Price = 2, BBQSoup_Price = 5, BBQBeer_Price = 4;
-    public static int FishPrice = 7, Fish_VegiePrice = 2, Fish_SaucePrice = 2, LobsterPrice = 9, Lobster_LemonPrice = 2, Lobster_SaladPrice = 2, CocaPrice = 4, SoupPrice = 5;
-    public static int Bittet_Price = 9, MangTay_Price = 3, Bap_Price = 3, Bittet_Sauce_Price = 3, Duiga_Price = 8, RauDG_Price = 3, Duiga_Ketchup_Price = 2, Votka_Price = 5, Khoaitay_Price = 3;
+    /// <summary>Rank 1 of the Upgrade_* tables, the prices the levels' goals are counted in.</summary>
+    public static int BunBurgerPrice = 5, MeatPrice = 5, LectucePrice = 3, TomatoPrice = 3, BunHotdogPrice = 5, HotdogPrice = 5, TuongPrice = 3, CoffeePrice = 6, PotatoPrice = 6;
+    public static int BBQMeat_Price = 6, BBQCorn_Price = 3, BBQChili_Price = 3, BBQSuppose_Price = 3, BBQShirmp_Price = 6, BBQCucumer_Price = 3, BBQLemon_Price = 3, BBQSoup_Price = 8, BBQBeer_Price = 6;
+    public static int FishPrice = 6, Fish_VegiePrice = 3, Fish_SaucePrice = 3, LobsterPrice = 8, Lobster_LemonPrice = 3, Lobster_SaladPrice = 3, CocaPrice = 6, SoupPrice = 8;
+    public static int Bittet_Price = 8, MangTay_Price = 3, Bap_Price = 3, Bittet_Sauce_Price = 3, Duiga_Price = 6, RauDG_Price = 3, Duiga_Ketchup_Price = 3, Votka_Price = 6, Khoaitay_Price = 3;
     #endregion
 
     #region Spin wheel
