@@ -59,6 +59,8 @@ public static class FloorScene
 
     static Transform floor;
     static UIGoal goal;
+    /// <summary>The goal banner that opens the level.</summary>
+    public static UIGoal Goal => goal;
 
     /// <summary>The game's settings as start-up loads them, the level's as the level screen does, the persistent audio, and the HUD.</summary>
     static void LoadLevel(int idRestaurant, int level, bool tutorialsSeen)

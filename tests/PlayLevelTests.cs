@@ -16,12 +16,14 @@ public class PlayLevelTests
         GameScene.Reset();
         FloorScene.BuildBurger(3);
         FloorScene.StartLevel();
+        Assert.Contains(" " + GameSetting.STAR1 + " ", GameScene.Field<UnityEngine.UI.Text>(FloorScene.Goal, "txtIsFinish").text);
         // Level 3 brings the hotdog: its stations are revealed once, and guests order it with burgers and coffee.
         Assert.True(PlayerPrefs.HasKey("NewItem1"));
         FloorScene.PlayToEnd();
         Assert.True(GameSetting.isGamewin);
         Assert.Equal(GameSetting.CUS_NUM, GameSetting.LstCusID.Count);
         Assert.True(GameSetting.Current_Coins >= GameSetting.STAR1);
+        Assert.True(GameSetting.Coins_Tip > 0);
         Assert.Equal("0", TopBar.instance.txtCUS_NUM.text);
         EngineHost.Run(2f, FloorScene.Frame);
         Assert.True(UIGamePlayHandle.Instance.gameWin.gameObject.activeSelf);
