@@ -63,7 +63,7 @@ public static class FloorScene
     public static UIGoal Goal => goal;
 
     /// <summary>The game's settings as start-up loads them, the level's as the level screen does, the persistent audio, and the HUD.</summary>
-    static void LoadLevel(int idRestaurant, int level, bool tutorialsSeen)
+    public static void LoadLevel(int idRestaurant, int level, bool tutorialsSeen = true)
     {
         ConnectDB.LoadDataGame();
         ConnectDB.InitStar();
@@ -326,7 +326,7 @@ public static class FloorScene
     }
 
     /// <summary>The guest prefab: the order bubble with its patience bar, the pay and tip bubbles.</summary>
-    static GameObject Customer()
+    public static GameObject Customer()
     {
         GameObject prefab = EngineHost.CreatePrefab("Customer");
         var guest = prefab.AddComponent<CustomerObject>();
@@ -352,7 +352,7 @@ public static class FloorScene
     static readonly Type[] Props = { typeof(GameObject), typeof(Sprite), typeof(AudioClip), typeof(Image), typeof(RectTransform), typeof(SelfDestroy), typeof(UIEffectItem), typeof(LikeEffect) };
 
     /// <summary>Gives the component's empty Inspector arrays and lists of scene props 40 entries each, as the scene lists its props.</summary>
-    static void FillArrays(Component target)
+    public static void FillArrays(Component target)
     {
         foreach (FieldInfo f in target.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
         {
