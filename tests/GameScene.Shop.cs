@@ -5,34 +5,24 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The map's shop side as its scene holds it: the map handle with its top bar and canvas, the shop
-/// popup with the coin, gem and booster tabs (their buy buttons), the four kitchen upgrade screens
-/// with their cards and info panel, the store's controller and the ad SDK's controller.
+/// The shop side of the map and of a level as their scenes hold it: the shop popup with the coin,
+/// gem and booster tabs (their buy buttons), the level's booster popup, the four kitchen upgrade
+/// screens with their cards and info panel, and the store's controller.
 /// </summary>
 public static partial class GameScene
 {
-    /// <summary>The map at the saved level, with the game's settings loaded as the start scene loads them; online.</summary>
+    /// <summary>The map (BuildMap) at the saved level, with its shop and its four kitchen upgrade screens filled as the scene holds them; online.</summary>
     public static UIMapHandle ShopMap(int level)
     {
         PlayerPrefs.SetInt("Levels", level);
-        ConnectDB.LoadDataGame();
-        var canvas = new GameObject("Canvas");
-        WithArrays(SceneBuilder.Create<AudioManage>(activeChildren: true), 40);
-        SceneBuilder.Create<ResoureMapHandle>();
-        EngineHost.AddResource("Prefab/LoadAds", Prefab<LoadAds>("LoadAds"));
-        var map = SceneBuilder.Create<UIMapHandle>("UIMapHandle", false, canvas.transform);
-        map.canvas = canvas;
-        map.LstTusMap = new[] { map.tutorialMap, map.tutorialMap };
-        map.prefabNoInternetConnect = Prefab<UINoInternetHandle>("NoInternet");
-        map.prefabNoInternetBundle = Prefab<UINoInternetHandle>("NoInternetBundle");
+        BuildMap();
+        UIMapHandle map = UIMapHandle.Instance;
+        AudioManage.instance.LstSounds = Many(40, i => new AudioClip());
         Shop(map.shopController);
         map.uiUpgradeBurger.LstItemHandle = UpgradeScreen<ItemUpgradeHandle>(map.uiUpgradeBurger, 13);
         map.uiUpgradeBBQ.LstItemHandle = UpgradeScreen<ItemUpgradeHandle>(map.uiUpgradeBBQ, 13);
         map.uiUpgradeSeafood.LstItemHandle = UpgradeScreen<ItemSeafoodHandle>(map.uiUpgradeSeafood, 12);
         map.uiUpgradeSteakHouse.LstItemHandle = UpgradeScreen<ItemUpgradeHandle>(map.uiUpgradeSteakHouse, 13);
-        map.topBarMap.gameObject.SetActive(true);
-        map.gameObject.SetActive(true);
-        EngineHost.Step();
         return map;
     }
 
@@ -42,13 +32,6 @@ public static partial class GameScene
         var store = SceneBuilder.Create<IAPControler>();
         EngineHost.RunUntil(() => IAPControler.m_StoreController != null, 6f, 0.1f);
         return store;
-    }
-
-    /// <summary>The ad SDK's controller, as the start scene holds it, once the SDK has started (20 s in).</summary>
-    public static void AdSdk()
-    {
-        var ads = ExternalModules.UpLTV.UpLtvController.Instance;
-        EngineHost.Run(20.1f, 0.1f);
     }
 
     /// <summary>The shop's buy button of that pack, as the coin and gem tabs hold them.</summary>
@@ -100,17 +83,12 @@ public static partial class GameScene
         return boosters;
     }
 
-    /// <summary>A level's popups (UIGamePlayHandle) with the booster shop popup holding its booster panel; online.</summary>
-    public static UIGamePlayHandle LevelPopups()
+    /// <summary>A burger level's popups (FloorScene.LoadLevel) with the booster shop popup holding its booster panel; online.</summary>
+    public static UIGamePlayHandle LevelPopups(int level)
     {
-        ConnectDB.LoadDataGame();
-        new GameObject("Canvas");
-        WithArrays(SceneBuilder.Create<AudioManage>(activeChildren: true), 40);
-        var popups = SceneBuilder.Create<UIGamePlayHandle>("UIGamePlayHandle", false);
-        Boosters(popups.BoostPopUp.transform);
-        popups.gameObject.SetActive(true);
-        EngineHost.Step();
-        return popups;
+        FloorScene.LoadLevel(1, level);
+        Boosters(UIGamePlayHandle.Instance.BoostPopUp.transform);
+        return UIGamePlayHandle.Instance;
     }
 
     /// <summary>An upgrade screen's cards (item id N at index N - 1) and its info panel, shown with the screen.</summary>
@@ -126,13 +104,6 @@ public static partial class GameScene
             if (cards[i] is ItemSeafoodHandle seafood) seafood.ObjLockItem.AddComponent<Spine.Unity.SkeletonGraphic>();
         }
         return cards;
-    }
-
-    static GameObject Prefab<T>(string name) where T : Component
-    {
-        GameObject prefab = EngineHost.CreatePrefab(name);
-        SceneBuilder.Fill(prefab.AddComponent<T>(), prefab.transform);
-        return prefab;
     }
 
     /// <summary>Puts the component's own object under the tab, active, so the tab's opening enables it.</summary>

@@ -51,7 +51,6 @@ public class ShopTests
         EngineHost.Device.platform = RuntimePlatform.LinuxPlayer;
 
         // A video on the coin tab pays the shop's video coins; the labels count up once the reward is closed.
-        GameScene.AdSdk();
         shop.WatchVideo();
         map.warningAds.OnClickWatch();
         EngineHost.Run(3.5f, 0.1f);
@@ -72,7 +71,7 @@ public class ShopTests
     {
         GameScene.Reset();
         PlayerPrefs.SetInt("Levels", 10);
-        UIGamePlayHandle level = GameScene.LevelPopups();
+        UIGamePlayHandle level = GameScene.LevelPopups(10);
         GameConstan.SetGem(GameSetting.PriceSpeed);
         level.showBoostIngame();
         EngineHost.Run(1f, 0.1f);
@@ -98,7 +97,6 @@ public class ShopTests
     {
         GameScene.Reset();
         UIMapHandle map = GameScene.ShopMap(GameSetting.Interstitial_Min_Level);
-        GameScene.AdSdk();
         map.OnShowAds();
         EngineHost.Step();
         Assert.Empty(AdDevice.Shown);

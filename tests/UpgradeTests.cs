@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -32,44 +33,66 @@ public class UpgradeTests
         EngineHost.Run(1f, 0.1f);
         Assert.NotNull(UIUpgradeHandle.Instance);
         Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("Exception"));
+
+        // The next level's grill cooks for the upgraded time.
+        UnityEngine.SceneManagement.SceneManager.LoadScene(GameConstan.id_burger);
+        EngineHost.Step();
+        FloorScene.BuildBurger(10);
+        FloorScene.StartLevel();
+        FloorScene.TapWhenIdle(FloorScene.IndexOf("DISKMEAT"));
+        Assert.Equal(cook, CookTime("PANBURGER"));
     }
 
     /// <summary>
-    /// A pan's upgrade costs its next rank's coins, saves its level and the cook and burn times the
-    /// restaurant's level start reads; an ingredient's upgrade raises its price; the last rank costs
-    /// gems and leaves the pan fully upgraded.
+    /// An upgrade costs its next rank's coins (the last rank gems) and saves the item's level; an
+    /// ingredient's upgrade raises its price; the drink machine's and the pan's cook times are saved as
+    /// the restaurant's level start reads them, so after a relaunch its level cooks for those times.
     /// </summary>
     [Theory]
-    [InlineData(2, "BundleBBQ", "bbq", "BBQPanMeat_up", "BBQTimeCookMeat")]
-    [InlineData(3, "BundleSeafood", "seafood", "Pan_Fish_Up", "TimeCookFish")]
-    [InlineData(4, "BundleSteakhouse", "steakhouse", "Pan_Meat_Up", "TimeCookBittet")]
-    public void UpgradesArePaidByRankAndSaveWhatTheLevelStartReads(int restaurant, string bundle, string file, string levelKey, string cookKey)
+    [InlineData(2, 31, "BundleBBQ", "bbq", "Upgrade_BBQ", "BBQPanMeat_up")]
+    [InlineData(3, 71, "BundleSeafood", "seafood", "Upgrade_Seafood", "Pan_Fish_Up")]
+    [InlineData(4, 111, "BundleSteakhouse", "steakhouse", "Upgrade_Stekhouse", "Pan_Meat_Up")]
+    public void UpgradesArePaidByRankAndTheirCookTimesOutlastARelaunch(int restaurant, int level, string bundle, string file, string table, string panLevel)
     {
         GameScene.Reset();
+        // Upgraded cook times of the drink machine and the pan that no restaurant starts with.
+        GameScene.Sql("update " + table + " set Value = Value / 2 where IdProduct in (1, 2) and Rank > 1");
         GameScene.KeepBundle(bundle, file);
         UIMapHandle map = GameScene.ShopMap(150);
         dynamic pan = Open(restaurant == 2 ? map.btnUpgradeBBQ : restaurant == 3 ? map.btnUpgradeSeafood : map.btnUpgradeSteakHouse, 2);
         Assert.Equal(restaurant, GameSetting.IDRestaurant);
-        int coins = pan.coinPrice, cook = pan.itemDataUpgrade[0];
-        GameConstan.SetCoin(coins + 1);
+        GameConstan.SetCoin(pan.coinPrice + 1);
         Upgrade(pan);
         Assert.Equal(1, GameConstan.GetCoin());
-        Assert.Equal(2, PlayerPrefs.GetInt(levelKey));
-        Assert.Equal(cook, PlayerPrefs.GetFloat(cookKey));
+        Assert.Equal(2, PlayerPrefs.GetInt(panLevel));
 
-        dynamic meat = GameScene.UpgradeCard(5);
-        int price = meat.itemDataUpgrade[0];
-        GameConstan.AddCoin(meat.coinPrice);
+        dynamic meat = GameScene.UpgradeCard(5), machine = GameScene.UpgradeCard(1);
+        int price = meat.itemDataUpgrade[0], drink = machine.itemDataUpgrade[0];
+        GameConstan.AddCoin(meat.coinPrice + machine.coinPrice);
         Upgrade(meat);
+        Upgrade(machine);
         Assert.Equal(price, restaurant == 2 ? Common.BBQMeat_Price : restaurant == 3 ? Common.FishPrice : Common.Bittet_Price);
 
-        int gems = pan.gemPrice;
-        GameConstan.SetGem(gems);
+        int cook = pan.itemDataUpgrade[0];
+        GameConstan.SetGem(pan.gemPrice);
         Upgrade(pan);
-        Assert.Equal(0, GameConstan.GetGem());
-        Assert.Equal(3, PlayerPrefs.GetInt(levelKey));
+        Assert.Equal((1, 0), (GameConstan.GetCoin(), GameConstan.GetGem()));
+        Assert.Equal(3, PlayerPrefs.GetInt(panLevel));
         Assert.True(pan.objBest.activeSelf);
         Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("Exception"));
+
+        GameScene.Relaunch();
+        FloorScene.BuildRestaurant(restaurant, level);
+        FloorScene.StartLevel();
+        Assert.Equal((drink, cook), (CookTime("COFFEE"), CookTime("PAN1")));
+    }
+
+    /// <summary>Taps the station to set it going unless it is going already; gives the cook time of its clock.</summary>
+    static float CookTime(string station)
+    {
+        ClockManage[] clocks = FloorScene.Clocks(FloorScene.IndexOf(station));
+        if (!clocks.Any(c => c.gameObject.activeSelf)) FloorScene.TapWhenIdle(FloorScene.IndexOf(station));
+        return clocks.First(c => c.gameObject.activeSelf).TimeCook;
     }
 
     /// <summary>Taps the map's upgrade button, then gives the card of that item.</summary>
