@@ -17,7 +17,9 @@ public static partial class GameScene
         PlayerPrefs.SetInt("Levels", level);
         BuildMap();
         UIMapHandle map = UIMapHandle.Instance;
-        AudioManage.instance.LstSounds = Many(40, i => new AudioClip());
+        // The start scene's audio, kept on into the levels, holds all of the game's sounds.
+        AudioManage.instance.LstSounds = null;
+        WithArrays(AudioManage.instance, 40);
         Shop(map.shopController);
         map.uiUpgradeBurger.LstItemHandle = UpgradeScreen<ItemUpgradeHandle>(map.uiUpgradeBurger, 13);
         map.uiUpgradeBBQ.LstItemHandle = UpgradeScreen<ItemUpgradeHandle>(map.uiUpgradeBBQ, 13);

@@ -32,7 +32,6 @@ public class UpgradeTests
         map.shopController.Close();
         EngineHost.Run(1f, 0.1f);
         Assert.NotNull(UIUpgradeHandle.Instance);
-        Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("Exception"));
 
         // The next level's grill cooks for the upgraded time.
         UnityEngine.SceneManagement.SceneManager.LoadScene(GameConstan.id_burger);
@@ -41,6 +40,7 @@ public class UpgradeTests
         FloorScene.StartLevel();
         FloorScene.TapWhenIdle(FloorScene.IndexOf("DISKMEAT"));
         Assert.Equal(cook, CookTime("PANBURGER"));
+        Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("Exception"));
     }
 
     /// <summary>
@@ -85,6 +85,7 @@ public class UpgradeTests
         FloorScene.BuildRestaurant(restaurant, level);
         FloorScene.StartLevel();
         Assert.Equal((drink, cook), (CookTime("COFFEE"), CookTime("PAN1")));
+        Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("Exception"));
     }
 
     /// <summary>Taps the station to set it going unless it is going already; gives the cook time of its clock.</summary>
