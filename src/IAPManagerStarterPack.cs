@@ -23,7 +23,7 @@ public class IAPManagerStarterPack : UIOfferHandle
 
     public void RefreshData()
     {
-        ShowOffer("com.belronex.cookingstarchef.starterpark", GameSetting.CoinStarterPack, GameSetting.GemStarterPack);
+        ShowOffer(GameSetting.CoinStarterPack, GameSetting.GemStarterPack);
     }
 
     public void CompleteBuyStarterPack()

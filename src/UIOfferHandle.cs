@@ -7,12 +7,16 @@ using UnityEngine.UI;
 public class UIOfferHandle : UIPopupHandle
 {
     public Text txtPrice, txtCoins, txtGems;
+    /// <summary>
+    /// The pack's store id, set in the Inspector for the pack its buy button sells.
+    /// </summary>
+    public string productId;
 
     /// <summary>
     /// The price is empty until the store has loaded its prices; IAPControler then calls
     /// RefreshData again.
     /// </summary>
-    protected void ShowOffer(string productId, int coins, int gems)
+    protected void ShowOffer(int coins, int gems)
     {
         txtPrice.text = GameSetting.getIAPPriceText(productId);
         txtCoins.text = coins.ToString();

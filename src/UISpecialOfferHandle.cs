@@ -23,7 +23,7 @@ public class UISpecialOfferHandle : UIOfferHandle
 
     public void RefreshData()
     {
-        ShowOffer("com.belronex.specialoffer", GameSetting.CoinSpecialOffer, GameSetting.GemSpecialOffer);
+        ShowOffer(GameSetting.CoinSpecialOffer, GameSetting.GemSpecialOffer);
     }
 
     public void CompleteBuyStarterPack()
