@@ -17,12 +17,10 @@ public static partial class GameScene
         ConnectDB.LoadDataGame();
         ConnectDB.InitStar();
         Transform canvas = new GameObject("Canvas").transform;
-        Audio().LstSounds = Enumerable.Range(0, 20).Select(_ => new AudioClip()).ToArray();
-        // The ad kit starts 20 s after its controller does: it has by the time a player reaches the map.
-        Singleton<ExternalModules.UpLTV.UpLtvController>.Instance.name = "UpLtvController";
-        EngineHost.Run(21f, 1f);
+        // The start scene's audio, kept on into the levels, holds all of the game's sounds.
+        FillArrays(Audio());
+        AdsReady();
         SceneBuilder.Create<ResoureMapHandle>("ResoureMapHandle");
-        EngineHost.AddResource("Prefab/LoadAds", Prefab<LoadAds>());
         EngineHost.AddResource("Prefab/Congratulation", Prefab<UICongratulationHandle>());
 
         var top = SceneBuilder.Create<TopBarMap>("TopBarMap", false, canvas);
@@ -75,6 +73,17 @@ public static partial class GameScene
         foreach (DragSelectLevel node in map.Drag_Level) node.gameObject.SetActive(true);
         EngineHost.Step();
         return map;
+    }
+
+    /// <summary>
+    /// The ad kit as a player finds it past the start scene: it starts 20 s after its controller does; the
+    /// game's Resources hold the overlay shown while a video loads.
+    /// </summary>
+    static void AdsReady()
+    {
+        Singleton<ExternalModules.UpLTV.UpLtvController>.Instance.name = "UpLtvController";
+        EngineHost.Run(21f, 1f);
+        EngineHost.AddResource("Prefab/LoadAds", Prefab<LoadAds>());
     }
 
     /// <summary>A prefab holding T, its references filled.</summary>

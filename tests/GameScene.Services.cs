@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
-/// <summary>Scene builders of the services: sound, the Facebook panel and scores, the server sync and the bundle download.</summary>
+/// <summary>Scene builders of the services: sound, the Facebook panel and scores (the sync and the bundle download run on BuildMap).</summary>
 public static partial class GameScene
 {
     /// <summary>The app starts again on the same device: a fresh engine and statics, the same PlayerPrefs and files.</summary>
@@ -68,19 +68,5 @@ public static partial class GameScene
         kit.SetActive(true);
         EngineHost.Step();
         return scores;
-    }
-
-    /// <summary>The map scene's UIMapHandle with its popups waiting inactive, enabled (OnEnable: the sync check) and started.</summary>
-    public static UIMapHandle MapForServices()
-    {
-        SceneBuilder.Create<ResoureMapHandle>();
-        UIMapHandle map = SceneBuilder.Create<UIMapHandle>(active: false);
-        map.LstTusMap = new[] { map.tutorialMap };
-        map.canvas.SetActive(true);
-        map.prefabNoInternetBundle = EngineHost.CreatePrefab("NoInternetBundle");
-        SceneBuilder.Fill(map.prefabNoInternetBundle.AddComponent<UINoInternetHandle>(), map.prefabNoInternetBundle.transform, true);
-        map.gameObject.SetActive(true);
-        EngineHost.Step();
-        return map;
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -17,9 +16,6 @@ public static partial class GameScene
         PlayerPrefs.SetInt("Levels", level);
         BuildMap();
         UIMapHandle map = UIMapHandle.Instance;
-        // The start scene's audio, kept on into the levels, holds all of the game's sounds.
-        AudioManage.instance.LstSounds = null;
-        WithArrays(AudioManage.instance, 40);
         Shop(map.shopController);
         map.uiUpgradeBurger.LstItemHandle = UpgradeScreen<ItemUpgradeHandle>(map.uiUpgradeBurger, 13);
         map.uiUpgradeBBQ.LstItemHandle = UpgradeScreen<ItemUpgradeHandle>(map.uiUpgradeBBQ, 13);
@@ -57,8 +53,8 @@ public static partial class GameScene
 
     static void Shop(ShopController shop)
     {
-        WithArrays(shop.iapCoins, 14);
-        WithArrays(shop.iapGems, 14);
+        FillArrays(shop.iapCoins, 14);
+        FillArrays(shop.iapGems, 14);
         Under(shop.iapCoins, shop.tabCoin);
         Under(shop.iapGems, shop.tabGem);
         foreach (IAPType pack in Enum.GetValues(typeof(IAPType)))
@@ -75,7 +71,7 @@ public static partial class GameScene
     /// <summary>The booster panel of the shop's booster tab and of the level's booster popup: eight slots, each an icon (lock and open marks) and a price button.</summary>
     static BuyBosster Boosters(Transform under)
     {
-        var boosters = WithArrays(SceneBuilder.Create<BuyBosster>("BuyBosster", true, under), 8);
+        var boosters = FillArrays(SceneBuilder.Create<BuyBosster>("BuyBosster", true, under), 8);
         foreach (Image icon in Field<Image[]>(boosters, "LstIconBoost"))
         {
             new GameObject("Lock").transform.SetParent(icon.transform, false);
@@ -85,10 +81,10 @@ public static partial class GameScene
         return boosters;
     }
 
-    /// <summary>A burger level's popups (FloorScene.LoadLevel) with the booster shop popup holding its booster panel; online.</summary>
+    /// <summary>A burger level's popups (LoadLevel) with the booster shop popup holding its booster panel; online.</summary>
     public static UIGamePlayHandle LevelPopups(int level)
     {
-        FloorScene.LoadLevel(1, level);
+        LoadLevel(1, level);
         Boosters(UIGamePlayHandle.Instance.BoostPopUp.transform);
         return UIGamePlayHandle.Instance;
     }
@@ -96,7 +92,7 @@ public static partial class GameScene
     /// <summary>An upgrade screen's cards (item id N at index N - 1) and its info panel, shown with the screen.</summary>
     static T[] UpgradeScreen<T>(Component screen, int count) where T : Component
     {
-        WithArrays(SceneBuilder.Create<InfoUpgrade>("InfoUpgrade", true, screen.transform), 3);
+        FillArrays(SceneBuilder.Create<InfoUpgrade>("InfoUpgrade", true, screen.transform), 3);
         var cards = new T[count];
         for (int i = 0; i < count; i++)
         {
@@ -113,26 +109,5 @@ public static partial class GameScene
     {
         c.transform.SetParent(tab.transform, false);
         c.gameObject.SetActive(true);
-    }
-
-    /// <summary>Gives the component's empty Inspector arrays of scene items n entries each, as the scene lists them.</summary>
-    public static T WithArrays<T>(T target, int n) where T : Component
-    {
-        foreach (FieldInfo f in target.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-        {
-            Type element = f.FieldType.IsArray ? f.FieldType.GetElementType() : null;
-            if (element == null || !typeof(UnityEngine.Object).IsAssignableFrom(element) || ((Array)f.GetValue(target))?.Length > 0) continue;
-            Array items = Array.CreateInstance(element, n);
-            for (int i = 0; i < n; i++)
-            {
-                if (!(element == typeof(GameObject) || typeof(Component).IsAssignableFrom(element))) { items.SetValue(Activator.CreateInstance(element, true), i); continue; }
-                var go = new GameObject(f.Name + i);
-                go.transform.SetParent(target.transform, false);
-                items.SetValue(element == typeof(GameObject) ? go : (object)go.AddComponent(element), i);
-                if (typeof(MonoBehaviour).IsAssignableFrom(element)) SceneBuilder.Fill(go.GetComponent(element), go.transform);
-            }
-            f.SetValue(target, items);
-        }
-        return target;
     }
 }

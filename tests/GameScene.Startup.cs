@@ -51,9 +51,10 @@ public static partial class GameScene
         return s;
     }
 
-    /// <summary>A loading screen with its tip, a recipe card and the loading food card, each with nine blank sprites and three boxes.</summary>
+    /// <summary>A loading screen on the map (its MapController) with its tip, a recipe card and the loading food card, each with nine blank sprites and three boxes.</summary>
     public static (ControlLoading tip, UIRandomFoodHandle recipe, RandomFoodLoading food) LoadingScreen()
     {
+        SceneBuilder.Create<MapController>();
         var tip = SceneBuilder.Create<ControlLoading>(active: false);
         var recipe = SceneBuilder.Create<UIRandomFoodHandle>(active: false);
         var food = SceneBuilder.Create<RandomFoodLoading>(active: false);

@@ -14,18 +14,18 @@ public class PlayLevelTests
     public void Job4_BurgerLevelIsWonByServingEveryGuest()
     {
         GameScene.Reset();
-        FloorScene.BuildBurger(3);
-        FloorScene.StartLevel();
-        Assert.Contains(" " + GameSetting.STAR1 + " ", GameScene.Field<UnityEngine.UI.Text>(FloorScene.Goal, "txtIsFinish").text);
+        GameScene.BuildBurger(3);
+        GameScene.StartLevel();
+        Assert.Contains(" " + GameSetting.STAR1 + " ", GameScene.Field<UnityEngine.UI.Text>(GameScene.Goal, "txtIsFinish").text);
         // Level 3 brings the hotdog: its stations are revealed once, and guests order it with burgers and coffee.
         Assert.True(PlayerPrefs.HasKey("NewItem1"));
-        FloorScene.PlayToEnd();
+        GameScene.PlayToEnd();
         Assert.True(GameSetting.isGamewin);
         Assert.Equal(GameSetting.CUS_NUM, GameSetting.LstCusID.Count);
         Assert.True(GameSetting.Current_Coins >= GameSetting.STAR1);
         Assert.True(GameSetting.Coins_Tip > 0);
         Assert.Equal("0", TopBar.instance.txtCUS_NUM.text);
-        EngineHost.Run(2f, FloorScene.Frame);
+        EngineHost.Run(2f, GameScene.Frame);
         Assert.True(UIGamePlayHandle.Instance.gameWin.gameObject.activeSelf);
     }
 
@@ -37,18 +37,18 @@ public class PlayLevelTests
     public void Job5_RestaurantLevelIsWonAfterItsTutorial(int restaurant, int level, string revealed)
     {
         GameScene.Reset();
-        FloorScene.BuildRestaurant(restaurant, level, tutorialsSeen: false);
-        FloorScene.StartLevel();
+        GameScene.BuildRestaurant(restaurant, level, tutorialsSeen: false);
+        GameScene.StartLevel();
         Assert.True(PlayerPrefs.HasKey(revealed));
         Assert.True(TutorialHC.Instance.gameObject.activeSelf);
-        Assert.True(EngineHost.RunUntil(() => FloorScene.Waiting() != null, 30f, FloorScene.Frame));
-        FloorScene.Serve(FloorScene.Waiting());
-        Assert.True(EngineHost.RunUntil(() => Object.FindObjectsOfType<ClickCoin>().Length > 0, 10f, FloorScene.Frame));
-        FloorScene.CollectCoins();
+        Assert.True(EngineHost.RunUntil(() => GameScene.Waiting() != null, 30f, GameScene.Frame));
+        GameScene.Serve(GameScene.Waiting());
+        Assert.True(EngineHost.RunUntil(() => Object.FindObjectsOfType<ClickCoin>().Length > 0, 10f, GameScene.Frame));
+        GameScene.CollectCoins();
         Assert.Single(GameSetting.LstCusID);
         TutorialHC.Instance.OnFinish();
         Assert.True(PlayerPrefs.HasKey("Tutorial" + level));
-        FloorScene.PlayToEnd();
+        GameScene.PlayToEnd();
         Assert.True(GameSetting.isGamewin);
         Assert.Equal(GameSetting.CUS_NUM, GameSetting.LstCusID.Count);
         Assert.True(GameSetting.Current_Coins >= GameSetting.STAR1);
@@ -58,10 +58,10 @@ public class PlayLevelTests
     public void Job8_BoostersRunTheChefRefillPatienceAndCookFastEachUsingOne()
     {
         HeartTimeLest patience = FirstGuestOfLevel1().StatusObj.TimeLest;
-        Assert.True(EngineHost.RunUntil(() => patience.isSad, 60f, FloorScene.Frame));
+        Assert.True(EngineHost.RunUntil(() => patience.isSad, 60f, GameScene.Frame));
         float walk = WalkTime(13);
-        ClockManage slot = FloorScene.Station(3)._controPan.LstClock[0];
-        FloorScene.TapWhenIdle(0);
+        ClockManage slot = GameScene.Station(3)._controPan.LstClock[0];
+        GameScene.TapWhenIdle(0);
         float cookStart = Time.time, cook = Common.TimeCookBurger;
 
         BoostGameplay boosts = BoostGameplay.Instance;
@@ -71,7 +71,7 @@ public class PlayLevelTests
         Assert.Equal(new[] { 2, 2, 2 }, new[] { GameData.boostShoeSpeed, GameData.boostPatience, GameData.boostFastCook });
         Assert.Equal("2", boosts.txtNumBoost2.text);
         Assert.Equal(1f, patience.TimeBar.fillAmount);
-        Assert.True(EngineHost.RunUntil(() => slot.isComplete, 30f, FloorScene.Frame));
+        Assert.True(EngineHost.RunUntil(() => slot.isComplete, 30f, GameScene.Frame));
         Assert.InRange(Time.time - cookStart, 0f, GameSetting.TimeBoostCook + 0.2f);
         Assert.True(GameSetting.TimeBoostCook + 0.2f < cook);
         // The same walk back (two points along the counter) now runs.
@@ -83,8 +83,8 @@ public class PlayLevelTests
     {
         GameScene.Reset();
         PlayerPrefs.SetInt(GameSupport.PlayerPrefKey.BOOST_GAMEPLAY_1, 0);
-        FloorScene.BuildBurger(1);
-        FloorScene.StartLevel();
+        GameScene.BuildBurger(1);
+        GameScene.StartLevel();
         BoostGameplay.Instance.UsingBoost1();
         var info = BoostGameplay.Instance.popupInfoBoost.GetComponent<UIBoostInfo>();
         Assert.True(info.gameObject.activeSelf);
@@ -99,10 +99,10 @@ public class PlayLevelTests
     {
         CustomerObject guest = FirstGuestOfLevel1();
         float seated = Time.time;
-        Assert.True(EngineHost.RunUntil(() => guest.isSad, GameSetting.TIME_CUS, FloorScene.Frame));
+        Assert.True(EngineHost.RunUntil(() => guest.isSad, GameSetting.TIME_CUS, GameScene.Frame));
         Assert.InRange(Time.time - seated, GameSetting.TIME_CUS * 0.5f - 0.5f, GameSetting.TIME_CUS * 0.5f + 0.5f);
-        Assert.True(EngineHost.RunUntil(() => guest.isAngry, GameSetting.TIME_CUS, FloorScene.Frame));
-        Assert.True(EngineHost.RunUntil(() => !GameSetting.LstCustomerCreate.Contains(guest), GameSetting.TIME_CUS + 30f, FloorScene.Frame));
+        Assert.True(EngineHost.RunUntil(() => guest.isAngry, GameSetting.TIME_CUS, GameScene.Frame));
+        Assert.True(EngineHost.RunUntil(() => !GameSetting.LstCustomerCreate.Contains(guest), GameSetting.TIME_CUS + 30f, GameScene.Frame));
         Assert.InRange(Time.time - seated, GameSetting.TIME_CUS, GameSetting.TIME_CUS + 30f);
         Assert.True(GameSetting.isHungry);
         Assert.Equal(0, GameSetting.Current_Coins);
@@ -112,19 +112,19 @@ public class PlayLevelTests
     public void PanCooksThenBurnsAndTheBurntPattyCostsThreeCoins()
     {
         FirstGuestOfLevel1();
-        ClockManage slot = FloorScene.Station(3)._controPan.LstClock[0];
-        FloorScene.TapWhenIdle(0);
+        ClockManage slot = GameScene.Station(3)._controPan.LstClock[0];
+        GameScene.TapWhenIdle(0);
         float started = Time.time;
-        Assert.True(EngineHost.RunUntil(() => slot.isComplete, 30f, FloorScene.Frame));
+        Assert.True(EngineHost.RunUntil(() => slot.isComplete, 30f, GameScene.Frame));
         Assert.InRange(Time.time - started, Common.TimeCookBurger - 0.1f, Common.TimeCookBurger + 0.2f);
-        Assert.True(EngineHost.RunUntil(() => slot.isDone, 30f, FloorScene.Frame));
+        Assert.True(EngineHost.RunUntil(() => slot.isDone, 30f, GameScene.Frame));
         Assert.InRange(Time.time - started, Common.TimeCookBurger + Common.TimeBurntBurger - 0.1f, Common.TimeCookBurger + Common.TimeBurntBurger + 0.2f);
         Assert.True(GameSetting.isItemFire);
         Assert.False(slot.gameObject.activeSelf);
 
         int coins = GameSetting.Current_Coins;
-        FloorScene.Station(3).StartMoveCharacter(3);
-        FloorScene.Station(3).StartMoveCharacter(3);
+        GameScene.Station(3).StartMoveCharacter(3);
+        GameScene.Station(3).StartMoveCharacter(3);
         Assert.False(slot.isDone);
         Assert.Equal(coins - 3, GameSetting.Current_Coins);
     }
@@ -134,11 +134,11 @@ public class PlayLevelTests
     public void ChefHandsOnlyTheOrderedDishAndThePlateThrownAwayCostsThreeCoins()
     {
         CustomerObject guest = FirstGuestOfLevel1();
-        FloorScene.Cook(FloorScene.IndexOf("SODA"));
-        FloorScene.TapWhenIdle(FloorScene.SeatOf(guest));
+        GameScene.Cook(GameScene.IndexOf("SODA"));
+        GameScene.TapWhenIdle(GameScene.SeatOf(guest));
         Assert.Equal(new[] { 0 }, guest.ProductID);
         Assert.Equal(0, GameSetting.Current_Dishes);
-        FloorScene.TapWhenIdle(FloorScene.IndexOf("RECYCLEBIN"));
+        GameScene.TapWhenIdle(GameScene.IndexOf("RECYCLEBIN"));
         Assert.Equal(-3, GameSetting.Current_Coins);
         Assert.True(GameSetting.isItemRecebin);
     }
@@ -147,18 +147,18 @@ public class PlayLevelTests
     static CustomerObject FirstGuestOfLevel1()
     {
         GameScene.Reset();
-        FloorScene.BuildBurger(1);
-        FloorScene.StartLevel();
-        Assert.True(EngineHost.RunUntil(() => FloorScene.Waiting() != null, 60f, FloorScene.Frame));
-        return FloorScene.Waiting();
+        GameScene.BuildBurger(1);
+        GameScene.StartLevel();
+        Assert.True(EngineHost.RunUntil(() => GameScene.Waiting() != null, 60f, GameScene.Frame));
+        return GameScene.Waiting();
     }
 
     /// <summary>Seconds the chef takes to reach burger station i.</summary>
     static float WalkTime(int station)
     {
-        EngineHost.RunUntil(() => !CharacterObject.Instance.IsMoving, 10f, FloorScene.Frame);
+        EngineHost.RunUntil(() => !CharacterObject.Instance.IsMoving, 10f, GameScene.Frame);
         float start = Time.time;
-        FloorScene.TapWhenIdle(station);
+        GameScene.TapWhenIdle(station);
         return Time.time - start;
     }
 }

@@ -114,7 +114,8 @@ public class ServiceTests
         GameConstan.SetCoin(500);
         using var server = GameServer.Start(PassPhrase, GameSetting.SERVER_API_BASE_URL);
         GameScene.FacebookLogin();
-        UIMapHandle map = GameScene.MapForServices();
+        GameScene.BuildMap();
+        UIMapHandle map = UIMapHandle.Instance;
         EngineHost.Run(1f, 0.1f);
         Assert.Equal(("500", "5"), ServerCopy(server, "coin", "max_level"));
 
@@ -185,7 +186,8 @@ public class ServiceTests
         GameScene.Reset();
         PlayerPrefs.SetInt("Levels", 35);
         using var storage = GameServer.Start("", "https://firebasestorage.googleapis.com");
-        UIMapHandle map = GameScene.MapForServices();
+        GameScene.BuildMap();
+        UIMapHandle map = UIMapHandle.Instance;
         DownloadBundleRes download = map._downloadBundle;
         string bundle = Path.Combine(Application.persistentDataPath, "bbq");
 

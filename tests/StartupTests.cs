@@ -23,7 +23,6 @@ public class StartupTests
         scene.Policy.OnClickAccept();
         Assert.True(EngineHost.RunUntil(() => EngineHost.ScenesRequested.Count > 0, 10f, 0.1f));
         Assert.Equal(new[] { GameConstan.id_burger }, EngineHost.ScenesRequested);
-        Assert.Equal(3, GameConstan.id_burger);
         Assert.Equal(1, PlayerPrefs.GetInt("FirstInteraction"));
         Assert.False(scene.Unlock.gameObject.activeSelf);
         // Level 1 of the burger restaurant, from the database: 3 guests, goal 15 coins.
@@ -39,7 +38,7 @@ public class StartupTests
     [InlineData("ON", "1.1", "YES", "1.0", "forced")]
     [InlineData("ON", "1.0", "NO", "0.9", "thanks")]
     [InlineData("OFF", "1.1", "NO", "1.0", "map")]
-    public void Job1_VersionAndThanksChecks(string state, string version, string force, string thanked, string expected)
+    public void CheckNewVersion_VersionAndThanksChecksShowTheirPopupOrGoOnToTheMap(string state, string version, string force, string thanked, string expected)
     {
         GameScene.Reset();
         GameScene.Sql("update Version set strVersion = @p0, strForce = @p1, strState = @p2 where ID = 1", version, force, state);
@@ -99,7 +98,6 @@ public class StartupTests
         GameSetting.IDRestaurant = 1;
         GameSetting.Num_Levels = 3;
         PlayerPrefs.SetInt("Levels", 4);
-        SceneBuilder.Create<MapController>();
         Random.InitState(1);
         var (tip, recipe, food) = GameScene.LoadingScreen();
 

@@ -36,9 +36,9 @@ public class UpgradeTests
         // The next level's grill cooks for the upgraded time.
         UnityEngine.SceneManagement.SceneManager.LoadScene(GameConstan.id_burger);
         EngineHost.Step();
-        FloorScene.BuildBurger(10);
-        FloorScene.StartLevel();
-        FloorScene.TapWhenIdle(FloorScene.IndexOf("DISKMEAT"));
+        GameScene.BuildBurger(10);
+        GameScene.StartLevel();
+        GameScene.TapWhenIdle(GameScene.IndexOf("DISKMEAT"));
         Assert.Equal(cook, CookTime("PANBURGER"));
         Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("Exception"));
     }
@@ -82,8 +82,8 @@ public class UpgradeTests
         Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("Exception"));
 
         GameScene.Relaunch();
-        FloorScene.BuildRestaurant(restaurant, level);
-        FloorScene.StartLevel();
+        GameScene.BuildRestaurant(restaurant, level);
+        GameScene.StartLevel();
         Assert.Equal((drink, cook), (CookTime("COFFEE"), CookTime("PAN1")));
         Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("Exception"));
     }
@@ -91,8 +91,8 @@ public class UpgradeTests
     /// <summary>Taps the station to set it going unless it is going already; gives the cook time of its clock.</summary>
     static float CookTime(string station)
     {
-        ClockManage[] clocks = FloorScene.Clocks(FloorScene.IndexOf(station));
-        if (!clocks.Any(c => c.gameObject.activeSelf)) FloorScene.TapWhenIdle(FloorScene.IndexOf(station));
+        ClockManage[] clocks = GameScene.Clocks(GameScene.IndexOf(station));
+        if (!clocks.Any(c => c.gameObject.activeSelf)) GameScene.TapWhenIdle(GameScene.IndexOf(station));
         return clocks.First(c => c.gameObject.activeSelf).TimeCook;
     }
 

@@ -7,12 +7,12 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Builds a restaurant floor as its scene holds it: the HUD, boosters and level manager, the stations
+/// Scene builders of a restaurant floor as its scene holds it: the HUD, boosters and level manager, the stations
 /// with their clocks, the seats, the chef with its walk points and the guest prefabs, then plays taps
 /// as a player would (a station's or seat's StartMoveCharacter, a coin bubble's button).
 /// Burger tap indices are ListProductObj indices; restaurants 2-4 use LstItemClick indices.
 /// </summary>
-public static class FloorScene
+public static partial class GameScene
 {
     /// <summary>The burger stations in ListProductObj order (GamePlay, ClockManage and ProductObject read 1, 2, 6, 7 and 8 by index).</summary>
     public static readonly TypePosChar[] BurgerStations =
@@ -76,7 +76,7 @@ public static class FloorScene
         ManageSprite.LoadSprite(idRestaurant);
         if (tutorialsSeen) foreach (string key in TutorialKeys.Append("Tutorial" + level)) PlayerPrefs.SetString(key, "OK");
         new GameObject("Canvas");
-        FillArrays(GameScene.Audio());
+        FillArrays(Audio());
         floor = new GameObject("Floor").transform;
         Make<UIGamePlayHandle>("UIGamePlayHandle", null);
         Make<TopBar>("TopBar", null);
@@ -84,7 +84,7 @@ public static class FloorScene
         boosts.popupInfoBoost = Make<UIBoostInfo>("BoostInfo", floor, false).gameObject;
         FillArrays(boosts);
         // The fast-cook slot draws its icon on a child image.
-        new GameObject("Icon", typeof(Image)).transform.SetParent(GameScene.Field<Image[]>(boosts, "LstItemBoost")[2].transform, false);
+        new GameObject("Icon", typeof(Image)).transform.SetParent(Field<Image[]>(boosts, "LstItemBoost")[2].transform, false);
         boosts.gameObject.SetActive(true);
         var likes = Make<ManageLike>("ManageLike", null, false);
         FillArrays(likes);
@@ -101,7 +101,7 @@ public static class FloorScene
         play.LstCustomer.SetActive(true);
         play.Tutorial = Make<TutorialHC>("Tutorial", floor, false).gameObject;
         play.ObjCharacter = Chef();
-        play.LstYummy = Many<PlayYummy>(6);
+        play.LstYummy = Yummies();
         foreach (TypePosChar pos in BurgerStations)
         {
             var station = Make<ProductObject>(pos.ToString(), floor);
@@ -123,7 +123,7 @@ public static class FloorScene
             play.ListChairObj.Add(chair);
         }
         var food = Make<ManageFood>("ManageFood", floor, false);
-        GameScene.Field(food, "ObjClockCola", S(TypePosChar.SODA)._clock);
+        Field(food, "ObjClockCola", S(TypePosChar.SODA)._clock);
         Open(food, play);
         return play;
     }
@@ -138,7 +138,7 @@ public static class FloorScene
         manage.LstCustomer.SetActive(true);
         manage.Tutorial = Make<TutorialHC>("Tutorial", floor, false).gameObject;
         manage.ObjCharacter = Chef();
-        manage.LstYummy = Many<PlayYummy>(6);
+        manage.LstYummy = Yummies();
         GameObject click = EngineHost.CreatePrefab("Click");
         click.AddComponent<ParticleSystem>();
         // The seats stand at the LstItemClick indices CustomerObject uses; the stations fill the rest.
@@ -163,8 +163,8 @@ public static class FloorScene
         }
         manage.LstItemClick = items.ToList();
         MonoBehaviour resources = idRestaurant == 2 ? Make<BBQResources>("Resources", floor, false) : idRestaurant == 3 ? (MonoBehaviour)Make<LoadItemSeafood>("Resources", floor, false) : Make<ManageItem>("Resources", floor, false);
-        GameScene.Field(resources, "tutorial", manage.Tutorial.GetComponent<TutorialHC>());
-        if (resources is BBQResources) GameScene.Field(resources, "_clockBeer", items[ItemIndex(items, TypeMovePos.COFFEE)].GetComponentInChildren<ClockManage>(true));
+        Field(resources, "tutorial", manage.Tutorial.GetComponent<TutorialHC>());
+        if (resources is BBQResources) Field(resources, "_clockBeer", items[ItemIndex(items, TypeMovePos.COFFEE)].GetComponentInChildren<ClockManage>(true));
         Open(resources, manage);
         return manage;
     }
@@ -287,12 +287,8 @@ public static class FloorScene
         return c;
     }
 
-    static List<T> Many<T>(int n) where T : Component
-    {
-        var list = new List<T>();
-        for (int i = 0; i < n; i++) list.Add(Make<T>(typeof(T).Name + i, floor, false));
-        return list;
-    }
+    /// <summary>The six "yummy" bubbles of the floor, waiting inactive.</summary>
+    static List<PlayYummy> Yummies() => Many(6, i => Make<PlayYummy>("PlayYummy" + i, floor, false)).ToList();
 
     static CharacterObject Chef()
     {
@@ -349,26 +345,30 @@ public static class FloorScene
         return prefab;
     }
 
-    static readonly Type[] Props = { typeof(GameObject), typeof(Sprite), typeof(AudioClip), typeof(Image), typeof(RectTransform), typeof(SelfDestroy), typeof(UIEffectItem), typeof(LikeEffect) };
-
-    /// <summary>Gives the component's empty Inspector arrays and lists of scene props 40 entries each, as the scene lists its props.</summary>
-    public static void FillArrays(Component target)
+    /// <summary>
+    /// Gives the component's empty Inspector arrays and lists of scene items n entries each, as the scene lists
+    /// them: assets (sprites, sounds) and inactive objects holding the item, its references filled.
+    /// </summary>
+    public static T FillArrays<T>(T target, int n = 40) where T : Component
     {
         foreach (FieldInfo f in target.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
         {
             Type element = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>) ? f.FieldType.GetGenericArguments()[0] : null;
-            if (!Props.Contains(element) || f.GetValue(target) is ICollection old && old.Count > 0) continue;
-            Array items = Array.CreateInstance(element, 40);
-            for (int i = 0; i < 40; i++)
+            if (element == null || !typeof(UnityEngine.Object).IsAssignableFrom(element) || f.GetValue(target) is ICollection old && old.Count > 0) continue;
+            Array items = Array.CreateInstance(element, n);
+            for (int i = 0; i < n; i++)
             {
-                if (element == typeof(Sprite) || element == typeof(AudioClip)) { items.SetValue(Activator.CreateInstance(element), i); continue; }
+                if (element != typeof(GameObject) && !typeof(Component).IsAssignableFrom(element)) { items.SetValue(Activator.CreateInstance(element, true), i); continue; }
                 var go = new GameObject(f.Name + i, typeof(UIEffectItem));
                 go.SetActive(false);
                 go.transform.SetParent(target.transform, false);
-                items.SetValue(element == typeof(GameObject) ? go : element == typeof(RectTransform) ? go.transform : (object)(go.GetComponent(element) ?? go.AddComponent(element)), i);
+                Component item = element == typeof(GameObject) ? null : element == typeof(RectTransform) ? go.transform : go.GetComponent(element) ?? go.AddComponent(element);
+                if (item is MonoBehaviour) SceneBuilder.Fill(item, go.transform);
+                items.SetValue(item ?? (object)go, i);
             }
             f.SetValue(target, f.FieldType.IsArray ? items : Activator.CreateInstance(f.FieldType, items));
         }
+        return target;
     }
     #endregion
 }
