@@ -18,13 +18,15 @@ public static partial class GameScene
 {
     public const string DatabaseName = "DataCSC_142.db";
     static List<(FieldInfo field, object value)> statics;
+    static string root;
 
-    /// <summary>Resets the engine and the game's static fields to their first values, and points the game at new folders.</summary>
+    /// <summary>Resets the engine and the game's static fields to their first values, and points the game at new folders (the last test's go).</summary>
     public static string Reset()
     {
         EngineHost.Reset();
         RestoreStatics();
-        string root = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+        if (root != null && Directory.Exists(root)) Directory.Delete(root, true);
+        root = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
         EngineHost.SetPaths(Path.Combine(root, "data"), Path.Combine(root, "persistent"));
         string db = Path.Combine(AppContext.BaseDirectory, "Data", DatabaseName);
         if (File.Exists(db)) File.Copy(db, Path.Combine(Application.dataPath, DatabaseName));

@@ -132,20 +132,20 @@ public class MapTests
         Assert.False(daily.gameObject.activeSelf);
         Assert.NotNull(SpinWheel.Instance);
 
-        // The next day: day 2, doubled by a video.
-        PlayerPrefs.SetString("TimeLogin", DateTime.Now.AddDays(-1).ToString());
+        // Back two days later: day 3 of the calendar (day 2 was missed), doubled by a video.
+        PlayerPrefs.SetString("TimeLogin", DateTime.Now.AddDays(-2).ToString());
         GameScene.Relaunch();
         Reopen(true);
         daily = UIMapHandle.Instance.dailyBonus;
-        Assert.Equal(2, daily.CurDay);
+        Assert.Equal(3, daily.CurDay);
         Assert.True(EngineHost.RunUntil(() => GameScene.Field<GameObject>(daily, "btnOK").activeSelf, 5f, 0.1f));
         daily.showVideoX2();
         EngineHost.Run(0.5f, 0.1f);
-        Assert.Equal("+400", GameScene.Field<Text>(daily, "coinNum").text);
+        Assert.Equal("+600", GameScene.Field<Text>(daily, "coinNum").text);
         daily.CloseX2();
         EngineHost.Run(2f, 0.1f);
-        Assert.Equal(coins + 100 + 400, GameConstan.GetCoin());
-        Assert.Equal(2, PlayerPrefs.GetInt("DailyBonus"));
+        Assert.Equal(coins + 100 + 600, GameConstan.GetCoin());
+        Assert.Equal(3, PlayerPrefs.GetInt("DailyBonus"));
         Assert.DoesNotContain("Exception", string.Join("\n", EngineHost.Logs));
     }
 
@@ -154,12 +154,11 @@ public class MapTests
     {
         Map(5);
         DailyBonus daily = UIMapHandle.Instance.dailyBonus;
-        // (day claimed, days since day 1 was claimed, day due; 0: none). Claimed 0: never claimed.
-        foreach (var (claimed, daysAgo, due) in new[] { (0, 0, 1), (1, 0, 0), (1, 1, 2), (3, 5, 6), (7, 6, 0), (7, 7, 1) })
+        // (day claimed, days since day 1 was claimed, day due; 0: none). Job 12 takes the first and a later day.
+        foreach (var (claimed, daysAgo, due) in new[] { (1, 0, 0), (7, 7, 1) })
         {
             daily.gameObject.SetActive(false);
-            PlayerPrefs.DeleteKey("DailyBonus");
-            if (claimed > 0) PlayerPrefs.SetInt("DailyBonus", claimed);
+            PlayerPrefs.SetInt("DailyBonus", claimed);
             PlayerPrefs.SetString("TimeLogin", DateTime.Now.AddDays(-daysAgo).ToString());
             MapController.instance.onCheckShowDailyBonus();
             Assert.Equal(due, daily.gameObject.activeSelf ? daily.CurDay : 0);

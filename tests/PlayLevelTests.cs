@@ -54,17 +54,27 @@ public class PlayLevelTests
         Assert.True(GameSetting.Current_Coins >= GameSetting.STAR1);
     }
 
+    /// <summary>With no speed booster left its info sells three for gems; then speed, patience and fast cook each use one.</summary>
     [Fact]
     public void Job8_BoostersRunTheChefRefillPatienceAndCookFastEachUsingOne()
     {
-        HeartTimeLest patience = FirstGuestOfLevel1().StatusObj.TimeLest;
+        HeartTimeLest patience = FirstGuestOfLevel1(speedBoosters: 0).StatusObj.TimeLest;
+        BoostGameplay boosts = BoostGameplay.Instance;
+        Assert.Equal("+", boosts.txtNumBoost1.text);
+        boosts.UsingBoost1();
+        var info = boosts.popupInfoBoost.GetComponent<UIBoostInfo>();
+        Assert.True(info.gameObject.activeSelf);
+        Assert.Equal(GameSetting.PriceSpeed.ToString(), info.txtPrice.text);
+        Assert.False(GameSetting.isSpeedBoost);
+        GameConstan.SetGem(GameSetting.PriceSpeed);
+        info.OnClickBuy();
+        Assert.Equal((0, 3, "3"), (GameConstan.GetGem(), GameData.boostShoeSpeed, boosts.txtNumBoost1.text));
+
         Assert.True(EngineHost.RunUntil(() => patience.isSad, 60f, GameScene.Frame));
         float walk = WalkTime(13);
         ClockManage slot = GameScene.Station(3)._controPan.LstClock[0];
         GameScene.TapWhenIdle(0);
         float cookStart = Time.time, cook = Common.TimeCookBurger;
-
-        BoostGameplay boosts = BoostGameplay.Instance;
         boosts.UsingBoost1();
         boosts.UsingBoost2();
         boosts.UsingBoost3();
@@ -76,22 +86,6 @@ public class PlayLevelTests
         Assert.True(GameSetting.TimeBoostCook + 0.2f < cook);
         // The same walk back (two points along the counter) now runs.
         Assert.True(WalkTime(0) < walk * 0.8f);
-    }
-
-    [Fact]
-    public void Job8_NoSpeedBoosterLeftShowsItsInfoAndPrice()
-    {
-        GameScene.Reset();
-        PlayerPrefs.SetInt(GameSupport.PlayerPrefKey.BOOST_GAMEPLAY_1, 0);
-        GameScene.BuildBurger(1);
-        GameScene.StartLevel();
-        BoostGameplay.Instance.UsingBoost1();
-        var info = BoostGameplay.Instance.popupInfoBoost.GetComponent<UIBoostInfo>();
-        Assert.True(info.gameObject.activeSelf);
-        Assert.Equal(GameSetting.PriceSpeed.ToString(), info.txtPrice.text);
-        Assert.Equal("+", BoostGameplay.Instance.txtNumBoost1.text);
-        Assert.False(GameSetting.isSpeedBoost);
-        Assert.Equal(0, GameData.boostShoeSpeed);
     }
 
     [Fact]
@@ -143,10 +137,11 @@ public class PlayLevelTests
         Assert.True(GameSetting.isItemRecebin);
     }
 
-    /// <summary>Burger level 1 for a returning player, started, with its first guest seated and ordering.</summary>
-    static CustomerObject FirstGuestOfLevel1()
+    /// <summary>Burger level 1 for a returning player (holding that many speed boosters), started, with its first guest seated and ordering.</summary>
+    static CustomerObject FirstGuestOfLevel1(int speedBoosters = GameData.DEFAULT_BOOST_QUANTITY)
     {
         GameScene.Reset();
+        GameData.boostShoeSpeed = speedBoosters;
         GameScene.BuildBurger(1);
         GameScene.StartLevel();
         Assert.True(EngineHost.RunUntil(() => GameScene.Waiting() != null, 60f, GameScene.Frame));

@@ -7,7 +7,7 @@ using Xunit;
 /// <summary>
 /// Jobs 6 and 7: a burger level ends as GamePlay decides it (EndGame, or its clock and rule checks
 /// counting down), and the player goes through the win, second-chance, buy-more and lost popups;
-/// then GameWin's star and gem rules.
+/// then job 7's other branch, a timed level running out of time, and GameWin's star and gem rules.
 /// </summary>
 public class ResultTests
 {
@@ -79,8 +79,9 @@ public class ResultTests
         Assert.Equal(new[] { GameConstan.id_map }, EngineHost.ScenesRequested);
     }
 
+    /// <summary>Job 7 on a timed level: the clock, not the guest count, ends it; NeedBuyTimes sells more time.</summary>
     [Fact]
-    public void Job7_TimedLevelOutOfTimeBuysMoreTimeThenCloseLoses()
+    public void NeedBuyTimes_TimedLevelOutOfTimeBuysMoreTimeThenCloseLoses()
     {
         GameScene.Reset();
         GameData.boostNeedMoreTime = 0;

@@ -161,7 +161,7 @@ public class StartupTests
         Assert.Equal((orders, arrivalMin, arrivalMin + 3), (GameSetting.Max_Cus, GameSetting.TimeInitCusMin, GameSetting.TimeInitCusMax));
         Assert.Equal(level - (restaurant == 1 ? 0 : restaurant == 2 ? 30 : 70), GameSetting.NumLevel_Res);
 
-        SceneBuilder.Create<AudioManage>();
+        GameScene.Audio();
         var banner = SceneBuilder.Create<UIGoal>();
         EngineHost.Step(0.1f);
         Assert.Equal(count, GameScene.Field<Text>(banner, "txtCusNum").text);
