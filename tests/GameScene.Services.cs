@@ -62,8 +62,7 @@ public static partial class GameScene
             foreach (FieldInfo f in part.GetType().GetFields())
                 if (typeof(Component).IsAssignableFrom(f.FieldType) && kit.GetComponent(f.FieldType) != null) f.SetValue(part, kit.GetComponent(f.FieldType));
         LocalScores scores = kit.GetComponent<LocalScores>();
-        scores.userInfo = EngineHost.CreatePrefab("userInfo");
-        SceneBuilder.Fill(scores.userInfo.AddComponent<ItemLeader>(), scores.userInfo.transform, true);
+        scores.userInfo = Prefab<ItemLeader>();
         SceneBuilder.Fill(scores, kit.transform, true);
         kit.SetActive(true);
         EngineHost.Step();
