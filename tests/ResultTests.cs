@@ -102,10 +102,12 @@ public class ResultTests
         Assert.True(UIGamePlayHandle.Instance.gameLost.gameObject.activeSelf);
     }
 
-    /// <summary>Stars count the level's goal only (coins, likes or dishes): below STAR2 one, from STAR3 three.</summary>
+    /// <summary>
+    /// Stars count the level's goal only (coins, likes or dishes): below STAR2 one, from STAR3 three (three for
+    /// coins: the gem cases below; two for coins: job 6).
+    /// </summary>
     [Theory]
     [InlineData(1, 21, 999, 999, 1)]
-    [InlineData(1, 30, 0, 0, 3)]
     [InlineData(7, 0, 5, 0, 2)]
     [InlineData(8, 999, 999, 3, 1)]
     [InlineData(8, 0, 0, 6, 3)]
