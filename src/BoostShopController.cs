@@ -41,9 +41,4 @@ public class BoostShopController : UIPopupHandle
             txtGems.text = GameConstan.GetGem().ToString();
         }
     }
-
-    public void Close()
-    {
-        ClosePopup();
-    }
 }

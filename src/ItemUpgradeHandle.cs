@@ -34,7 +34,7 @@ public class ItemUpgradeHandle : MonoBehaviour
     /// </summary>
     public int[] itemData = new int[2];
     public int[] itemDataUpgrade = new int[2];
-    public int coinPrice, gemPrice, levelUnlock;
+    public int coinPrice, gemPrice;
     /// <summary>
     /// Recommendation index and unlock level of the next rank, for the screen's CheckRecomend.
     /// </summary>
@@ -63,13 +63,12 @@ public class ItemUpgradeHandle : MonoBehaviour
         int[] next = ReadRank(Mathf.Min(level + 1, 3));
         itemData[0] = cur[2];
         itemData[1] = cur[8];
-        levelUnlock = cur[4];
         itemDataUpgrade[0] = next[2];
         itemDataUpgrade[1] = next[8];
         coinPrice = next[3];
         gemPrice = next[6];
         // A missing "Levels" key reads as 0, as in ItemSeafoodHandle.
-        bool isLock = levelUnlock > PlayerPrefs.GetInt("Levels");
+        bool isLock = cur[4] > PlayerPrefs.GetInt("Levels");
         ObjLockItem.SetActive(isLock);
         objUnlockItem.SetActive(!isLock);
         objBest.SetActive(!isLock && level >= 3);
@@ -166,10 +165,5 @@ public class ItemUpgradeHandle : MonoBehaviour
         {
             InfoUpgrade.Instance.ShowUnlockItem(level, id, itemData[0], itemDataUpgrade[0], 0, 0, coinPrice, gemPrice, "Price", "", 1, 0);
         }
-    }
-
-    public void OnShowLock()
-    {
-        InfoUpgrade.Instance.ShowLockItem(id, levelUnlock);
     }
 }

@@ -9,20 +9,11 @@ using UnityEngine;
 public class NotificationCenter : Singleton<NotificationCenter>
 {
     /// <summary>
-    /// What a post carries: who sent it, its name and its optional data.
+    /// What a post carries: its optional data.
     /// </summary>
     public class Notification
     {
-        public Component sender;
-        public string name;
         public Hashtable data;
-
-        public Notification(Component aSender, string aName, Hashtable aData)
-        {
-            sender = aSender;
-            name = aName;
-            data = aData;
-        }
     }
 
     private Dictionary<string, List<Component>> notifications = new Dictionary<string, List<Component>>();
@@ -68,7 +59,8 @@ public class NotificationCenter : Singleton<NotificationCenter>
             return;
         }
         observers.RemoveAll(observer => observer == null);
-        Notification notification = new Notification(sender, name, data);
+        Notification notification = new Notification();
+        notification.data = data;
         foreach (Component observer in observers.ToArray())
         {
             observer.SendMessage(name, notification);

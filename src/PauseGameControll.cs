@@ -1,12 +1,8 @@
+using UnityEngine;
+
 /// <summary>
-/// Pause menu of a level. Resuming closes it; going home leaves the level the way a lost level
-/// does, at the cost of its heart.
+/// Pause menu of a level, held by UIGamePlayHandle. No member of it is used by the game.
 /// </summary>
-public class PauseGameControll : PopupPause
+public class PauseGameControll : MonoBehaviour
 {
-    public void OnClickHome()
-    {
-        AudioManage.instance.PlayButtonClick();
-        UIGamePlayHandle.Instance.gameLost.BackMap();
-    }
 }

@@ -1,16 +1,8 @@
-/// <summary>
-/// In-level popup that pauses the level while it is shown.
-/// </summary>
-public class PopupPause : UIPopupHandle
-{
-    void OnEnable()
-    {
-        GameSetting.OnPauseGame();
-        ShowPopup();
-    }
+using UnityEngine;
 
-    public void Close()
-    {
-        ClosePopup(GameSetting.UnPauseGame);
-    }
+/// <summary>
+/// In-level popup held by UIGamePlayHandle. No member of it is used by the game.
+/// </summary>
+public class PopupPause : MonoBehaviour
+{
 }

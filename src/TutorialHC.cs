@@ -19,7 +19,6 @@ public class TutorialHC : MonoBehaviour
 {
     public static TutorialHC Instance { get; private set; }
     public GameObject[] LstStep;
-    public int CurrentStep = -1;
     /// <summary>The steps of the level-5 patience booster and the level-16 cupcake tutorials.</summary>
     public int StepPatience = 40, StepCupcake = 62;
 
@@ -35,7 +34,6 @@ public class TutorialHC : MonoBehaviour
 
     public void SetStep(int step)
     {
-        CurrentStep = step;
         for (int i = 0; i < LstStep.Length; i++)
             LstStep[i].SetActive(i == step);
     }

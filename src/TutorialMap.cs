@@ -32,9 +32,4 @@ public class TutorialMap : MonoBehaviour
             LstStep[i].SetActive(i == step);
         }
     }
-
-    public void OnClickClose()
-    {
-        gameObject.SetActive(false);
-    }
 }

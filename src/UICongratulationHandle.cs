@@ -1,9 +1,7 @@
-using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
 /// Popup congratulating on a new restaurant, made from "Prefab/Congratulation" by ManageLevel.
-/// Closing it saves the key ManageLevel checks, so it shows once per restaurant.
 /// </summary>
 public class UICongratulationHandle : UIPopupHandle
 {
@@ -26,18 +24,5 @@ public class UICongratulationHandle : UIPopupHandle
     void Start()
     {
         txtLevel.text = idLevel.ToString();
-    }
-
-    public void OnClickOK()
-    {
-        if (AudioManage.instance)
-            AudioManage.instance.PlayButtonClick();
-        UserDataUtils.SetInt(IDRes == 1 ? "Congratulation1" : "CongratulationRes" + IDRes, 1);
-        // ManageLevel skipped the avatar move while this was pending.
-        ClosePopup(() =>
-        {
-            ManageLevel.Instance.moveAvatar();
-            Destroy(gameObject);
-        });
     }
 }

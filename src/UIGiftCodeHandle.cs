@@ -1,15 +1,10 @@
 /// <summary>
-/// Gift code popup of the map, opened from its button.
+/// Gift code popup of the map, opened by UIMapHandle.OnShowGiftCode.
 /// </summary>
 public class UIGiftCodeHandle : UIPopupHandle
 {
     void OnEnable()
     {
         ShowPopup();
-    }
-
-    public void Close()
-    {
-        ClosePopup();
     }
 }

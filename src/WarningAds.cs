@@ -30,9 +30,4 @@ public class WarningAds : UIPopupHandle
             }
         }, "ShopWatchVideo");
     }
-
-    public void Close()
-    {
-        ClosePopup();
-    }
 }

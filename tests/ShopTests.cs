@@ -18,7 +18,7 @@ public class ShopTests
     {
         GameScene.Reset();
         StandInStore.CurrencyCode = "EUR";
-        StandInStore.Prices["com.belronex.cookingstarchef.gempack1"] = 2.49m;
+        StandInStore.Prices[GameConstan.IAP_10_GEMS] = 2.49m;
         GameScene.Store();
         UIMapHandle map = GameScene.ShopMap(10);
         ShopController shop = map.shopController;
