@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Spine.Unity;
 using UnityEngine;
-using P = TypePosChar;
-using M = TypeMovePos;
 
 /// <summary>
 /// The chef. A tap on a station or seat queues its index and kind (GameSetting.ListId/ListTypePos
@@ -130,7 +128,7 @@ public class CharacterObject : MonoBehaviour
         if (manage.ListId.Count == 0)
         {
             // The same item may be tapped again once the queue is done.
-            manage.TypePos = M.NONE;
+            manage.TypePos = TypeMovePos.NONE;
             return;
         }
         CurrentIndexTouch = manage.ListId[0];
@@ -138,52 +136,52 @@ public class CharacterObject : MonoBehaviour
     }
 
     #region Restaurant 1
-    void ActAt(P pos)
+    void ActAt(TypePosChar pos)
     {
         GamePlay play = Singleton<GamePlay>.Instance;
         ProductObject station = play.ListProductObj.Find(p => p.TypePos == pos);
         switch (pos)
         {
-            case P.DISKMEAT:
-                StartCook(play.ListProductObj.Find(p => p.TypePos == P.PANBURGER)._controPan.LstClock);
+            case TypePosChar.DISKMEAT:
+                StartCook(play.ListProductObj.Find(p => p.TypePos == TypePosChar.PANBURGER)._controPan.LstClock);
                 break;
-            case P.DISKHOTDOG:
-                StartCook(play.ListProductObj.Find(p => p.TypePos == P.PANHOTDOG)._controPan.LstClock);
+            case TypePosChar.DISKHOTDOG:
+                StartCook(play.ListProductObj.Find(p => p.TypePos == TypePosChar.PANHOTDOG)._controPan.LstClock);
                 break;
-            case P.PANBURGER:
-            case P.PANHOTDOG:
+            case TypePosChar.PANBURGER:
+            case TypePosChar.PANHOTDOG:
                 UsePan(station._controPan.LstClock, (int)pos);
                 break;
-            case P.SODA:
+            case TypePosChar.SODA:
                 TakeDrink(station._clock, (int)pos);
                 break;
-            case P.FRIES:
+            case TypePosChar.FRIES:
                 TakeFries(station);
                 break;
-            case P.LECTUCE:
-            case P.TOMATO:
-            case P.TUONG:
+            case TypePosChar.LECTUCE:
+            case TypePosChar.TOMATO:
+            case TypePosChar.TUONG:
                 AddTopping((int)pos);
                 break;
-            case P.CUPCAKE:
-            case P.SNACK:
+            case TypePosChar.CUPCAKE:
+            case TypePosChar.SNACK:
                 NewPlate((int)pos);
                 break;
-            case P.RECYCLEBIN:
+            case TypePosChar.RECYCLEBIN:
                 Recycle(station);
                 break;
-            case P.BARWAIT1:
-            case P.BARWAIT2:
-            case P.BARWAIT3:
-            case P.BARWAIT4:
+            case TypePosChar.BARWAIT1:
+            case TypePosChar.BARWAIT2:
+            case TypePosChar.BARWAIT3:
+            case TypePosChar.BARWAIT4:
                 UseCounter(play.ListMenuBar.Find(m => m.TypePos == pos));
                 break;
-            case P.BAR1:
-            case P.BAR2:
-            case P.CHAIR1:
-            case P.CHAIR2:
-            case P.CHAIR3:
-            case P.CHAIR4:
+            case TypePosChar.BAR1:
+            case TypePosChar.BAR2:
+            case TypePosChar.CHAIR1:
+            case TypePosChar.CHAIR2:
+            case TypePosChar.CHAIR3:
+            case TypePosChar.CHAIR4:
                 ProductObject bar = play.ListProductObj.Find(p => p.TypePos == pos && p.ObjCustomerCurrent != null);
                 ChairObject chair = play.ListChairObj.Find(c => c.TypePos == pos);
                 Serve(bar != null ? bar.ObjCustomerCurrent : chair != null ? chair.ObjCustomerCurrent : null);
@@ -203,7 +201,7 @@ public class CharacterObject : MonoBehaviour
             return;
         }
         if (LstPlate.Count >= MaxPlate) return;
-        NewPlate((int)P.FRIES);
+        NewPlate((int)TypePosChar.FRIES);
         fryer.PlayEffectPotato(--fryer.numFried);
         if (fryer.numFried > 0) return;
         fryer._clock.isComplete = false;
@@ -233,48 +231,48 @@ public class CharacterObject : MonoBehaviour
     #endregion
 
     #region Restaurants 2-4
-    void ActAt(M pos)
+    void ActAt(TypeMovePos pos)
     {
         ItemClick item = Singleton<GameManage>.Instance.LstItemClick.Find(i => i.TypePos == pos);
         switch (pos)
         {
-            case M.PAN1:
-            case M.PAN2:
-            case M.PAN3:
-            case M.PAN4:
+            case TypeMovePos.PAN1:
+            case TypeMovePos.PAN2:
+            case TypeMovePos.PAN3:
+            case TypeMovePos.PAN4:
                 ClockManage[] clocks = item.GetComponentsInChildren<ClockManage>(true);
                 ClockManage burnt = Array.Find(clocks, c => c.isDone);
                 if (burnt != null) ThrowBurnt(burnt);
                 else UsePan(clocks, (int)pos);
                 break;
-            case M.COFFEE:
-            case M.COFFEE1:
-            case M.COFFEE2:
-            case M.COFFEE3:
-            case M.TRAYCOFFEE:
-                TakeDrink(item.GetComponentInChildren<ClockManage>(true), (int)M.COFFEE);
+            case TypeMovePos.COFFEE:
+            case TypeMovePos.COFFEE1:
+            case TypeMovePos.COFFEE2:
+            case TypeMovePos.COFFEE3:
+            case TypeMovePos.TRAYCOFFEE:
+                TakeDrink(item.GetComponentInChildren<ClockManage>(true), (int)TypeMovePos.COFFEE);
                 break;
-            case M.SOUP:
-            case M.TRAYSOUP:
-                TakeDrink(item.GetComponentInChildren<ClockManage>(true), (int)M.SOUP);
+            case TypeMovePos.SOUP:
+            case TypeMovePos.TRAYSOUP:
+                TakeDrink(item.GetComponentInChildren<ClockManage>(true), (int)TypeMovePos.SOUP);
                 break;
-            case M.SNACK:
-            case M.BANHKEM1:
+            case TypeMovePos.SNACK:
+            case TypeMovePos.BANHKEM1:
                 NewPlate((int)pos);
                 break;
-            case M.RECYCLE:
+            case TypeMovePos.RECYCLE:
                 Recycle(null);
                 break;
-            case M.BAR1:
-            case M.BAR2:
-            case M.CHAIR1:
-            case M.CHAIR2:
-            case M.CHAIR3:
-            case M.CHAIR4:
+            case TypeMovePos.BAR1:
+            case TypeMovePos.BAR2:
+            case TypeMovePos.CHAIR1:
+            case TypeMovePos.CHAIR2:
+            case TypeMovePos.CHAIR3:
+            case TypeMovePos.CHAIR4:
                 Serve(item.ObjCustomerCurrent);
                 break;
             default:
-                if (pos >= M.POINT1 && pos <= M.POINT10) AddTopping((int)pos);
+                if (pos >= TypeMovePos.POINT1 && pos <= TypeMovePos.POINT10) AddTopping((int)pos);
                 break;
         }
     }
@@ -408,43 +406,98 @@ public class CharacterObject : MonoBehaviour
     #endregion
 
     #region Recipes and prices
-    static long B(params P[] keys) { long m = 0; foreach (P k in keys) m |= 1L << (int)k; return m; }
-    static long B(params M[] keys) { long m = 0; foreach (M k in keys) m |= 1L << (int)k; return m; }
+    /// <summary>The set of these stations: bit k for station k.</summary>
+    static long Dish(params TypePosChar[] keys)
+    {
+        long dish = 0;
+        foreach (TypePosChar key in keys) dish |= 1L << (int)key;
+        return dish;
+    }
 
-    static long[] burger, bbq, seafood, steakhouse;
+    static long Dish(params TypeMovePos[] keys)
+    {
+        long dish = 0;
+        foreach (TypeMovePos key in keys) dish |= 1L << (int)key;
+        return dish;
+    }
 
     /// <summary>
     /// Recipes by dish id (CustomerObject.ProductID: Cus_Order's id, less one in restaurant 1), as
     /// the recipe cards (UIInstructionHandle) list their ingredients.
     /// </summary>
+    static readonly long[] burger =
+    {
+        Dish(TypePosChar.PANBURGER),
+        Dish(TypePosChar.SODA),
+        Dish(TypePosChar.PANBURGER, TypePosChar.LECTUCE),
+        Dish(TypePosChar.PANBURGER, TypePosChar.TOMATO),
+        Dish(TypePosChar.PANBURGER, TypePosChar.LECTUCE, TypePosChar.TOMATO),
+        Dish(TypePosChar.PANHOTDOG),
+        Dish(TypePosChar.PANHOTDOG, TypePosChar.TUONG),
+        Dish(TypePosChar.PANHOTDOG, TypePosChar.TUONG),
+        Dish(TypePosChar.FRIES),
+        Dish(TypePosChar.CUPCAKE),
+        Dish(TypePosChar.SNACK)
+    };
+    static readonly long[] bbq =
+    {
+        0,
+        Dish(TypeMovePos.COFFEE),
+        Dish(TypeMovePos.PAN1, TypeMovePos.POINT1),
+        Dish(TypeMovePos.PAN1, TypeMovePos.POINT1, TypeMovePos.POINT2),
+        Dish(TypeMovePos.PAN1, TypeMovePos.POINT1, TypeMovePos.POINT3),
+        Dish(TypeMovePos.PAN1, TypeMovePos.POINT1, TypeMovePos.POINT2, TypeMovePos.POINT3),
+        Dish(TypeMovePos.PAN2, TypeMovePos.POINT4),
+        Dish(TypeMovePos.PAN2, TypeMovePos.POINT5),
+        Dish(TypeMovePos.PAN2, TypeMovePos.POINT4, TypeMovePos.POINT5),
+        Dish(TypeMovePos.SOUP),
+        Dish(TypeMovePos.SNACK)
+    };
+    static readonly long[] seafood =
+    {
+        0,
+        Dish(TypeMovePos.COFFEE),
+        Dish(TypeMovePos.PAN1),
+        Dish(TypeMovePos.PAN1, TypeMovePos.POINT1),
+        Dish(TypeMovePos.PAN1, TypeMovePos.POINT1, TypeMovePos.POINT2),
+        Dish(TypeMovePos.PAN2),
+        Dish(TypeMovePos.PAN2, TypeMovePos.POINT3),
+        Dish(TypeMovePos.PAN2, TypeMovePos.POINT3, TypeMovePos.POINT4),
+        Dish(TypeMovePos.SOUP),
+        Dish(TypeMovePos.SNACK),
+        Dish(TypeMovePos.BANHKEM1)
+    };
+    static readonly long[] steakhouse = SteakhouseRecipes();
+
+    /// <summary>
+    /// Beef (2-8) and chicken (9-15), each with one of the seven sets of its three sides: dish
+    /// 2 + k (9 + k) has side j when bit j of k + 1 is set.
+    /// </summary>
+    static long[] SteakhouseRecipes()
+    {
+        long[] recipes = new long[18];
+        recipes[1] = Dish(TypeMovePos.COFFEE);
+        for (int k = 0; k < 7; k++)
+        {
+            recipes[2 + k] = Dish(TypeMovePos.PAN1) | (long)(k + 1) << (int)TypeMovePos.POINT1;
+            recipes[9 + k] = Dish(TypeMovePos.PAN2) | (long)(k + 1) << (int)TypeMovePos.POINT4;
+        }
+        recipes[16] = Dish(TypeMovePos.SOUP);
+        recipes[17] = Dish(TypeMovePos.SNACK);
+        return recipes;
+    }
+
     static long[] Recipes()
     {
         switch (GameSetting.IDRestaurant)
         {
             case 1:
-                return burger ??= new[] { B(P.PANBURGER), B(P.SODA), B(P.PANBURGER, P.LECTUCE), B(P.PANBURGER, P.TOMATO), B(P.PANBURGER, P.LECTUCE, P.TOMATO),
-                    B(P.PANHOTDOG), B(P.PANHOTDOG, P.TUONG), B(P.PANHOTDOG, P.TUONG), B(P.FRIES), B(P.CUPCAKE), B(P.SNACK) };
+                return burger;
             case 2:
-                return bbq ??= new[] { 0, B(M.COFFEE), B(M.PAN1, M.POINT1), B(M.PAN1, M.POINT1, M.POINT2), B(M.PAN1, M.POINT1, M.POINT3), B(M.PAN1, M.POINT1, M.POINT2, M.POINT3),
-                    B(M.PAN2, M.POINT4), B(M.PAN2, M.POINT5), B(M.PAN2, M.POINT4, M.POINT5), B(M.SOUP), B(M.SNACK) };
+                return bbq;
             case 3:
-                return seafood ??= new[] { 0, B(M.COFFEE), B(M.PAN1), B(M.PAN1, M.POINT1), B(M.PAN1, M.POINT1, M.POINT2), B(M.PAN2), B(M.PAN2, M.POINT3),
-                    B(M.PAN2, M.POINT3, M.POINT4), B(M.SOUP), B(M.SNACK), B(M.BANHKEM1) };
+                return seafood;
             default:
-                if (steakhouse == null)
-                {
-                    // Beef (2-8) and chicken (9-15), each with one of the seven sets of its three
-                    // sides: dish 2 + k (9 + k) has side j when bit j of k + 1 is set.
-                    steakhouse = new long[18];
-                    steakhouse[1] = B(M.COFFEE);
-                    for (int k = 0; k < 7; k++)
-                    {
-                        steakhouse[2 + k] = B(M.PAN1) | (long)(k + 1) << (int)M.POINT1;
-                        steakhouse[9 + k] = B(M.PAN2) | (long)(k + 1) << (int)M.POINT4;
-                    }
-                    steakhouse[16] = B(M.SOUP);
-                    steakhouse[17] = B(M.SNACK);
-                }
                 return steakhouse;
         }
     }
@@ -454,56 +507,56 @@ public class CharacterObject : MonoBehaviour
     {
         int price = 0;
         for (int key = 0; key < 64; key++)
-            if ((dish >> key & 1) != 0) price += GameSetting.IDRestaurant == 1 ? Price((P)key) : Price((M)key);
+            if ((dish >> key & 1) != 0) price += GameSetting.IDRestaurant == 1 ? Price((TypePosChar)key) : Price((TypeMovePos)key);
         return price;
     }
 
-    static int Price(P key)
+    static int Price(TypePosChar key)
     {
         switch (key)
         {
-            case P.PANBURGER: return Common.BunBurgerPrice + Common.MeatPrice;
-            case P.LECTUCE: return Common.LectucePrice;
-            case P.TOMATO: return Common.TomatoPrice;
-            case P.PANHOTDOG: return Common.BunHotdogPrice + Common.HotdogPrice;
-            case P.TUONG: return Common.TuongPrice;
-            case P.SODA: return Common.CoffeePrice;
+            case TypePosChar.PANBURGER: return Common.BunBurgerPrice + Common.MeatPrice;
+            case TypePosChar.LECTUCE: return Common.LectucePrice;
+            case TypePosChar.TOMATO: return Common.TomatoPrice;
+            case TypePosChar.PANHOTDOG: return Common.BunHotdogPrice + Common.HotdogPrice;
+            case TypePosChar.TUONG: return Common.TuongPrice;
+            case TypePosChar.SODA: return Common.CoffeePrice;
             default: return Common.PotatoPrice; // fries, cupcake, snack
         }
     }
 
-    static int Price(M key)
+    static int Price(TypeMovePos key)
     {
         switch (GameSetting.IDRestaurant * 100 + (int)key)
         {
-            case 200 + (int)M.PAN1: return Common.BBQMeat_Price;
-            case 200 + (int)M.POINT1: return Common.BBQCorn_Price;
-            case 200 + (int)M.POINT2: return Common.BBQChili_Price;
-            case 200 + (int)M.POINT3: return Common.BBQSuppose_Price;
-            case 200 + (int)M.PAN2: return Common.BBQShirmp_Price;
-            case 200 + (int)M.POINT4: return Common.BBQCucumer_Price;
-            case 200 + (int)M.POINT5: return Common.BBQLemon_Price;
-            case 200 + (int)M.COFFEE: return Common.BBQBeer_Price;
-            case 200 + (int)M.SOUP:
-            case 200 + (int)M.SNACK: return Common.BBQSoup_Price;
-            case 300 + (int)M.PAN1: return Common.FishPrice;
-            case 300 + (int)M.POINT1: return Common.Fish_VegiePrice;
-            case 300 + (int)M.POINT2: return Common.Fish_SaucePrice;
-            case 300 + (int)M.PAN2: return Common.LobsterPrice;
-            case 300 + (int)M.POINT3: return Common.Lobster_LemonPrice;
-            case 300 + (int)M.POINT4: return Common.Lobster_SaladPrice;
-            case 300 + (int)M.COFFEE: return Common.CocaPrice;
-            case 400 + (int)M.PAN1: return Common.Bittet_Price;
-            case 400 + (int)M.POINT1: return Common.MangTay_Price;
-            case 400 + (int)M.POINT2: return Common.Bap_Price;
-            case 400 + (int)M.POINT3: return Common.Bittet_Sauce_Price;
-            case 400 + (int)M.PAN2: return Common.Duiga_Price;
-            case 400 + (int)M.POINT4: return Common.Khoaitay_Price;
-            case 400 + (int)M.POINT5: return Common.RauDG_Price;
-            case 400 + (int)M.POINT6: return Common.Duiga_Ketchup_Price;
-            case 400 + (int)M.COFFEE: return Common.Votka_Price;
-            case 400 + (int)M.SOUP:
-            case 400 + (int)M.SNACK: return Common.Khoaitay_Price;
+            case 200 + (int)TypeMovePos.PAN1: return Common.BBQMeat_Price;
+            case 200 + (int)TypeMovePos.POINT1: return Common.BBQCorn_Price;
+            case 200 + (int)TypeMovePos.POINT2: return Common.BBQChili_Price;
+            case 200 + (int)TypeMovePos.POINT3: return Common.BBQSuppose_Price;
+            case 200 + (int)TypeMovePos.PAN2: return Common.BBQShirmp_Price;
+            case 200 + (int)TypeMovePos.POINT4: return Common.BBQCucumer_Price;
+            case 200 + (int)TypeMovePos.POINT5: return Common.BBQLemon_Price;
+            case 200 + (int)TypeMovePos.COFFEE: return Common.BBQBeer_Price;
+            case 200 + (int)TypeMovePos.SOUP:
+            case 200 + (int)TypeMovePos.SNACK: return Common.BBQSoup_Price;
+            case 300 + (int)TypeMovePos.PAN1: return Common.FishPrice;
+            case 300 + (int)TypeMovePos.POINT1: return Common.Fish_VegiePrice;
+            case 300 + (int)TypeMovePos.POINT2: return Common.Fish_SaucePrice;
+            case 300 + (int)TypeMovePos.PAN2: return Common.LobsterPrice;
+            case 300 + (int)TypeMovePos.POINT3: return Common.Lobster_LemonPrice;
+            case 300 + (int)TypeMovePos.POINT4: return Common.Lobster_SaladPrice;
+            case 300 + (int)TypeMovePos.COFFEE: return Common.CocaPrice;
+            case 400 + (int)TypeMovePos.PAN1: return Common.Bittet_Price;
+            case 400 + (int)TypeMovePos.POINT1: return Common.MangTay_Price;
+            case 400 + (int)TypeMovePos.POINT2: return Common.Bap_Price;
+            case 400 + (int)TypeMovePos.POINT3: return Common.Bittet_Sauce_Price;
+            case 400 + (int)TypeMovePos.PAN2: return Common.Duiga_Price;
+            case 400 + (int)TypeMovePos.POINT4: return Common.Khoaitay_Price;
+            case 400 + (int)TypeMovePos.POINT5: return Common.RauDG_Price;
+            case 400 + (int)TypeMovePos.POINT6: return Common.Duiga_Ketchup_Price;
+            case 400 + (int)TypeMovePos.COFFEE: return Common.Votka_Price;
+            case 400 + (int)TypeMovePos.SOUP:
+            case 400 + (int)TypeMovePos.SNACK: return Common.Khoaitay_Price;
             default: return Common.SoupPrice;
         }
     }
