@@ -2,11 +2,9 @@ using UnityEngine;
 
 /// <summary>
 /// The squash-and-stretch of a kitchen item: when it is tapped, revealed, refilled or upgraded.
-/// An upgrade also shows the item's sparkle for a moment.
 /// </summary>
 public class UIEffectItem : MonoBehaviour
 {
-    public GameObject ObjSparkle;
     Vector3 _scale = Vector3.one;
 
     void Awake()
@@ -36,7 +34,6 @@ public class UIEffectItem : MonoBehaviour
 
     public void OnPlayEffectUpgrade()
     {
-        if (ObjSparkle != null) ObjSparkle.SetActive(true);
         Bounce(1.3f);
     }
 
@@ -44,10 +41,7 @@ public class UIEffectItem : MonoBehaviour
     {
         LeanTween.scale(gameObject, new Vector3(_scale.x * size, _scale.y * (2f - size), 1f), 0.1f).setOnComplete(() =>
         {
-            LeanTween.scale(gameObject, _scale, 0.1f).setOnComplete(() =>
-            {
-                if (ObjSparkle != null) ObjSparkle.SetActive(false);
-            });
+            LeanTween.scale(gameObject, _scale, 0.1f);
         });
     }
 }
