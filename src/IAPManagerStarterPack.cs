@@ -25,9 +25,4 @@ public class IAPManagerStarterPack : UIOfferHandle
     {
         ShowOffer(GameSetting.CoinStarterPack, GameSetting.GemStarterPack);
     }
-
-    public void CompleteBuyStarterPack()
-    {
-        Close();
-    }
 }

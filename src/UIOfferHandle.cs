@@ -24,10 +24,10 @@ public class UIOfferHandle : UIPopupHandle
     }
 
     /// <summary>
-    /// After a win the popup stands between the level and the map (GameSetting.isShowSPO), so
-    /// closing it goes on to the map.
+    /// Closes the popup once its pack is bought. After a win the popup stands between the level and
+    /// the map (GameSetting.isShowSPO), so closing it goes on to the map.
     /// </summary>
-    public void Close()
+    public void CompleteBuyStarterPack()
     {
         ClosePopup(() =>
         {

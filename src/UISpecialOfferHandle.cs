@@ -25,9 +25,4 @@ public class UISpecialOfferHandle : UIOfferHandle
     {
         ShowOffer(GameSetting.CoinSpecialOffer, GameSetting.GemSpecialOffer);
     }
-
-    public void CompleteBuyStarterPack()
-    {
-        Close();
-    }
 }
