@@ -41,4 +41,9 @@ public class BoostShopController : UIPopupHandle
             txtGems.text = GameConstan.GetGem().ToString();
         }
     }
+
+    public void Close()
+    {
+        ClosePopup();
+    }
 }

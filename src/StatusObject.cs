@@ -4,7 +4,7 @@ using UnityEngine.UI;
 /// <summary>
 /// The order bubble over a guest: one or two dishes (food ids as in Cus_Order), a tick on each dish
 /// served, the badge telling an extra order follows, and the patience bar (TimeLest), which starts
-/// full with each order.
+/// full with each order and gains a little for every dish served.
 /// </summary>
 public class StatusObject : MonoBehaviour
 {
@@ -19,6 +19,8 @@ public class StatusObject : MonoBehaviour
     /// <summary>The ticks: 0 for a single dish, 1 and 2 for the two plates.</summary>
     public GameObject[] LstDone;
     public HeartTimeLest TimeLest;
+    /// <summary>Seconds of patience a served dish gives back.</summary>
+    public int TimeAddServe = 5;
 
     public void ResetBubble()
     {
@@ -35,7 +37,7 @@ public class StatusObject : MonoBehaviour
     {
         ResetOrder();
         ShowDish(_disk1, LstFood1, idFood);
-        SetPatience(1);
+        SetPatience(1, idFood, 0);
     }
 
     public void CheckMaxFood2(int idFood1, int idFood2)
@@ -43,18 +45,21 @@ public class StatusObject : MonoBehaviour
         ResetOrder();
         ShowDish(_disk1, LstFood1, idFood1);
         ShowDish(_disk2, LstFood2, idFood2);
-        SetPatience(2);
+        SetPatience(2, idFood1, idFood2);
     }
 
-    void SetPatience(int bubbleType)
+    /// <summary>A guest who orders the cupcake (food 10 of the burger restaurant) comes in at a quarter of their patience.</summary>
+    void SetPatience(int bubbleType, int idFood1, int idFood2)
     {
         TimeLest.SetTypeBubble(bubbleType);
         TimeLest.ResetTime();
+        if (GameSetting.IDRestaurant == 1 && (idFood1 == 10 || idFood2 == 10)) TimeLest.SetTimeCupcake();
     }
 
     public void ActiveDoneOrder(int index)
     {
         if (index < LstDone.Length) LstDone[index].SetActive(true);
+        TimeLest.AddTimes(TimeAddServe);
         AudioManage.instance.PlayShowBubble();
     }
 

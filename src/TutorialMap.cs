@@ -32,4 +32,9 @@ public class TutorialMap : MonoBehaviour
             LstStep[i].SetActive(i == step);
         }
     }
+
+    public void OnClickClose()
+    {
+        gameObject.SetActive(false);
+    }
 }

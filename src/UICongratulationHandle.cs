@@ -1,7 +1,9 @@
+using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
 /// Popup congratulating on a new restaurant, made from "Prefab/Congratulation" by ManageLevel.
+/// Closing it saves the key ManageLevel checks, so it shows once per restaurant.
 /// </summary>
 public class UICongratulationHandle : UIPopupHandle
 {
@@ -24,5 +26,18 @@ public class UICongratulationHandle : UIPopupHandle
     void Start()
     {
         txtLevel.text = idLevel.ToString();
+    }
+
+    public void OnClickOK()
+    {
+        if (AudioManage.instance)
+            AudioManage.instance.PlayButtonClick();
+        UserDataUtils.SetInt(IDRes == 1 ? "Congratulation1" : "CongratulationRes" + IDRes, 1);
+        // ManageLevel skipped the avatar move while this was pending.
+        ClosePopup(() =>
+        {
+            ManageLevel.Instance.moveAvatar();
+            Destroy(gameObject);
+        });
     }
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// No-internet notice, made from a prefab under the map's canvas.
+/// No-internet notice, made from a prefab under the map's canvas. OK destroys it.
 /// </summary>
 public class UINoInternetHandle : UIPopupHandle
 {
@@ -22,5 +22,13 @@ public class UINoInternetHandle : UIPopupHandle
     void Start()
     {
         objDownloadBundle.SetActive(isDownloadBundle);
+    }
+
+    public void OnClickOK()
+    {
+        ClosePopup(() =>
+        {
+            Destroy(gameObject);
+        });
     }
 }

@@ -30,4 +30,9 @@ public class WarningAds : UIPopupHandle
             }
         }, "ShopWatchVideo");
     }
+
+    public void Close()
+    {
+        ClosePopup();
+    }
 }

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Warning of the booster shop, one panel per ID. ID 0 says the gems are too few; IDs 1 to 3 are
-/// about booster slot ID - 1 (no fire, timer, double coin).
+/// Confirmation of the booster shop, one panel per ID. ID 0 says the gems are too few; IDs 1 to 3
+/// ask to buy booster slot ID - 1 (no fire, timer, double coin) and buy it on Yes.
 /// </summary>
 public class WarningManage : UIPopupHandle
 {
@@ -16,5 +16,19 @@ public class WarningManage : UIPopupHandle
             LstWarning[i].SetActive(i == ID);
         }
         ShowPopup();
+    }
+
+    public void OnClickYes()
+    {
+        if (ID > 0)
+        {
+            BuyBosster.Instance.ClickBuyBoost(ID - 1);
+        }
+        Close();
+    }
+
+    public void Close()
+    {
+        ClosePopup();
     }
 }
