@@ -43,7 +43,7 @@ public class MapTests
         ui.btnUpgradeBBQ.onClick.Invoke();
         Assert.Equal("BBQ", Object.FindObjectOfType<UIRestaurantInfo>().txtRestaurant.text);
 
-        // The starter pack with its 75-hour timer, the special offer once the pack is bought, the spin wheel.
+        // The starter pack with its 75-hour timer, the special offer once the pack is bought, the spin wheel's free spin.
         ui.btnStarterPack.onClick.Invoke();
         Assert.True(ui.iapStarterPack.gameObject.activeSelf);
         Assert.StartsWith("74:59:", ui.text_timer_sale.text);
@@ -52,7 +52,7 @@ public class MapTests
         ui.btnStarterPack.onClick.Invoke();
         Assert.True(ui.uiSpecialOffer.gameObject.activeSelf);
         ui.ShowSpinWheel();
-        Assert.True(SpinWheel.Instance.gameObject.activeSelf);
+        Assert.True(SpinWheel.Instance.btnFree.activeSelf);
         Assert.DoesNotContain("Exception", string.Join("\n", EngineHost.Logs));
     }
 
