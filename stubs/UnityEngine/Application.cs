@@ -5,11 +5,10 @@ using System;
 
 namespace UnityEngine
 {
-    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16, tvOS = 31 }
-    public enum SystemLanguage { English = 10, Unknown = 42 }
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-    public enum LogType { Error, Assert, Warning, Log, Exception }
-    public enum KeyCode { None = 0, Space = 32, Escape = 27 }
+    public enum RuntimePlatform { OSXPlayer, IPhonePlayer, Android, LinuxPlayer, tvOS }
+    public enum SystemLanguage { English }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
+    public enum KeyCode { Space }
 
     /// <summary>The device the game runs on, as the host or a test sets it.</summary>
     public class DeviceSettings
@@ -21,7 +20,6 @@ namespace UnityEngine
         public NetworkReachability internet = NetworkReachability.ReachableViaLocalAreaNetwork;
         public int screenWidth = 1080, screenHeight = 1920;
         public string deviceId = "stand-in-device";
-        public string deviceModel = "stand-in";
     }
 
     public static class Application
@@ -30,22 +28,14 @@ namespace UnityEngine
         internal static string persistentDataPathValue = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-persistent");
         public static string dataPath => dataPathValue;
         public static string persistentDataPath => persistentDataPathValue;
-        public static string streamingAssetsPath => dataPathValue + "/StreamingAssets";
-        public static string temporaryCachePath => persistentDataPathValue;
         public static RuntimePlatform platform => EngineHost.Device.platform;
         public static string version => EngineHost.Device.version;
         public static string identifier => EngineHost.Device.identifier;
         public static SystemLanguage systemLanguage => EngineHost.Device.language;
         public static NetworkReachability internetReachability => EngineHost.Device.internet;
-        public static bool isEditor => false;
-        public static bool isMobilePlatform => platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer;
-        public static int targetFrameRate = -1;
-        public static bool runInBackground;
         /// <summary>Every URL the game asked the device to open.</summary>
         public static readonly System.Collections.Generic.List<string> OpenedUrls = new System.Collections.Generic.List<string>();
         public static void OpenURL(string url) { OpenedUrls.Add(url); Debug.Log("OpenURL " + url); }
-        public static bool Quitting { get; private set; }
-        public static void Quit() { Quitting = true; Debug.Log("Application.Quit"); }
     }
 
     public static class Screen
@@ -53,17 +43,11 @@ namespace UnityEngine
         public static int width => EngineHost.Device.screenWidth;
         public static int height => EngineHost.Device.screenHeight;
         public static Rect safeArea => new Rect(0, 0, width, height);
-        public static float dpi => 320f;
-        public static int sleepTimeout;
     }
-
-    public static class SleepTimeout { public const int NeverSleep = -1; }
 
     public static class SystemInfo
     {
         public static string deviceUniqueIdentifier => EngineHost.Device.deviceId;
-        public static string deviceModel => EngineHost.Device.deviceModel;
-        public static string operatingSystem => Environment.OSVersion.ToString();
     }
 
     /// <summary>No keyboard or touch device: nothing is ever pressed; taps reach the game through its buttons.</summary>
@@ -71,22 +55,13 @@ namespace UnityEngine
     {
         public static bool multiTouchEnabled = true;
         public static bool GetKeyDown(KeyCode key) => false;
-        public static bool GetMouseButtonDown(int button) => false;
-        public static int touchCount => 0;
-        public static Vector3 mousePosition => Vector3.zero;
     }
 
     public static class Debug
     {
         public static void Log(object message) => EngineHost.Write("Log: " + message);
-        public static void Log(object message, Object context) => Log(message);
         public static void LogWarning(object message) => EngineHost.Write("Warning: " + message);
-        public static void LogWarning(object message, Object context) => LogWarning(message);
         public static void LogError(object message) => EngineHost.Write("Error: " + message);
-        public static void LogError(object message, Object context) => LogError(message);
         public static void LogException(Exception e) => EngineHost.Write("Exception: " + e);
-        public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
-        public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
-        public static bool isDebugBuild => false;
     }
 }

@@ -17,25 +17,17 @@ namespace UnityEngine
         byte[] data = new byte[0];
         Texture2D() { }
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
         public bool LoadImage(byte[] bytes) { data = bytes ?? new byte[0]; return data.Length > 0; }
         public byte[] EncodeToPNG() => data;
-        public void Apply() { }
     }
-
-    public enum TextureFormat { RGBA32 = 4, ARGB32 = 5, RGB24 = 3 }
 
     public class Sprite : Object
     {
         public Texture2D texture;
-        public Rect rect;
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture, rect = rect, name = texture?.name };
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture, name = texture?.name };
     }
 
     public class AudioClip : Object { public float length = 1f; }
-    public class TextAsset : Object { public string text = ""; public byte[] bytes = new byte[0]; }
-    public class Material : Object { }
-    public class Font : Object { }
     public class GUISkin : Object { }
 
     public static class Resources
@@ -58,8 +50,6 @@ namespace UnityEngine
             made.name = Path.GetFileName(name);
             return cache[(name, type)] = made;
         }
-
-        public static void UnloadUnusedAssets() { }
     }
 
     public class AssetBundle : Object
@@ -68,7 +58,5 @@ namespace UnityEngine
         /// <summary>Gives a bundle when the file exists (its content is not read: the art is not here), else null.</summary>
         public static AssetBundle LoadFromFile(string path) => File.Exists(path) ? new AssetBundle { name = Path.GetFileName(path) } : null;
         public T LoadAsset<T>(string name) where T : Object => (T)Resources.Placeholder(assets, name, typeof(T));
-        public Object LoadAsset(string name, Type type) => Resources.Placeholder(assets, name, type);
-        public void Unload(bool unloadAllLoadedObjects) { destroyed = true; }
     }
 }

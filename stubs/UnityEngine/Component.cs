@@ -1,5 +1,5 @@
 // Stands in for Unity's Component, Behaviour and MonoBehaviour: component lookups, enabled, coroutines
-// (StartCoroutine by enumerator or by name, StopCoroutine, StopAllCoroutines) and Invoke by method name.
+// (StartCoroutine by enumerator or by name, StopCoroutine) and Invoke by method name.
 using System;
 using System.Collections;
 using System.Linq;
@@ -13,13 +13,7 @@ namespace UnityEngine
         public GameObject gameObject => gameObjectRef;
         public Transform transform => gameObjectRef?.transform;
         public override string name { get => gameObjectRef?.name; set { if (gameObjectRef != null) gameObjectRef.name = value; } }
-        public string tag { get => gameObjectRef.tag; set => gameObjectRef.tag = value; }
-        public bool CompareTag(string t) => gameObjectRef.tag == t;
         public T GetComponent<T>() => gameObjectRef.GetComponent<T>();
-        public Component GetComponent(Type type) => gameObjectRef.GetComponent(type);
-        public bool TryGetComponent<T>(out T component) => gameObjectRef.TryGetComponent(out component);
-        public T[] GetComponents<T>() => gameObjectRef.GetComponents<T>();
-        public T GetComponentInChildren<T>() => gameObjectRef.GetComponentInChildren<T>();
         public T GetComponentInChildren<T>(bool includeInactive) => gameObjectRef.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>() => gameObjectRef.GetComponentsInChildren<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive) => gameObjectRef.GetComponentsInChildren<T>(includeInactive);
@@ -49,27 +43,20 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        public static void print(object message) => Debug.Log(message);
-
         public Coroutine StartCoroutine(IEnumerator routine) => EngineHost.StartCoroutine(this, routine, null);
-        public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
-        public Coroutine StartCoroutine(string methodName, object value)
+        public Coroutine StartCoroutine(string methodName)
         {
             MethodInfo m = FindMethod(methodName);
             if (m == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
-            var routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
-            return EngineHost.StartCoroutine(this, routine, methodName);
+            return EngineHost.StartCoroutine(this, (IEnumerator)m.Invoke(this, null), methodName);
         }
         public void StopCoroutine(Coroutine routine) => EngineHost.StopCoroutine(this, routine);
-        public void StopCoroutine(IEnumerator routine) => EngineHost.StopCoroutine(this, routine);
         public void StopCoroutine(string methodName) => EngineHost.StopCoroutine(this, methodName);
-        public void StopAllCoroutines() => EngineHost.StopAllCoroutines(this);
 
         public void Invoke(string methodName, float time) => EngineHost.AddInvoke(this, methodName, time, -1f);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => EngineHost.AddInvoke(this, methodName, time, repeatRate);
         public void CancelInvoke() => EngineHost.CancelInvoke(this, null);
         public void CancelInvoke(string methodName) => EngineHost.CancelInvoke(this, methodName);
-        public bool IsInvoking() => EngineHost.IsInvoking(this, null);
         public bool IsInvoking(string methodName) => EngineHost.IsInvoking(this, methodName);
 
         static readonly System.Collections.Generic.Dictionary<(Type, string), MethodInfo> methods = new System.Collections.Generic.Dictionary<(Type, string), MethodInfo>();

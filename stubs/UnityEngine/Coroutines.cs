@@ -1,6 +1,5 @@
 // Stands in for Unity's yield instructions and Time: WaitForSeconds (scaled time), WaitForSecondsRealtime,
-// WaitForEndOfFrame, WaitForFixedUpdate, WaitUntil, WaitWhile, CustomYieldInstruction and the simulated
-// clock that EngineHost advances.
+// WaitForEndOfFrame, WaitUntil, CustomYieldInstruction and the simulated clock that EngineHost advances.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,7 +12,6 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal string methodName;
-        internal IEnumerator root;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object waitFor;
         internal float resumeAt;
@@ -28,7 +26,6 @@ namespace UnityEngine
     }
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 
     public abstract class CustomYieldInstruction : IEnumerator
     {
@@ -60,13 +57,6 @@ namespace UnityEngine
         public override bool keepWaiting => !predicate();
     }
 
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting => predicate();
-    }
-
     /// <summary>Simulated time: EngineHost.Step advances it by the delta the host or test asks for.</summary>
     public static class Time
     {
@@ -76,9 +66,6 @@ namespace UnityEngine
         public static float time { get; internal set; }
         public static float unscaledTime { get; internal set; }
         public static float realtimeSinceStartup => unscaledTime;
-        public static float timeSinceLevelLoad => time - EngineHost.sceneStartTime;
         public static int frameCount { get; internal set; }
-        public static float fixedDeltaTime = 0.02f;
-        public static float smoothDeltaTime => deltaTime;
     }
 }

@@ -18,15 +18,10 @@ namespace UnityEngine
         static readonly List<(Object obj, float due)> destroyQueue = new List<(Object, float)>();
         static readonly List<Action> frameHooks = new List<Action>();
         static readonly List<Action> resetHooks = new List<Action>();
-        internal static float sceneStartTime;
-        internal static int activeSceneIndex;
-        internal static string activeSceneName = "Start";
-        static (int index, string name, AsyncOperation op)? pendingScene;
+        static (int index, AsyncOperation op)? pendingScene;
 
-        /// <summary>Every scene the game asked for, in order (build index, or -1 when asked by name).</summary>
+        /// <summary>Every scene the game asked for, in order, by build index.</summary>
         public static readonly List<int> ScenesRequested = new List<int>();
-        /// <summary>Called after a scene switch, once the old scene's objects are gone; the host builds the new scene here.</summary>
-        public static event Action<int, string> SceneLoaded;
         /// <summary>Every Debug line, as "Log: text", "Warning: text", "Error: text" or "Exception: text".</summary>
         public static readonly List<string> Logs = new List<string>();
         public static event Action<string> LogWritten;
@@ -46,7 +41,6 @@ namespace UnityEngine
             Application.OpenedUrls.Clear();
             AudioListener.volume = 1f;
             Time.timeScale = 1f; Time.time = 0; Time.unscaledTime = 0; Time.frameCount = 0; Time.deltaTime = 0; Time.unscaledDeltaTime = 0;
-            sceneStartTime = 0; activeSceneIndex = 0; activeSceneName = "Start";
             foreach (var hook in resetHooks.ToList()) hook();
         }
 
@@ -106,14 +100,14 @@ namespace UnityEngine
         }
 
         /// <summary>Steps frames of deltaTime until the given simulated (unscaled) seconds have passed.</summary>
-        public static void Run(float seconds, float deltaTime = 1f / 30f)
+        public static void Run(float seconds, float deltaTime)
         {
             float end = Time.unscaledTime + seconds - deltaTime / 2;
             while (Time.unscaledTime < end) Step(deltaTime);
         }
 
         /// <summary>Steps frames until the condition holds or maxSeconds (unscaled) pass; returns whether it held.</summary>
-        public static bool RunUntil(Func<bool> condition, float maxSeconds = 60f, float deltaTime = 1f / 30f)
+        public static bool RunUntil(Func<bool> condition, float maxSeconds, float deltaTime)
         {
             float end = Time.unscaledTime + maxSeconds;
             while (!condition())
@@ -223,7 +217,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            var co = new Coroutine { owner = owner, methodName = name, root = routine };
+            var co = new Coroutine { owner = owner, methodName = name };
             co.stack.Push(routine);
             coroutines.Add(co);
             Advance(co);
@@ -231,7 +225,6 @@ namespace UnityEngine
         }
 
         internal static void StopCoroutine(MonoBehaviour owner, Coroutine co) { if (co != null) Finish(co); }
-        internal static void StopCoroutine(MonoBehaviour owner, IEnumerator routine) { foreach (var co in coroutines.Where(c => c.owner == owner && c.root == routine).ToList()) Finish(co); }
         internal static void StopCoroutine(MonoBehaviour owner, string name) { foreach (var co in coroutines.Where(c => c.owner == owner && c.methodName == name).ToList()) Finish(co); }
         internal static void StopAllCoroutines(MonoBehaviour owner) { foreach (var co in coroutines.Where(c => c.owner == owner).ToList()) Finish(co); }
 
@@ -293,25 +286,21 @@ namespace UnityEngine
         internal static bool IsInvoking(MonoBehaviour owner, string name) => invokes.Any(i => i.owner == owner && (name == null || i.name == name));
 
         // ---- scenes ----
-        internal static void RequestScene(int index, string name, AsyncOperation op)
+        internal static void RequestScene(int index, AsyncOperation op)
         {
             ScenesRequested.Add(index);
-            Debug.Log("Scene asked for: " + (index >= 0 ? index.ToString() : name));
-            pendingScene = (index, name, op);
+            Debug.Log("Scene asked for: " + index);
+            pendingScene = (index, op);
         }
 
         static void SwitchScene()
         {
             if (pendingScene == null) return;
-            var (index, name, op) = pendingScene.Value;
+            var op = pendingScene.Value.op;
             if (op != null && !op.allowSceneActivation) return;
             pendingScene = null;
             foreach (var go in objects.Where(g => g.transform.parent == null && !g.keptOnLoad).ToList()) DestroyNow(go);
-            activeSceneIndex = index;
-            activeSceneName = name ?? "Scene" + index;
-            sceneStartTime = Time.time;
             op?.Complete();
-            SceneLoaded?.Invoke(index, activeSceneName);
         }
 
         internal static void Write(string line)

@@ -146,7 +146,6 @@ namespace UnityEngine.Networking
         byte[] received = new byte[0];
         internal DownloadHandler() { }
         internal virtual void Receive(byte[] body) => received = body;
-        public byte[] data => received;
         public string text => Encoding.UTF8.GetString(received);
     }
 

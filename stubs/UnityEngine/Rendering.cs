@@ -21,7 +21,6 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         public bool enableEmission = true;
-        public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
+        public void Play() { }
     }
 }

@@ -1,6 +1,6 @@
 // Stands in for Unity's UnityEngine.SceneManagement and AsyncOperation: a load records the scene asked
 // for and, at the end of the frame, destroys the old scene's objects (except those kept with
-// DontDestroyOnLoad) and tells the host through EngineHost.SceneLoaded. Scenes themselves are not written.
+// DontDestroyOnLoad). Scenes themselves are not written: the host or a test builds what it needs.
 using System;
 
 namespace UnityEngine
@@ -20,32 +20,17 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single, Additive }
-
-    public struct Scene
-    {
-        public int buildIndex { get; internal set; }
-        public string name { get; internal set; }
-    }
+    public enum LoadSceneMode { Single }
 
     public static class SceneManager
     {
-        public static void LoadScene(int sceneBuildIndex) => EngineHost.RequestScene(sceneBuildIndex, null, null);
-        public static void LoadScene(string sceneName) => EngineHost.RequestScene(-1, sceneName, null);
-        public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) => LoadScene(sceneBuildIndex);
+        public static void LoadScene(int sceneBuildIndex) => EngineHost.RequestScene(sceneBuildIndex, null);
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => LoadSceneAsync(sceneBuildIndex, LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode)
         {
             var op = new AsyncOperation();
-            EngineHost.RequestScene(sceneBuildIndex, null, op);
+            EngineHost.RequestScene(sceneBuildIndex, op);
             return op;
         }
-        public static AsyncOperation LoadSceneAsync(string sceneName)
-        {
-            var op = new AsyncOperation();
-            EngineHost.RequestScene(-1, sceneName, op);
-            return op;
-        }
-        public static Scene GetActiveScene() => new Scene { buildIndex = EngineHost.activeSceneIndex, name = EngineHost.activeSceneName };
     }
 }

@@ -1,6 +1,6 @@
 // Stands in for Unity's Transform and RectTransform: the parent/child hierarchy, local and world position
 // (world = parent's world position + local position; the stand-in does no rotation or scale math),
-// scale, Euler rotation, sibling order, Find by name or path, and a RectTransform's anchored position and size.
+// scale, Euler angles, moving to the last sibling, Find by path, and a RectTransform's anchored position and offsets.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -43,24 +43,15 @@ namespace UnityEngine
             set => local = parentRef == null ? value : value - parentRef.position;
         }
         public Vector3 localScale { get => scale; set => scale = value; }
-        public Vector3 lossyScale => parentRef == null ? scale : Vector3.Scale(parentRef.lossyScale, scale);
         public Vector3 localEulerAngles { get => euler; set => euler = value; }
         public Vector3 eulerAngles { get => parentRef == null ? euler : parentRef.eulerAngles + euler; set => euler = parentRef == null ? value : value - parentRef.eulerAngles; }
-        public Quaternion localRotation { get => Quaternion.Euler(euler); set => euler = value.eulerAngles; }
-        public Quaternion rotation { get => Quaternion.Euler(eulerAngles); set => eulerAngles = value.eulerAngles; }
-        public void Translate(Vector3 delta) => local += delta;
-        public void Rotate(Vector3 e) => euler += e;
-        public void Rotate(float x, float y, float z) => euler += new Vector3(x, y, z);
 
-        public int GetSiblingIndex() => parentRef == null ? 0 : parentRef.children.IndexOf(this);
-        public void SetSiblingIndex(int index)
+        public void SetAsLastSibling()
         {
             if (parentRef == null) return;
             parentRef.children.Remove(this);
-            parentRef.children.Insert(Mathf.Clamp(index, 0, parentRef.children.Count), this);
+            parentRef.children.Add(this);
         }
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
 
         public Transform Find(string n)
         {
@@ -72,10 +63,8 @@ namespace UnityEngine
             }
             return t;
         }
-        public Transform FindChild(string n) => Find(n);
-        public bool IsChildOf(Transform p) => this == p || (parentRef != null && parentRef.IsChildOf(p));
 
-        internal virtual void CopyLocalTo(Transform to)
+        internal void CopyLocalTo(Transform to)
         {
             to.local = local; to.scale = scale; to.euler = euler;
         }
@@ -83,24 +72,9 @@ namespace UnityEngine
 
     public class RectTransform : Transform
     {
-        public Vector2 sizeDelta = new Vector2(100, 100);
-        public Vector2 anchorMin = new Vector2(0.5f, 0.5f);
-        public Vector2 anchorMax = new Vector2(0.5f, 0.5f);
-        public Vector2 pivot = new Vector2(0.5f, 0.5f);
         public Vector2 anchoredPosition { get => localPosition; set => localPosition = new Vector3(value.x, value.y, localPosition.z); }
         public Vector3 anchoredPosition3D { get => localPosition; set => localPosition = value; }
-        public Rect rect => new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y);
         public Vector2 offsetMin { get; set; }
         public Vector2 offsetMax { get; set; }
-        public void SetSizeWithCurrentAnchors(Axis axis, float size)
-        {
-            if (axis == Axis.Horizontal) sizeDelta = new Vector2(size, sizeDelta.y); else sizeDelta = new Vector2(sizeDelta.x, size);
-        }
-        public enum Axis { Horizontal, Vertical }
-        internal override void CopyLocalTo(Transform to)
-        {
-            base.CopyLocalTo(to);
-            if (to is RectTransform r) { r.sizeDelta = sizeDelta; r.anchorMin = anchorMin; r.anchorMax = anchorMax; r.pivot = pivot; }
-        }
     }
 }

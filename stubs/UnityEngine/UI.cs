@@ -1,6 +1,6 @@
 // Stands in for Unity's UnityEngine.UI: the components keep what the game sets on them (sprites, texts,
 // colours, fill, scroll positions) and nothing is drawn. A tap on a Button is the host or a test calling
-// button.onClick.Invoke(); setting Toggle.isOn to a new value fires onValueChanged, as Unity does.
+// button.onClick.Invoke().
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
@@ -18,13 +18,10 @@ namespace UnityEngine.UI
     public class Image : MaskableGraphic
     {
         public Sprite sprite;
-        [SerializeField] float m_FillAmount = 1f;
-        public float fillAmount { get => m_FillAmount; set => m_FillAmount = Mathf.Clamp01(value); }
-        /// <summary>Sizes the RectTransform to the sprite's pixel size.</summary>
-        public void SetNativeSize()
-        {
-            if (sprite != null) rectTransform.sizeDelta = sprite.rect.size;
-        }
+        [SerializeField] float fill = 1f;
+        public float fillAmount { get => fill; set => fill = Mathf.Clamp01(value); }
+        /// <summary>Nothing is laid out, so no size is kept.</summary>
+        public void SetNativeSize() { }
     }
 
     public class Text : MaskableGraphic
@@ -37,16 +34,16 @@ namespace UnityEngine.UI
     public class Selectable : UIBehaviour
     {
         public bool interactable = true;
-        [SerializeField] Graphic m_TargetGraphic;
+        [SerializeField] Graphic targetGraphic;
         /// <summary>The Image the selectable shows; like a button made from Unity's UI menu, it has one on its object.</summary>
         public Image image
         {
             get
             {
-                if (m_TargetGraphic == null) m_TargetGraphic = GetComponent<Graphic>() ?? gameObject.AddComponent<Image>();
-                return m_TargetGraphic as Image;
+                if (targetGraphic == null) targetGraphic = GetComponent<Graphic>() ?? gameObject.AddComponent<Image>();
+                return targetGraphic as Image;
             }
-            set => m_TargetGraphic = value;
+            set => targetGraphic = value;
         }
     }
 
@@ -60,17 +57,6 @@ namespace UnityEngine.UI
     {
         public class ToggleEvent : UnityEvent<bool> { }
         public ToggleEvent onValueChanged = new ToggleEvent();
-        [SerializeField] bool m_IsOn;
-        public bool isOn
-        {
-            get => m_IsOn;
-            set
-            {
-                if (m_IsOn == value) return;
-                m_IsOn = value;
-                onValueChanged.Invoke(value);
-            }
-        }
     }
 
     public class ScrollRect : UIBehaviour
