@@ -14,7 +14,7 @@ namespace DG.Tweening
     public delegate void TweenCallback();
 
     public enum Ease { OutQuad, OutBack }
-    public enum LoopType { Restart, Yoyo }
+    public enum LoopType { Yoyo }
 
     public class Tween
     {
@@ -54,8 +54,8 @@ namespace DG.Tweening
 
     public static class DOVirtual
     {
-        /// <summary>Calls back after the delay, in unscaled time unless asked otherwise.</summary>
-        public static Tween DelayedCall(float delay, TweenCallback callback, bool ignoreTimeScale = true)
+        /// <summary>Calls back after the delay, in unscaled time when ignoreTimeScale.</summary>
+        public static Tween DelayedCall(float delay, TweenCallback callback, bool ignoreTimeScale)
         {
             var tween = Tween.Start(new Tween(), null, delay, null, null);
             tween.motion.unscaled = ignoreTimeScale;
@@ -104,7 +104,7 @@ namespace DG.Tweening
         public static void Kill(this Tween t, bool complete = false) => t?.motion.Kill(complete);
 
         /// <summary>Plays a live tween again from its start; a killed tween cannot restart.</summary>
-        public static void Restart(this Tween t, bool includeDelay = true) => t?.motion.Restart(includeDelay);
+        public static void Restart(this Tween t, bool includeDelay) => t?.motion.Restart(includeDelay);
     }
 
     public static class ShortcutExtensions

@@ -2,8 +2,8 @@
 // Graph API, link sharing and app events. There is no Facebook: FacebookAccount is the one local account
 // (its id, name, picture and friends, which a host or a test sets). Login signs it in; FB.API answers
 // GET /me, /me/picture and /me/friends from it, keeps what is POSTed (and answers GETs of those paths
-// with it) and needs a signed-in user. Shared links, app events and purchases are kept in lists.
-// Callbacks are called at once.
+// with it) and needs a signed-in user. App events and purchases logged go nowhere, and a shared link is
+// posted nowhere. Callbacks are called at once.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -67,10 +67,6 @@ namespace Facebook.Unity
         public static readonly List<(string id, string name)> Friends = new List<(string, string)>();
         /// <summary>What the game POSTed, by Graph path; a GET of that path answers it.</summary>
         public static readonly Dictionary<string, IDictionary<string, string>> Posted = new Dictionary<string, IDictionary<string, string>>();
-        public static readonly List<Uri> SharedLinks = new List<Uri>();
-        /// <summary>Logged app events: name, value to sum, parameters.</summary>
-        public static readonly List<(string name, float? value, Dictionary<string, object> parameters)> AppEvents = new List<(string, float?, Dictionary<string, object>)>();
-        public static readonly List<(float amount, string currency, Dictionary<string, object> parameters)> Purchases = new List<(float, string, Dictionary<string, object>)>();
         internal static bool initialized;
         internal static AccessToken token;
 
@@ -79,7 +75,7 @@ namespace Facebook.Unity
             UserId = "10000000001";
             UserName = "Local Player";
             Picture = new Texture2D(128, 128);
-            Friends.Clear(); Posted.Clear(); SharedLinks.Clear(); AppEvents.Clear(); Purchases.Clear();
+            Friends.Clear(); Posted.Clear();
             initialized = false;
             token = null;
         }
@@ -90,23 +86,23 @@ namespace Facebook.Unity
         public static bool IsInitialized => FacebookAccount.initialized;
         public static bool IsLoggedIn => AccessToken.CurrentAccessToken != null;
 
-        public static void Init(InitDelegate onInitComplete = null, HideUnityDelegate onHideUnity = null)
+        public static void Init(InitDelegate onInitComplete, HideUnityDelegate onHideUnity)
         {
             FacebookAccount.initialized = true;
-            onInitComplete?.Invoke();
+            onInitComplete();
         }
 
         /// <summary>Signs in the local account with those permissions.</summary>
-        public static void LogInWithReadPermissions(IEnumerable<string> permissions = null, FacebookDelegate<ILoginResult> callback = null)
+        public static void LogInWithReadPermissions(IEnumerable<string> permissions, FacebookDelegate<ILoginResult> callback)
         {
-            if (!IsInitialized) { callback?.Invoke(new Result { Error = "FB.Init has not been called" }); return; }
-            FacebookAccount.token = new AccessToken(FacebookAccount.UserId, permissions ?? Enumerable.Empty<string>());
-            callback?.Invoke(Result.Of(new { user_id = FacebookAccount.UserId }));
+            if (!IsInitialized) { callback(new Result { Error = "FB.Init has not been called" }); return; }
+            FacebookAccount.token = new AccessToken(FacebookAccount.UserId, permissions);
+            callback(Result.Of(new { user_id = FacebookAccount.UserId }));
         }
 
-        public static void API(string query, HttpMethod method, FacebookDelegate<IGraphResult> callback = null, IDictionary<string, string> formData = null)
+        public static void API(string query, HttpMethod method, FacebookDelegate<IGraphResult> callback, IDictionary<string, string> formData = null)
         {
-            callback?.Invoke(Answer(query, method, formData));
+            callback(Answer(query, method, formData));
         }
 
         static Result Answer(string query, HttpMethod method, IDictionary<string, string> formData)
@@ -128,20 +124,10 @@ namespace Facebook.Unity
             return new Result { Error = "Unsupported get request: " + path };
         }
 
-        public static void ShareLink(Uri link, string title = "", string description = "", Uri photo = null, FacebookDelegate<IShareResult> callback = null)
-        {
-            FacebookAccount.SharedLinks.Add(link);
-            callback?.Invoke(Result.Of(new { }));
-        }
+        public static void ShareLink(Uri link, string title, string description, FacebookDelegate<IShareResult> callback) => callback(Result.Of(new { }));
 
-        public static void LogAppEvent(string name, float? value = null, Dictionary<string, object> parameters = null)
-        {
-            FacebookAccount.AppEvents.Add((name, value, parameters));
-        }
+        public static void LogAppEvent(string name, float? value, Dictionary<string, object> parameters) { }
 
-        public static void LogPurchase(float amount, string currency = null, Dictionary<string, object> parameters = null)
-        {
-            FacebookAccount.Purchases.Add((amount, currency, parameters));
-        }
+        public static void LogPurchase(float amount, string currency, Dictionary<string, object> parameters) { }
     }
 }

@@ -1,7 +1,7 @@
 // Stands in for Google Play Games (GooglePlayGames.PlayGamesPlatform) and Unity's Social API
 // (UnityEngine.Social.localUser, UnityEngine.SocialPlatforms.ILocalUser) it plugs into. There is no
-// Play Games service: the device has one local player (PlayGamesLocalUser: id and name, which a host or
-// a test sets), whom Authenticate signs in at once. EngineHost.Reset signs the player out.
+// Play Games service: the device has one local player, "Local Player", whom Authenticate signs in at
+// once. EngineHost.Reset signs the player out.
 using System;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
@@ -11,8 +11,6 @@ namespace UnityEngine.SocialPlatforms
     public interface ILocalUser
     {
         bool authenticated { get; }
-        string id { get; }
-        string userName { get; }
         void Authenticate(Action<bool> callback);
     }
 }
@@ -30,8 +28,6 @@ namespace GooglePlayGames
     public class PlayGamesLocalUser : ILocalUser
     {
         public bool authenticated { get; private set; }
-        public string id { get; set; } = "g-local-player";
-        public string userName { get; set; } = "Local Player";
 
         public void Authenticate(Action<bool> callback)
         {
@@ -64,6 +60,6 @@ namespace GooglePlayGames
         public static PlayGamesPlatform Activate() => Instance;
 
         public bool IsAuthenticated() => localUser.authenticated;
-        public string GetUserDisplayName() => localUser.authenticated ? localUser.userName : "";
+        public string GetUserDisplayName() => localUser.authenticated ? "Local Player" : "";
     }
 }

@@ -30,17 +30,14 @@ public class VelnefenFunc : MonoBehaviour
     }
 
     /// <summary>
-    /// Finds the n1-th find1 (then the n2-th find2 after it, when given), then the n3-th find3 after
-    /// that point, or before the find1 match when mode is "backfind", and gives the JSON value that
-    /// follows find3 ("" when one is missing).
+    /// Finds the n1-th find1, then the n3-th find3 after it, or before it when mode is "backfind", and
+    /// gives the JSON value that follows find3 ("" when one is missing). The game passes no find2.
     /// </summary>
     public string jsonParseTo(string json, string mode, string find1, int n1, string find2, int n2, string find3, int n3)
     {
         int start = Nth(json, find1, n1, 0);
         if (start < 0) return "";
         int from = start + find1.Length;
-        if (find2 != "") from = Nth(json, find2, n2, from);
-        if (from < 0) return "";
         int at = -1;
         if (mode == "backfind")
         {

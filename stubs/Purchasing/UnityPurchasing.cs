@@ -40,11 +40,10 @@ namespace UnityEngine.Purchasing
     /// <summary>The stand-in store's settings, read when the game initialises purchasing; EngineHost.Reset restores them.</summary>
     public static class StandInStore
     {
-        static StandInStore() => EngineHost.AddFrameHook(() => { }, () => { Prices.Clear(); DefaultPrice = 0.99m; CurrencyCode = "USD"; nextIsPaid = false; });
+        static StandInStore() => EngineHost.AddFrameHook(() => { }, () => { Prices.Clear(); CurrencyCode = "USD"; nextIsPaid = false; });
 
-        /// <summary>Localized price by product id; other products cost DefaultPrice.</summary>
+        /// <summary>Localized price by product id; other products cost 0.99.</summary>
         public static readonly Dictionary<string, decimal> Prices = new Dictionary<string, decimal>();
-        public static decimal DefaultPrice = 0.99m;
         public static string CurrencyCode = "USD";
         internal static bool nextIsPaid;
 
@@ -77,17 +76,17 @@ namespace UnityEngine.Purchasing
         public ConfigurationBuilder AddProduct(string id, ProductType type) => AddProduct(id, type, null);
         public ConfigurationBuilder AddProduct(string id, ProductType type, IDs storeIDs)
         {
-            definitions.Add(new ProductDefinition(id, type));
+            definitions.Add(new ProductDefinition(id));
             return this;
         }
     }
 
     public class ProductDefinition
     {
-        internal ProductDefinition(string id, ProductType type) { this.id = id; storeSpecificId = id; this.type = type; }
+        internal ProductDefinition(string id) { this.id = id; storeSpecificId = id; }
         public string id { get; }
+        /// <summary>The stand-in store is none of the stores an IDs list names: a product keeps its own id there.</summary>
         public string storeSpecificId { get; }
-        public ProductType type { get; }
     }
 
     public class ProductMetadata
@@ -131,7 +130,7 @@ namespace UnityEngine.Purchasing
         public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
         {
             var products = builder.definitions.Select(d => new Product(d, new ProductMetadata(
-                StandInStore.Prices.TryGetValue(d.id, out var price) ? price : StandInStore.DefaultPrice, StandInStore.CurrencyCode, d.id))).ToArray();
+                StandInStore.Prices.TryGetValue(d.id, out var price) ? price : 0.99m, StandInStore.CurrencyCode, d.id))).ToArray();
             var store = new Store(listener, new ProductCollection(products));
             listener.OnInitialized(store, store);
         }

@@ -1,30 +1,22 @@
 // Stands in for the Spine runtime (Spine.AnimationState, Spine.TrackEntry) and its Unity components
-// (Spine.Unity.SkeletonAnimation for scene skeletons, SkeletonGraphic for UI skeletons). Nothing is drawn:
-// each skeleton keeps the animation set on each track, whether it loops, and the time scales.
-using System.Collections.Generic;
+// (Spine.Unity.SkeletonAnimation for scene skeletons, SkeletonGraphic for UI skeletons). Nothing is drawn
+// or animated: a skeleton keeps the time scales the game sets, and setting an animation gives a new track
+// entry.
 using UnityEngine;
 
 namespace Spine
 {
     public class AnimationState
     {
-        readonly Dictionary<int, TrackEntry> tracks = new Dictionary<int, TrackEntry>();
         /// <summary>Speed of every track (0 pauses them).</summary>
         public float TimeScale { get; set; } = 1f;
 
-        /// <summary>Replaces what plays on the track.</summary>
-        public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop) =>
-            tracks[trackIndex] = new TrackEntry(animationName, loop);
-
-        /// <summary>What plays on the track, or null.</summary>
-        public TrackEntry GetCurrent(int trackIndex) => tracks.TryGetValue(trackIndex, out var entry) ? entry : null;
+        public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop) => new TrackEntry();
     }
 
     public class TrackEntry
     {
-        internal TrackEntry(string animationName, bool loop) { AnimationName = animationName; Loop = loop; }
-        public string AnimationName { get; }
-        public bool Loop { get; }
+        internal TrackEntry() { }
         /// <summary>Speed of this entry alone.</summary>
         public float timeScale = 1f;
     }

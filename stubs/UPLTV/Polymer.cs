@@ -1,6 +1,6 @@
 // Stands in for the UPLTV ad SDK (Polymer.UPSDK callbacks, Polymer.PolyBaseApi, Polymer.UPConstant). No ad
-// network is reached: the device is outside the EU unless a test says otherwise (AdDevice.IsEuropeanUnionUser),
-// a privacy notice is accepted, initPolyAdSDK starts the SDK at once, and once started every ad is loaded.
+// network is reached: the stand-in device is outside the EU, a privacy notice is accepted, initPolyAdSDK
+// starts the SDK at once, and once started every ad is loaded.
 // An interstitial shows at once and closes on the next frame; a rewarded video opens at once and, on the
 // next frame, gives its reward and closes, in that order. Each ad shown is kept in AdDevice.Shown.
 using System;
@@ -26,7 +26,6 @@ namespace Polymer
     /// <summary>The device side of the stand-in, for a host or a test; EngineHost.Reset restores it.</summary>
     public static class AdDevice
     {
-        public static bool IsEuropeanUnionUser;
         /// <summary>Every ad shown: "interstitial" or "reward", and its place.</summary>
         public static readonly List<(string kind, string place)> Shown = new List<(string, string)>();
         internal static bool started;
@@ -35,7 +34,7 @@ namespace Polymer
 
         static AdDevice() => EngineHost.AddFrameHook(RunNextFrame, () =>
         {
-            IsEuropeanUnionUser = false; started = false; privacy = default;
+            started = false; privacy = default;
             Shown.Clear(); nextFrame.Clear();
         });
 
@@ -51,7 +50,8 @@ namespace Polymer
     {
         public static UPConstant.UPAccessPrivacyInfoStatusEnum getAccessPrivacyInfoStatus() => AdDevice.privacy;
 
-        public static void isEuropeanUnionUser(Action<bool, string> callback) => callback(AdDevice.IsEuropeanUnionUser, "");
+        /// <summary>The stand-in device is outside the EU.</summary>
+        public static void isEuropeanUnionUser(Action<bool, string> callback) => callback(false, "");
 
         /// <summary>The notice is shown and the player accepts it.</summary>
         public static void notifyAccessPrivacyInfoStatus(Action<UPConstant.UPAccessPrivacyInfoStatusEnum, string> callback)

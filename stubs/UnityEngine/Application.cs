@@ -1,6 +1,6 @@
-// Stands in for Unity's Application, Screen, SystemInfo, Input and Debug. The values a device would give
-// (paths, platform, version, screen size, device id, internet reachability) are settings that the host
-// or a test sets through EngineHost.Device.
+// Stands in for Unity's Application, Screen, SystemInfo, Input and Debug. The stand-in device is a
+// 1080x1920 phone in English running version 1.0 of the app; the paths, platform, device id and internet
+// reachability are settings that the host or a test sets (EngineHost.SetPaths, EngineHost.Device).
 using System;
 
 namespace UnityEngine
@@ -14,11 +14,7 @@ namespace UnityEngine
     public class DeviceSettings
     {
         public RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
-        public string version = "1.0";
-        public string identifier = "com.example.cookinggame";
-        public SystemLanguage language = SystemLanguage.English;
         public NetworkReachability internet = NetworkReachability.ReachableViaLocalAreaNetwork;
-        public int screenWidth = 1080, screenHeight = 1920;
         public string deviceId = "stand-in-device";
     }
 
@@ -29,9 +25,9 @@ namespace UnityEngine
         public static string dataPath => dataPathValue;
         public static string persistentDataPath => persistentDataPathValue;
         public static RuntimePlatform platform => EngineHost.Device.platform;
-        public static string version => EngineHost.Device.version;
-        public static string identifier => EngineHost.Device.identifier;
-        public static SystemLanguage systemLanguage => EngineHost.Device.language;
+        public static string version => "1.0";
+        public static string identifier => "com.example.cookinggame";
+        public static SystemLanguage systemLanguage => SystemLanguage.English;
         public static NetworkReachability internetReachability => EngineHost.Device.internet;
         /// <summary>Every URL the game asked the device to open.</summary>
         public static readonly System.Collections.Generic.List<string> OpenedUrls = new System.Collections.Generic.List<string>();
@@ -40,8 +36,8 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width => EngineHost.Device.screenWidth;
-        public static int height => EngineHost.Device.screenHeight;
+        public static int width => 1080;
+        public static int height => 1920;
         public static Rect safeArea => new Rect(0, 0, width, height);
     }
 

@@ -44,8 +44,8 @@ namespace UnityEngine
         {
             get
             {
-                if (until < 0f) until = Time.realtimeSinceStartup + seconds;
-                return Time.realtimeSinceStartup < until;
+                if (until < 0f) until = Time.unscaledTime + seconds;
+                return Time.unscaledTime < until;
             }
         }
     }
@@ -65,7 +65,6 @@ namespace UnityEngine
         public static float unscaledDeltaTime { get; internal set; }
         public static float time { get; internal set; }
         public static float unscaledTime { get; internal set; }
-        public static float realtimeSinceStartup => unscaledTime;
         public static int frameCount { get; internal set; }
     }
 }

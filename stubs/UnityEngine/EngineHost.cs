@@ -27,7 +27,7 @@ namespace UnityEngine
         public static event Action<string> LogWritten;
         /// <summary>Game hosts the code names (keys) mapped to this machine's addresses (values) for WWW and UnityWebRequest.</summary>
         public static readonly Dictionary<string, string> HostMap = new Dictionary<string, string>();
-        /// <summary>What the device reports (platform, version, screen, device id, internet).</summary>
+        /// <summary>What the device reports (platform, device id, internet).</summary>
         public static DeviceSettings Device = new DeviceSettings();
 
         /// <summary>Destroys every object and clears time, coroutines, invokes and the scene record; plug-in stand-ins reset too.</summary>

@@ -1,6 +1,5 @@
-// Stands in for Unity's UnityEngine.EventSystems: the pointer handler interfaces and EventTrigger, whose
-// entries run when the host or a test delivers a pointer event to it (OnPointerDown, OnPointerUp,
-// OnPointerClick), as a tap would. No input module: nothing is raycast.
+// Stands in for Unity's UnityEngine.EventSystems: the pointer handler interfaces the game implements and
+// EventTrigger, which keeps the entries the game adds. No input module: no pointer event is delivered.
 using System.Collections.Generic;
 using UnityEngine.Events;
 
@@ -11,32 +10,21 @@ namespace UnityEngine.EventSystems
     public class BaseEventData { }
     public class PointerEventData : BaseEventData { }
 
-    public interface IEventSystemHandler { }
-    public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
-    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
+    public interface IPointerDownHandler { void OnPointerDown(PointerEventData eventData); }
+    public interface IPointerUpHandler { void OnPointerUp(PointerEventData eventData); }
 
-    public enum EventTriggerType { PointerDown = 2, PointerUp = 3, PointerClick = 4 }
+    public enum EventTriggerType { PointerDown, PointerClick }
 
-    public class EventTrigger : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
+    public class EventTrigger : MonoBehaviour
     {
         public class TriggerEvent : UnityEvent<BaseEventData> { }
 
         public class Entry
         {
-            public EventTriggerType eventID = EventTriggerType.PointerClick;
+            public EventTriggerType eventID;
             public TriggerEvent callback = new TriggerEvent();
         }
 
         public List<Entry> triggers = new List<Entry>();
-
-        void Execute(EventTriggerType id, BaseEventData eventData)
-        {
-            foreach (var entry in triggers.ToArray())
-                if (entry.eventID == id) entry.callback?.Invoke(eventData);
-        }
-
-        public virtual void OnPointerDown(PointerEventData eventData) => Execute(EventTriggerType.PointerDown, eventData);
-        public virtual void OnPointerUp(PointerEventData eventData) => Execute(EventTriggerType.PointerUp, eventData);
-        public virtual void OnPointerClick(PointerEventData eventData) => Execute(EventTriggerType.PointerClick, eventData);
     }
 }

@@ -1,5 +1,5 @@
 // Stands in for Unity's UnityEngine.Events: UnityEvent and UnityEvent<T0> keep the listeners added at run
-// time and call them in order on Invoke (a listener added or removed during Invoke counts from the next one).
+// time; UnityEvent.Invoke calls them in order (a listener added or removed during Invoke counts from the next one).
 using System;
 using System.Collections.Generic;
 
@@ -25,6 +25,5 @@ namespace UnityEngine.Events
     public class UnityEvent<T0> : UnityEventBase
     {
         public void AddListener(UnityAction<T0> call) => Add(call);
-        public void Invoke(T0 arg0) { foreach (UnityAction<T0> call in Calls()) call(arg0); }
     }
 }

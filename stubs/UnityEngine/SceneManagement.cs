@@ -1,8 +1,6 @@
 // Stands in for Unity's UnityEngine.SceneManagement and AsyncOperation: a load records the scene asked
 // for and, at the end of the frame, destroys the old scene's objects (except those kept with
 // DontDestroyOnLoad). Scenes themselves are not written: the host or a test builds what it needs.
-using System;
-
 namespace UnityEngine
 {
     public class AsyncOperation : YieldInstruction
@@ -11,8 +9,7 @@ namespace UnityEngine
         bool done;
         public bool isDone => done || Finished();
         public float progress => isDone ? 1f : 0.9f;
-        public event Action<AsyncOperation> completed;
-        internal void Complete() { done = true; completed?.Invoke(this); }
+        internal void Complete() => done = true;
         /// <summary>Whether work of another kind than a scene load (a web request) has finished.</summary>
         internal virtual bool Finished() => false;
     }

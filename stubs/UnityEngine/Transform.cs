@@ -1,13 +1,12 @@
 // Stands in for Unity's Transform and RectTransform: the parent/child hierarchy, local and world position
 // (world = parent's world position + local position; the stand-in does no rotation or scale math),
 // scale, Euler angles, moving to the last sibling, Find by path, and a RectTransform's anchored position and offsets.
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
 {
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         Transform parentRef;
         internal readonly List<Transform> children = new List<Transform>();
@@ -20,7 +19,6 @@ namespace UnityEngine
         public Transform root => parentRef == null ? this : parentRef.root;
         public int childCount => Children.Count();
         public Transform GetChild(int index) => Children.ElementAt(index);
-        public IEnumerator GetEnumerator() => Children.ToList().GetEnumerator();
 
         public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)

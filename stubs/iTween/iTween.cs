@@ -66,7 +66,7 @@ public class iTween
         {
             target = target,
             onlyWhileActive = target,
-            duration = args.ContainsKey("time") ? Convert.ToSingle(args["time"]) : 1f,
+            duration = Convert.ToSingle(args["time"]),
             delay = args.ContainsKey("delay") ? Convert.ToSingle(args["delay"]) : 0f,
             ease = EaseOf(args["easetype"]),
             begin = begin,
@@ -76,7 +76,7 @@ public class iTween
         motion.Play();
     }
 
-    /// <summary>The plug-in's default curve (out-expo) is approximated by out-quad.</summary>
+    /// <summary>A tween given no "easetype" eases out (out-quad).</summary>
     static Func<float, float> EaseOf(object easeType)
     {
         switch (easeType)
