@@ -95,7 +95,7 @@ namespace Facebook.Unity
         /// <summary>Signs in the local account with those permissions.</summary>
         public static void LogInWithReadPermissions(IEnumerable<string> permissions, FacebookDelegate<ILoginResult> callback)
         {
-            if (!IsInitialized) { callback(new Result { Error = "FB.Init has not been called" }); return; }
+            if (!IsInitialized) { callback(new Result { Error = "Not initialized" }); return; }
             FacebookAccount.token = new AccessToken(FacebookAccount.UserId, permissions);
             callback(Result.Of(new { user_id = FacebookAccount.UserId }));
         }
@@ -107,7 +107,7 @@ namespace Facebook.Unity
 
         static Result Answer(string query, HttpMethod method, IDictionary<string, string> formData)
         {
-            if (!IsLoggedIn) return new Result { Error = "An active access token must be used" };
+            if (!IsLoggedIn) return new Result { Error = "Not signed in" };
             string path = query.Split('?')[0].Trim('/');
             if (method == HttpMethod.POST)
             {
@@ -121,7 +121,7 @@ namespace Facebook.Unity
                 case "me/friends": return Result.Of(new { data = FacebookAccount.Friends.Select(f => new { f.id, f.name }) });
             }
             if (FacebookAccount.Posted.TryGetValue(path, out var fields)) return Result.Of(fields);
-            return new Result { Error = "Unsupported get request: " + path };
+            return new Result { Error = "Nothing at " + path };
         }
 
         public static void ShareLink(Uri link, string title, string description, FacebookDelegate<IShareResult> callback) => callback(Result.Of(new { }));

@@ -12,6 +12,8 @@ namespace UnityEngine
         public int width = 1, height = 1;
     }
 
+    /// <summary>Holds an image as its file's bytes: LoadImage keeps any bytes given (no pixels are decoded, so the size
+    /// stays as made) and EncodeToPNG gives them back.</summary>
     public class Texture2D : Texture
     {
         byte[] data = new byte[0];

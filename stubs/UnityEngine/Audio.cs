@@ -38,7 +38,7 @@ namespace UnityEngine
         bool Playable()
         {
             if (isActiveAndEnabled) return true;
-            Debug.LogWarning("Can not play a disabled audio source");
+            Debug.LogWarning("AudioSource on " + name + " is disabled or inactive: nothing plays");
             return false;
         }
     }

@@ -214,7 +214,7 @@ namespace UnityEngine
             if (routine == null) return null;
             if (!owner.gameObject.activeInHierarchy)
             {
-                Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
+                Debug.LogError("StartCoroutine: " + owner.name + " is inactive, so the coroutine does not start");
                 return null;
             }
             var co = new Coroutine { owner = owner, methodName = name };

@@ -67,7 +67,7 @@ namespace UnityEngine
                 if (uri.IsFile)
                 {
                     if (File.Exists(uri.LocalPath)) { body = File.ReadAllBytes(uri.LocalPath); code = 200; }
-                    else failure = "Cannot connect to destination host";
+                    else failure = "No file at " + uri.LocalPath;
                     return;
                 }
                 var request = new HttpRequestMessage(method, uri);
@@ -77,9 +77,9 @@ namespace UnityEngine
                 status = code + " " + response.ReasonPhrase;
                 body = await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
             }
-            catch (TaskCanceledException) { failure = "Request timeout"; }
-            catch (HttpRequestException e) when (e.InnerException is SocketException s && s.SocketErrorCode == SocketError.HostNotFound) { failure = "Cannot resolve destination host"; }
-            catch (HttpRequestException) { failure = "Cannot connect to destination host"; }
+            catch (TaskCanceledException) { failure = "No answer within 10 s"; }
+            catch (HttpRequestException e) when (e.InnerException is SocketException s && s.SocketErrorCode == SocketError.HostNotFound) { failure = "Host not found"; }
+            catch (HttpRequestException) { failure = "Could not connect"; }
             catch (Exception e) { failure = e.Message; }
         }
 
@@ -131,7 +131,7 @@ namespace UnityEngine.Networking
         public float downloadProgress => call != null && isDone ? 1f : 0f;
         public bool isNetworkError => isDone && call.failure != null;
         public bool isHttpError => isDone && call.failure == null && call.code >= 400;
-        public string error => !isDone ? null : call.failure ?? (isHttpError ? "HTTP/1.1 " + call.status : null);
+        public string error => !isDone ? null : call.failure ?? (isHttpError ? call.status : null);
     }
 
     public class UnityWebRequestAsyncOperation : AsyncOperation

@@ -66,7 +66,7 @@ namespace UnityEngine
 
         static Object Instantiate(Object original, Transform parent)
         {
-            if (!Alive(original)) throw new ArgumentException("The Object you want to instantiate is null.");
+            if (!Alive(original)) throw new ArgumentException("Instantiate: the original is null or destroyed");
             GameObject source = original as GameObject ?? (original as Component)?.gameObject;
             if (source == null) return CloneAsset(original);
             var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);

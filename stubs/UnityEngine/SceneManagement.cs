@@ -8,6 +8,7 @@ namespace UnityEngine
         public bool allowSceneActivation = true;
         bool done;
         public bool isDone => done || Finished();
+        /// <summary>A scene load holds at 0.9 until allowSceneActivation lets it finish, as the game's loaders wait for.</summary>
         public float progress => isDone ? 1f : 0.9f;
         internal void Complete() => done = true;
         /// <summary>Whether work of another kind than a scene load (a web request) has finished.</summary>
