@@ -2,7 +2,6 @@
 // WaitForEndOfFrame, WaitUntil, CustomYieldInstruction and the simulated clock that EngineHost advances.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -12,7 +11,7 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal string methodName;
-        internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+        internal IEnumerator routine;
         internal object waitFor;
         internal float resumeAt;
         internal int yieldedFrame;

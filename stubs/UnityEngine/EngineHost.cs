@@ -217,8 +217,7 @@ namespace UnityEngine
                 Debug.LogError("StartCoroutine: " + owner.name + " is inactive, so the coroutine does not start");
                 return null;
             }
-            var co = new Coroutine { owner = owner, methodName = name };
-            co.stack.Push(routine);
+            var co = new Coroutine { owner = owner, methodName = name, routine = routine };
             coroutines.Add(co);
             Advance(co);
             return co;
@@ -248,7 +247,6 @@ namespace UnityEngine
             switch (co.waitFor)
             {
                 case WaitForSeconds _: return Time.time >= co.resumeAt;
-                case Coroutine inner: return inner.done;
                 case AsyncOperation op: return op.isDone;
                 case CustomYieldInstruction c: return !c.keepWaiting;
                 case WaitForEndOfFrame _: return true;
@@ -260,18 +258,11 @@ namespace UnityEngine
         {
             while (!co.done)
             {
-                IEnumerator top = co.stack.Peek();
                 bool moved;
-                try { moved = top.MoveNext(); }
+                try { moved = co.routine.MoveNext(); }
                 catch (Exception e) { Debug.LogException(e); Finish(co); return; }
-                if (!moved)
-                {
-                    co.stack.Pop();
-                    if (co.stack.Count == 0) { Finish(co); return; }
-                    continue;
-                }
-                object current = top.Current;
-                if (current is IEnumerator nested && !(current is CustomYieldInstruction)) { co.stack.Push(nested); continue; }
+                if (!moved) { Finish(co); return; }
+                object current = co.routine.Current;
                 co.waitFor = current;
                 co.yieldedFrame = Time.frameCount;
                 if (current is WaitForSeconds w) co.resumeAt = Time.time + w.seconds;

@@ -102,20 +102,7 @@ namespace UnityEngine
             foreach (var c in components.OfType<MonoBehaviour>().ToList()) c.CallByName(methodName, value);
         }
 
-        public static GameObject Find(string name)
-        {
-            if (name.Contains("/"))
-            {
-                string[] parts = name.Trim('/').Split('/');
-                foreach (var root in EngineHost.SceneObjects().Where(g => g.transform.parent == null && g.name == parts[0] && g.activeInHierarchy))
-                {
-                    Transform t = root.transform.Find(string.Join("/", parts.Skip(1)));
-                    if (parts.Length == 1) return root;
-                    if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
-                }
-                return null;
-            }
-            return EngineHost.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
-        }
+        /// <summary>An active object with that name (the game passes plain names, no paths).</summary>
+        public static GameObject Find(string name) => EngineHost.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
     }
 }

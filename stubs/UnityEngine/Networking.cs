@@ -1,8 +1,8 @@
 // Stands in for Unity's networking: WWW, WWWForm and UnityEngine.Networking's UnityWebRequest make real
 // requests (http and https through HttpClient, file:// from disk, and jar:file://A!/B as the file B in the
 // folder A, for Application.dataPath is a folder standing for the app package). The host of a URL is
-// first looked up in EngineHost.HostMap ("host", "host:port" or "scheme://host:port"), which points the
-// game's placeholder hosts at this machine. A request starts when it is created or sent; the first check
+// first looked up in EngineHost.HostMap, which points the game's placeholder hosts at an address on this
+// machine ("http://127.0.0.1:port"). A request starts when it is created or sent; the first check
 // of isDone (or a read of its result, or a coroutine frame waiting on it) waits for the real response, up
 // to 10 seconds, so it completes at a set frame however fast the simulated clock runs.
 using System;
@@ -86,11 +86,8 @@ namespace UnityEngine
         static Uri Map(Uri uri)
         {
             if (!EngineHost.HostMap.TryGetValue(uri.Host, out var to)) return uri;
-            bool full = to.Contains("://");
-            var target = new Uri(full ? to : uri.Scheme + "://" + to);
-            var b = new UriBuilder(uri) { Scheme = target.Scheme, Host = target.Host };
-            if (full || !target.IsDefaultPort) b.Port = target.Port;
-            return b.Uri;
+            var target = new Uri(to);
+            return new UriBuilder(uri) { Scheme = target.Scheme, Host = target.Host, Port = target.Port }.Uri;
         }
     }
 }

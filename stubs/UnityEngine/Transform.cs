@@ -1,6 +1,6 @@
 // Stands in for Unity's Transform and RectTransform: the parent/child hierarchy, local and world position
 // (world = parent's world position + local position; the stand-in does no rotation or scale math),
-// scale, Euler angles, moving to the last sibling, Find by path, and a RectTransform's anchored position and offsets.
+// scale, Euler angles, moving to the last sibling, and a RectTransform's anchored position and offsets.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -51,16 +51,6 @@ namespace UnityEngine
             parentRef.children.Add(this);
         }
 
-        public Transform Find(string n)
-        {
-            Transform t = this;
-            foreach (var part in n.Split('/'))
-            {
-                t = t.Children.FirstOrDefault(c => c.name == part);
-                if (t == null) return null;
-            }
-            return t;
-        }
 
         internal void CopyLocalTo(Transform to)
         {

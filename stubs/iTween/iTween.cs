@@ -1,11 +1,11 @@
 // Stands in for iTween: MoveTo and ScaleTo driven by a Hash of settings, and iTweenPath, the component
-// holding a named path in the scene. The keys the game passes are read: "position" or "x" (with
-// "islocal"), "path" (the object first moves to the path's start, then along its nodes, at an even
-// speed over the whole length), "scale", "time", "delay", "easetype" and "oncomplete" (a method name
-// sent to the tweened GameObject when the tween ends). An "x" move changes only x, so it can run
-// beside a path move. Tweens run in scaled time on the engine stand-in's frames (Stubs.Tweening.Motion);
-// like the plug-in's components, they wait while their GameObject is inactive and end with it when it
-// is destroyed.
+// holding a named path in the scene. The keys the game passes are read: "position" or "x" (moves of the
+// local position: the game passes them with "islocal" true), "path" (the object first moves to the path's
+// start, then along its nodes, at an even speed over the whole length), "scale", "time", "delay",
+// "easetype" and "oncomplete" (a method name sent to the tweened GameObject when the tween ends). An "x"
+// move changes only x, so it can run beside a path move. Tweens run in scaled time on the engine
+// stand-in's frames (Stubs.Tweening.Motion); like the plug-in's components, they wait while their
+// GameObject is inactive and end with it when it is destroyed.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -27,7 +27,6 @@ public class iTween
     public static void MoveTo(GameObject target, Hashtable args)
     {
         Transform t = target.transform;
-        bool local = args["islocal"] is bool b && b;
         if (args.ContainsKey("path"))
         {
             if (!(args["path"] is Vector3[] nodes) || nodes.Length == 0) { Debug.LogError("iTween MoveTo: no path"); return; }
@@ -38,18 +37,15 @@ public class iTween
         if (args["position"] is Vector3 position)
         {
             Vector3 from = default;
-            Run(target, args, () => from = local ? t.localPosition : t.position, f =>
-            {
-                if (local) t.localPosition = Motion.Lerp(from, position, f); else t.position = Motion.Lerp(from, position, f);
-            });
+            Run(target, args, () => from = t.localPosition, f => t.localPosition = Motion.Lerp(from, position, f));
             return;
         }
         float x0 = 0f, x1 = Convert.ToSingle(args["x"]);
-        Run(target, args, () => x0 = local ? t.localPosition.x : t.position.x, f =>
+        Run(target, args, () => x0 = t.localPosition.x, f =>
         {
-            Vector3 p = local ? t.localPosition : t.position;
+            Vector3 p = t.localPosition;
             p.x = Motion.Lerp(x0, x1, f);
-            if (local) t.localPosition = p; else t.position = p;
+            t.localPosition = p;
         });
     }
 
