@@ -2,7 +2,6 @@
 // Microsoft.Data.Sqlite package: the connection takes the game's "URI=file:<path>" connection strings,
 // commands and their Parameters.AddWithValue are Microsoft.Data.Sqlite's own, and the reader gives
 // the typed getters the game reads with.
-using System;
 using MS = Microsoft.Data.Sqlite;
 
 namespace Mono.Data.Sqlite
@@ -12,12 +11,8 @@ namespace Mono.Data.Sqlite
         /// <summary>"URI=file:&lt;path&gt;" opens that database file; like Mono's provider, Close really closes it (no pooling).</summary>
         public SqliteConnection(string connectionString) : base(Convert(connectionString)) { }
 
-        static string Convert(string connectionString)
-        {
-            const string uri = "URI=file:";
-            if (!connectionString.StartsWith(uri, StringComparison.OrdinalIgnoreCase)) return connectionString;
-            return new MS.SqliteConnectionStringBuilder { DataSource = connectionString.Substring(uri.Length), Pooling = false }.ToString();
-        }
+        static string Convert(string connectionString) =>
+            new MS.SqliteConnectionStringBuilder { DataSource = connectionString.Substring("URI=file:".Length), Pooling = false }.ToString();
     }
 
     public class SqliteCommand : MS.SqliteCommand

@@ -61,7 +61,7 @@ namespace UnityEngine
         public static void AddResource(string path, Object asset) => Resources.registered[path] = asset;
 
         /// <summary>Lets a plug-in stand-in advance once a frame (tweens) and clear itself on Reset.</summary>
-        public static void AddFrameHook(Action everyFrame, Action onReset)
+        internal static void AddFrameHook(Action everyFrame, Action onReset)
         {
             frameHooks.Add(everyFrame);
             if (onReset != null) resetHooks.Add(onReset);
