@@ -1,8 +1,8 @@
 // Stands in for Unity's networking: WWW, WWWForm and UnityEngine.Networking's UnityWebRequest make real
 // requests (http and https through HttpClient, file:// from disk, and jar:file://A!/B as the file B in the
 // folder A, for Application.dataPath is a folder standing for the app package). The host of a URL is
-// first looked up in EngineHost.HostMap ("host", "host:port" or "scheme://host:port"), which points the
-// game's placeholder hosts at this machine. A request starts when it is created or sent; the first check
+// first looked up in EngineHost.HostMap, which points the game's placeholder hosts at an address on this
+// machine ("http://127.0.0.1:port"). A request starts when it is created or sent; the first check
 // of isDone (or a read of its result, or a coroutine frame waiting on it) waits for the real response, up
 // to 10 seconds, so it completes at a set frame however fast the simulated clock runs.
 using System;
@@ -67,7 +67,7 @@ namespace UnityEngine
                 if (uri.IsFile)
                 {
                     if (File.Exists(uri.LocalPath)) { body = File.ReadAllBytes(uri.LocalPath); code = 200; }
-                    else failure = "Cannot connect to destination host";
+                    else failure = "No file at " + uri.LocalPath;
                     return;
                 }
                 var request = new HttpRequestMessage(method, uri);
@@ -77,20 +77,17 @@ namespace UnityEngine
                 status = code + " " + response.ReasonPhrase;
                 body = await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
             }
-            catch (TaskCanceledException) { failure = "Request timeout"; }
-            catch (HttpRequestException e) when (e.InnerException is SocketException s && s.SocketErrorCode == SocketError.HostNotFound) { failure = "Cannot resolve destination host"; }
-            catch (HttpRequestException) { failure = "Cannot connect to destination host"; }
+            catch (TaskCanceledException) { failure = "No answer within 10 s"; }
+            catch (HttpRequestException e) when (e.InnerException is SocketException s && s.SocketErrorCode == SocketError.HostNotFound) { failure = "Host not found"; }
+            catch (HttpRequestException) { failure = "Could not connect"; }
             catch (Exception e) { failure = e.Message; }
         }
 
         static Uri Map(Uri uri)
         {
             if (!EngineHost.HostMap.TryGetValue(uri.Host, out var to)) return uri;
-            bool full = to.Contains("://");
-            var target = new Uri(full ? to : uri.Scheme + "://" + to);
-            var b = new UriBuilder(uri) { Scheme = target.Scheme, Host = target.Host };
-            if (full || !target.IsDefaultPort) b.Port = target.Port;
-            return b.Uri;
+            var target = new Uri(to);
+            return new UriBuilder(uri) { Scheme = target.Scheme, Host = target.Host, Port = target.Port }.Uri;
         }
     }
 }
@@ -131,7 +128,7 @@ namespace UnityEngine.Networking
         public float downloadProgress => call != null && isDone ? 1f : 0f;
         public bool isNetworkError => isDone && call.failure != null;
         public bool isHttpError => isDone && call.failure == null && call.code >= 400;
-        public string error => !isDone ? null : call.failure ?? (isHttpError ? "HTTP/1.1 " + call.status : null);
+        public string error => !isDone ? null : call.failure ?? (isHttpError ? call.status : null);
     }
 
     public class UnityWebRequestAsyncOperation : AsyncOperation
@@ -146,7 +143,6 @@ namespace UnityEngine.Networking
         byte[] received = new byte[0];
         internal DownloadHandler() { }
         internal virtual void Receive(byte[] body) => received = body;
-        public byte[] data => received;
         public string text => Encoding.UTF8.GetString(received);
     }
 

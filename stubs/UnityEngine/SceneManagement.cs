@@ -1,8 +1,6 @@
 // Stands in for Unity's UnityEngine.SceneManagement and AsyncOperation: a load records the scene asked
 // for and, at the end of the frame, destroys the old scene's objects (except those kept with
-// DontDestroyOnLoad) and tells the host through EngineHost.SceneLoaded. Scenes themselves are not written.
-using System;
-
+// DontDestroyOnLoad). Scenes themselves are not written: the host or a test builds what it needs.
 namespace UnityEngine
 {
     public class AsyncOperation : YieldInstruction
@@ -10,9 +8,9 @@ namespace UnityEngine
         public bool allowSceneActivation = true;
         bool done;
         public bool isDone => done || Finished();
+        /// <summary>A scene load holds at 0.9 until allowSceneActivation lets it finish, as the game's loaders wait for.</summary>
         public float progress => isDone ? 1f : 0.9f;
-        public event Action<AsyncOperation> completed;
-        internal void Complete() { done = true; completed?.Invoke(this); }
+        internal void Complete() => done = true;
         /// <summary>Whether work of another kind than a scene load (a web request) has finished.</summary>
         internal virtual bool Finished() => false;
     }
@@ -20,32 +18,17 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single, Additive }
-
-    public struct Scene
-    {
-        public int buildIndex { get; internal set; }
-        public string name { get; internal set; }
-    }
+    public enum LoadSceneMode { Single }
 
     public static class SceneManager
     {
-        public static void LoadScene(int sceneBuildIndex) => EngineHost.RequestScene(sceneBuildIndex, null, null);
-        public static void LoadScene(string sceneName) => EngineHost.RequestScene(-1, sceneName, null);
-        public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) => LoadScene(sceneBuildIndex);
+        public static void LoadScene(int sceneBuildIndex) => EngineHost.RequestScene(sceneBuildIndex, null);
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => LoadSceneAsync(sceneBuildIndex, LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode)
         {
             var op = new AsyncOperation();
-            EngineHost.RequestScene(sceneBuildIndex, null, op);
+            EngineHost.RequestScene(sceneBuildIndex, op);
             return op;
         }
-        public static AsyncOperation LoadSceneAsync(string sceneName)
-        {
-            var op = new AsyncOperation();
-            EngineHost.RequestScene(-1, sceneName, op);
-            return op;
-        }
-        public static Scene GetActiveScene() => new Scene { buildIndex = EngineHost.activeSceneIndex, name = EngineHost.activeSceneName };
     }
 }
