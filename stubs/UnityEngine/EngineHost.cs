@@ -76,7 +76,7 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
 
             var live = Behaviours();
-            foreach (var b in live.Where(b => !b.started)) if (b.isActiveAndEnabled && !b.started) { b.started = true; b.CallByName("Start"); }
+            foreach (var b in live) if (!b.started && b.isActiveAndEnabled) { b.started = true; b.CallByName("Start"); }
             foreach (var b in live) if (b.started && b.isActiveAndEnabled) b.CallByName("Update");
             RunCoroutines(false);
             foreach (var inv in invokes.Where(i => i.due <= Time.time).ToList())

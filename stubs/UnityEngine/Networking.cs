@@ -30,7 +30,7 @@ namespace UnityEngine
     {
         readonly WebCall call;
         public WWW(string url) { call = new WebCall(url, HttpMethod.Get, null); }
-        public bool isDone => call.Done();
+        public bool isDone { get { call.Wait(); return true; } }
         public override bool keepWaiting => !isDone;
         public byte[] bytes => isDone ? call.body ?? new byte[0] : null;
         public string text => Encoding.UTF8.GetString(bytes);
@@ -38,7 +38,7 @@ namespace UnityEngine
         public string error => isDone ? call.failure ?? (call.code >= 400 ? call.status : null) : null;
     }
 
-    /// <summary>One request in flight: it starts at once; Done waits for its outcome (HttpClient times out at 10 s).</summary>
+    /// <summary>One request in flight: it starts at once; Wait waits for its outcome (HttpClient times out at 10 s).</summary>
     internal sealed class WebCall
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
@@ -52,11 +52,7 @@ namespace UnityEngine
             task = Task.Run(() => Send(url, method, form));
         }
 
-        internal bool Done()
-        {
-            task.Wait();
-            return true;
-        }
+        internal void Wait() => task.Wait();
 
         async Task Send(string url, HttpMethod method, byte[] form)
         {
@@ -119,7 +115,8 @@ namespace UnityEngine.Networking
         {
             get
             {
-                if (call == null || !call.Done()) return false;
+                if (call == null) return false;
+                call.Wait();
                 if (!delivered && call.body != null) downloadHandler?.Receive(call.body);
                 delivered = true;
                 return true;
