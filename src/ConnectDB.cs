@@ -252,6 +252,52 @@ public class ConnectDB
         _conn.Close();
     }
 
+    //Load info unlock food of restaurants 2-4: their FOOD rows, in the order their OpenFood reveals the items
+    public static void LoadUnlockFoodRestaurants()
+    {
+        int[] bbq = LoadUnlockRow(2), seafood = LoadUnlockRow(3), steakhouse = LoadUnlockRow(4);
+        GameSetting.UnlockBBQMeat1    = bbq[1];
+        GameSetting.UnlockBBQMeat2    = bbq[2];
+        GameSetting.UnlockBBQMeat3    = bbq[3];
+        GameSetting.UnlockBBQShirmp1  = bbq[4];
+        GameSetting.UnlockBBQShirmp2  = bbq[5];
+        GameSetting.UnlockBBQSoup     = bbq[6];
+        GameSetting.UnlockBBQCheese   = bbq[7];
+        GameSetting.UnlockFish1       = seafood[1];
+        GameSetting.UnlockFish2       = seafood[2];
+        GameSetting.UnlockFish3       = seafood[3];
+        GameSetting.UnlockLobster1    = seafood[4];
+        GameSetting.UnlockLobster2    = seafood[5];
+        GameSetting.UnlockLobster3    = seafood[6];
+        GameSetting.UnlockBanhkem1    = seafood[7];
+        GameSetting.UnlockSoup        = seafood[8];
+        GameSetting.UnlockFood1       = steakhouse[1];
+        GameSetting.UnlockFood2       = steakhouse[2];
+        GameSetting.UnlockFood3       = steakhouse[3];
+        GameSetting.UnlockFood4       = steakhouse[4];
+        GameSetting.UnlockFood5       = steakhouse[5];
+        GameSetting.UnlockFood6       = steakhouse[6];
+        GameSetting.UnlockFood7       = steakhouse[7];
+        GameSetting.UnlockFood8       = steakhouse[8];
+    }
+
+    // Columns 1-9 of the restaurant's FOOD row; all 0 when it has none.
+    static int[] LoadUnlockRow(int idRestaurant)
+    {
+        int[] levels = new int[10];
+        Connect();
+        _cmd = new SqliteCommand("select * from FOOD where IDRestaurant=@idRestaurant", _conn);
+        _cmd.Parameters.AddWithValue("@idRestaurant", idRestaurant.ToString());
+        _reader = _cmd.ExecuteReader();
+        while (_reader.Read())
+        {
+            for (int i = 1; i < levels.Length; i++) levels[i] = _reader.GetInt32(i);
+        }
+        _reader.Close();
+        _conn.Close();
+        return levels;
+    }
+
     //Load times can rate and ads continously
     static void LoadRateAds()
     {

@@ -172,6 +172,8 @@ public class DataController : MonoBehaviour
     {
         GameSetting.isPlayGame = true;
         ConnectDB.LoadDataGame();
+        // Restaurants 2-4 are reached from the map, so their unlock levels load on every start.
+        ConnectDB.LoadUnlockFoodRestaurants();
         // No Levels key means a first session: restaurant 1 data is loaded and play goes straight
         // to the burger scene instead of the map.
         if (!PlayerPrefs.HasKey("Levels"))

@@ -68,6 +68,7 @@ public static partial class GameScene
         ConnectDB.LoadDataGame();
         ConnectDB.InitStar();
         ConnectDB.LoadUnlockFood();
+        ConnectDB.LoadUnlockFoodRestaurants();
         GameSetting.IDRestaurant = idRestaurant;
         GameSetting.Num_Levels = level;
         ConnectDB.LoadCusNum("Cus_Order" + idRestaurant, level);

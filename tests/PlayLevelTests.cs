@@ -29,17 +29,18 @@ public class PlayLevelTests
         Assert.True(UIGamePlayHandle.Instance.gameWin.gameObject.activeSelf);
     }
 
-    /// <summary>A new player's first level of a restaurant: its food is revealed, its tutorial brings the first guest, and once it is closed the level goes on to its goal.</summary>
+    /// <summary>A new player's level that brings a food (shrimp, lobster, chicken): it is revealed and a later food not, its tutorial brings the first guest, and once it is closed the level goes on to its goal.</summary>
     [Theory]
-    [InlineData(2, 31, "UnlockBBQMeat1")]
-    [InlineData(3, 71, "SNewItem1")]
-    [InlineData(4, 111, "UnlockFood1")]
-    public void Job5_RestaurantLevelIsWonAfterItsTutorial(int restaurant, int level, string revealed)
+    [InlineData(2, 33, "UnlockBBQShirmp1", "UnlockBBQSoup")]
+    [InlineData(3, 74, "SNewItem4", "SNewItem6")]
+    [InlineData(4, 113, "UnlockFood4", "UnlockFood7")]
+    public void Job5_RestaurantLevelIsWonAfterItsTutorial(int restaurant, int level, string revealed, string later)
     {
         GameScene.Reset();
         GameScene.BuildRestaurant(restaurant, level, tutorialsSeen: false);
         GameScene.StartLevel();
         Assert.True(PlayerPrefs.HasKey(revealed));
+        Assert.False(PlayerPrefs.HasKey(later));
         Assert.True(TutorialHC.Instance.gameObject.activeSelf);
         Assert.True(EngineHost.RunUntil(() => GameScene.Waiting() != null, 30f, GameScene.Frame));
         GameScene.Serve(GameScene.Waiting());

@@ -105,10 +105,19 @@ CREATE TABLE TestButton (DeviceID TEXT PRIMARY KEY, StateTestButton INTEGER, Lev
 
 -- Levels that unlock the burger restaurant's stations (ManageFood): plain burger, lettuce, tomato,
 -- hotdog, ketchup, fries, pizza (no station reads it), cupcake, snack. Coffee is always open.
+-- Rows 2-4 give the same columns, in turn, to the items their OpenFood reveals, at the LevelUnlock of
+-- Upgrade_BBQ/_Seafood/_Stekhouse (0: column unread); the drink is always open. The cheese and dessert
+-- have no upgrade row: they come at the restaurant's level 16, as the burger's cupcake does.
+-- 2 BBQResources: meat+corn, chili, sauce, shrimp+cucumber, lemon, soup, cheese.
+-- 3 LoadItemSeafood: fish, vegetables, sauce, lobster, lemon, salad, cheese, soup.
+-- 4 ManageItem (UnlockFood1-8): steak+asparagus, corn, sauce, chicken+potatoes, lettuce, ketchup, soup, dessert.
 CREATE TABLE FOOD (IDRestaurant INTEGER PRIMARY KEY, UnlockBurger1 INTEGER, UnlockBurger2 INTEGER,
   UnlockBurger3 INTEGER, UnlockHotdog1 INTEGER, UnlockHotdog2 INTEGER, UnlockPotato INTEGER,
   UnlockPizza INTEGER, UnlockCupcake INTEGER, UnlockSnack INTEGER);
-INSERT INTO FOOD VALUES (1, 1, 18, 25, 3, 12, 21, 0, 16, 28);
+INSERT INTO FOOD VALUES (1, 1, 18, 25, 3, 12, 21, 0, 16, 28),
+  (2, 31, 35, 39, 33, 37, 41, 46, 0, 0),
+  (3, 71, 73, 75, 74, 76, 78, 86, 77, 0),
+  (4, 111, 114, 116, 113, 115, 117, 118, 126, 0);
 
 -- ---------------------------------------------------------------- kitchen upgrades
 -- One row per item and rank 1-3: the item's value at that rank (cook seconds for machines and pans,
