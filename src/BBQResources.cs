@@ -405,12 +405,23 @@ public class BBQResources : MonoBehaviour
         GameSetting.isNeedTimer = false;
         GameSetting.isNeedCus = false;
 
-        // If the key holds an int, GetFloat returns its default, which here is that int. Times
-        // saved either way are therefore read, and a missing key keeps Common's starting time.
-        Common.BBQTimeCookMeat = PlayerPrefs.GetFloat("BBQTimeCookMeat", (int)PlayerPrefs.GetInt("BBQTimeCookMeat", (int)Common.BBQTimeCookMeat));
-        Common.BBQTimeCookShirmp = PlayerPrefs.GetFloat("BBQTimeCookShirmp", (int)PlayerPrefs.GetInt("BBQTimeCookShirmp", (int)Common.BBQTimeCookShirmp));
-        Common.BBQTimeCookBeer = PlayerPrefs.GetFloat("BBQTimeCookBeer", (int)PlayerPrefs.GetInt("BBQTimeCookBeer", (int)Common.BBQTimeCookBeer));
-        Common.BBQTimeCookSoup = PlayerPrefs.GetFloat("BBQTimeCookSoup", (int)PlayerPrefs.GetInt("BBQTimeCookSoup", (int)Common.BBQTimeCookSoup));
+        // Every item's cook and burn time and price at the player's saved rank, so upgrades outlast a
+        // relaunch and a fast-cook booster ends with its level.
+        Common.BBQTimeCookBeer = ConnectDB.GetCookingTime(1, GameSetting.BBQMachineBeer_Up)[0];
+        Common.BBQTimeCookMeat = ConnectDB.GetCookingTime(2, GameSetting.BBQPanMeat_up)[0];
+        Common.BBQTimeBurntMeat = ConnectDB.GetCookingTime(2, GameSetting.BBQPanMeat_up)[1];
+        Common.BBQTimeCookShirmp = ConnectDB.GetCookingTime(3, GameSetting.BBQPanShirmp_Up)[0];
+        Common.BBQTimeBurntShirmp = ConnectDB.GetCookingTime(3, GameSetting.BBQPanShirmp_Up)[1];
+        Common.BBQTimeCookSoup = ConnectDB.GetCookingTime(4, GameSetting.BBQPotSoup_Up)[0];
+        Common.BBQMeat_Price = ConnectDB.GetPriceFood(5, GameSetting.BBQMeat_Up);
+        Common.BBQCorn_Price = ConnectDB.GetPriceFood(6, GameSetting.BBQCorn_Up);
+        Common.BBQChili_Price = ConnectDB.GetPriceFood(7, GameSetting.BBQChili_Up);
+        Common.BBQSuppose_Price = ConnectDB.GetPriceFood(8, GameSetting.BBQSuppose_Up);
+        Common.BBQShirmp_Price = ConnectDB.GetPriceFood(9, GameSetting.BBQShirmp_Up);
+        Common.BBQCucumer_Price = ConnectDB.GetPriceFood(10, GameSetting.BBQCucumber_Up);
+        Common.BBQLemon_Price = ConnectDB.GetPriceFood(11, GameSetting.BBQLemon_Up);
+        Common.BBQSoup_Price = ConnectDB.GetPriceFood(12, GameSetting.BBQSoup_Up);
+        Common.BBQBeer_Price = ConnectDB.GetPriceFood(13, GameSetting.BBQBeer_Up);
 
         // Each block restores a food that was already revealed, without animation. It hides the
         // reveal effect and shows the items and foods directly.

@@ -404,12 +404,22 @@ public class LoadItemSeafood : MonoBehaviour
         GameSetting.isGameLose = false;
         GameSetting.isNeedTimer = false;
         GameSetting.isNeedCus = false;
-        // If the key was saved as an int, GetFloat returns its default, which is that int. A
-        // stored 5 therefore reads as 5f, and a missing key keeps Common's starting time.
-        Common.TimeCookFish = PlayerPrefs.GetFloat("TimeCookFish", PlayerPrefs.GetInt("TimeCookFish", (int)Common.TimeCookFish));
-        Common.TimeCookLobster = PlayerPrefs.GetFloat("TimeCookLobster", PlayerPrefs.GetInt("TimeCookLobster", (int)Common.TimeCookLobster));
-        Common.TimeCookCoca = PlayerPrefs.GetFloat("TimeCookCoca", PlayerPrefs.GetInt("TimeCookCoca", (int)Common.TimeCookCoca));
-        Common.TimeCookSoup = PlayerPrefs.GetFloat("TimeCookSoup", PlayerPrefs.GetInt("TimeCookSoup", (int)Common.TimeCookSoup));
+        // Every item's cook and burn time and price at the player's saved rank, so upgrades outlast a
+        // relaunch and a fast-cook booster ends with its level.
+        Common.TimeCookCoca = ConnectDB.GetCookingTime(1, GameSetting.Machine_Soda_Up)[0];
+        Common.TimeCookFish = ConnectDB.GetCookingTime(2, GameSetting.Pan_Fish_Up)[0];
+        Common.TimeBurntFish = ConnectDB.GetCookingTime(2, GameSetting.Pan_Fish_Up)[1];
+        Common.TimeCookLobster = ConnectDB.GetCookingTime(3, GameSetting.Pan_Lobster_Up)[0];
+        Common.TimeBurntLobster = ConnectDB.GetCookingTime(3, GameSetting.Pan_Lobster_Up)[1];
+        Common.TimeCookSoup = ConnectDB.GetCookingTime(4, GameSetting.Pan_Soup_Up)[0];
+        Common.FishPrice = ConnectDB.GetPriceFood(5, GameSetting.Fish_Up);
+        Common.Fish_VegiePrice = ConnectDB.GetPriceFood(6, GameSetting.Fish_Vegie_Up);
+        Common.Fish_SaucePrice = ConnectDB.GetPriceFood(7, GameSetting.Fish_Sauce_Up);
+        Common.LobsterPrice = ConnectDB.GetPriceFood(8, GameSetting.Lobster_Up);
+        Common.Lobster_LemonPrice = ConnectDB.GetPriceFood(9, GameSetting.Lobster_Lemon_Up);
+        Common.Lobster_SaladPrice = ConnectDB.GetPriceFood(10, GameSetting.Lobster_Salad_Up);
+        Common.CocaPrice = ConnectDB.GetPriceFood(11, GameSetting.Coca_Up);
+        Common.SoupPrice = ConnectDB.GetPriceFood(12, GameSetting.Soup_Up);
 
         // Only items whose unlock effect already played are shown here. OpenFood handles the rest
         // with animation.

@@ -348,10 +348,23 @@ public class ManageFood : MonoBehaviour
         // These flags are cleared every time the counter is enabled, so a new level never starts
         // in a won or lost state.
         GameSetting.isGamewin = GameSetting.isGameLose = GameSetting.isNeedTimer = GameSetting.isNeedCus = false;
-        Common.TimeCookBurger = PlayerPrefs.GetFloat("TimeCookBurger", (float)PlayerPrefs.GetInt("TimeCookBurger", (int)Common.TimeCookBurger));
-        Common.TimeCookHotdog = PlayerPrefs.GetFloat("TimeCookHotdog", (float)PlayerPrefs.GetInt("TimeCookHotdog", (int)Common.TimeCookHotdog));
-        Common.TimeCookCoffee = PlayerPrefs.GetFloat("TimeCookCoffee", (float)PlayerPrefs.GetInt("TimeCookCoffee", (int)Common.TimeCookCoffee));
-        Common.TimeCookPotato = PlayerPrefs.GetFloat("TimeCookPotato", (float)PlayerPrefs.GetInt("TimeCookPotato", (int)Common.TimeCookPotato));
+        // Every item's cook and burn time and price at the player's saved rank, so upgrades outlast a
+        // relaunch and a fast-cook booster ends with its level.
+        Common.TimeCookCoffee = ConnectDB.GetCookingTime(1, GameSetting.Machine_Coffee_Up)[0];
+        Common.TimeCookBurger = ConnectDB.GetCookingTime(2, GameSetting.Pan_Burger_Up)[0];
+        Common.TimeBurntBurger = ConnectDB.GetCookingTime(2, GameSetting.Pan_Burger_Up)[1];
+        Common.TimeCookHotdog = ConnectDB.GetCookingTime(3, GameSetting.Pan_Hotdog_Up)[0];
+        Common.TimeBurntHotdog = ConnectDB.GetCookingTime(3, GameSetting.Pan_Hotdog_Up)[1];
+        Common.TimeCookPotato = ConnectDB.GetCookingTime(4, GameSetting.Machine_Fried_Up)[0];
+        Common.BunBurgerPrice = ConnectDB.GetPriceFood(5, GameSetting.Bun_Burger_Up);
+        Common.MeatPrice = ConnectDB.GetPriceFood(6, GameSetting.Meat_Up);
+        Common.LectucePrice = ConnectDB.GetPriceFood(7, GameSetting.Lectuce_Up);
+        Common.TomatoPrice = ConnectDB.GetPriceFood(8, GameSetting.Tomato_Up);
+        Common.BunHotdogPrice = ConnectDB.GetPriceFood(9, GameSetting.Bun_Hotdog_Up);
+        Common.HotdogPrice = ConnectDB.GetPriceFood(10, GameSetting.Sausage_Up);
+        Common.TuongPrice = ConnectDB.GetPriceFood(11, GameSetting.Chetkup_Up);
+        Common.CoffeePrice = ConnectDB.GetPriceFood(12, GameSetting.Coffee_Up);
+        Common.PotatoPrice = ConnectDB.GetPriceFood(13, GameSetting.Fried_Up);
         // The conditions below are the opposite of those in OpenFood (HasKey against !HasKey). For
         // any given key state, each unlocked station is handled by only one of the two paths.
         chekcNewItem = false;

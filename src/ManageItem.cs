@@ -273,10 +273,21 @@ public class ManageItem : MonoBehaviour
         GameSetting.isGamewin = GameSetting.isGameLose = GameSetting.isNeedTimer = GameSetting.isNeedCus = false;
 
         //_Kiểm tra đã nâng cấp thiết bị nấu ăn chưa
-        Common.TimeCookBittet = PlayerPrefs.GetFloat("TimeCookBittet", PlayerPrefs.GetInt("TimeCookBittet", (int)Common.TimeCookBittet));
-        Common.TimeCookDuiga = PlayerPrefs.GetFloat("TimeCookDuiga", PlayerPrefs.GetInt("TimeCookDuiga", (int)Common.TimeCookDuiga));
-        Common.TimeCookVotka = PlayerPrefs.GetFloat("TimeCookVotka", PlayerPrefs.GetInt("TimeCookVotka", (int)Common.TimeCookVotka));
-        Common.TimeCookSoupSH = PlayerPrefs.GetFloat("TimeCookSoupSH", PlayerPrefs.GetInt("TimeCookSoupSH", (int)Common.TimeCookSoupSH));
+        Common.TimeCookVotka = ConnectDB.GetCookingTime(1, GameSetting.Machine_Votka_Up)[0];
+        Common.TimeCookBittet = ConnectDB.GetCookingTime(2, GameSetting.Pan_Meat_Up)[0];
+        Common.TimeBurntBittet = ConnectDB.GetCookingTime(2, GameSetting.Pan_Meat_Up)[1];
+        Common.TimeCookDuiga = ConnectDB.GetCookingTime(3, GameSetting.Pan_Chicken_Up)[0];
+        Common.TimeBurntDuiga = ConnectDB.GetCookingTime(3, GameSetting.Pan_Chicken_Up)[1];
+        Common.TimeCookSoupSH = ConnectDB.GetCookingTime(4, GameSetting.Pot_Soup_Up)[0];
+        Common.Bittet_Price = ConnectDB.GetPriceFood(5, GameSetting.Bittet_Up);
+        Common.MangTay_Price = ConnectDB.GetPriceFood(6, GameSetting.Mangtay_Up);
+        Common.Bap_Price = ConnectDB.GetPriceFood(7, GameSetting.Bap_Up);
+        Common.Bittet_Sauce_Price = ConnectDB.GetPriceFood(8, GameSetting.SotBittet_Up);
+        Common.Duiga_Price = ConnectDB.GetPriceFood(9, GameSetting.Duiga_Up);
+        Common.RauDG_Price = ConnectDB.GetPriceFood(10, GameSetting.Rauga_Up);
+        Common.Duiga_Ketchup_Price = ConnectDB.GetPriceFood(11, GameSetting.Tuongot_Up);
+        Common.Votka_Price = ConnectDB.GetPriceFood(12, GameSetting.Votka_Up);
+        Common.Khoaitay_Price = ConnectDB.GetPriceFood(13, GameSetting.Khoaitay_Up);
         //_END
 
         if (GameSetting.UnlockFood1 <= GameSetting.Num_Levels && PlayerPrefs.HasKey("UnlockFood1"))

@@ -14,8 +14,8 @@ public class UpgradeTests
         GameScene.Reset();
         PlayerPrefs.SetString("TutorialUpgrade", "Ok");
         UIMapHandle map = GameScene.ShopMap(10);
-        dynamic grill = Open(map.btnUpgrade, 2);
-        int price = grill.coinPrice, cook = grill.itemDataUpgrade[0], burn = grill.itemDataUpgrade[1];
+        dynamic grill = Open(map.btnUpgrade, 2), patty = GameScene.UpgradeCard(6);
+        int price = grill.coinPrice, cook = grill.itemDataUpgrade[0], burn = grill.itemDataUpgrade[1], meat = patty.itemDataUpgrade[0];
         GameConstan.SetCoin(price);
         Upgrade(grill);
         Assert.Equal(0, GameConstan.GetCoin());
@@ -32,21 +32,22 @@ public class UpgradeTests
         map.shopController.Close();
         EngineHost.Run(1f, 0.1f);
         Assert.NotNull(UIUpgradeHandle.Instance);
+        GameConstan.SetCoin(patty.coinPrice);
+        Upgrade(patty);
 
-        // The next level's grill cooks for the upgraded time.
-        UnityEngine.SceneManagement.SceneManager.LoadScene(GameConstan.id_burger);
-        EngineHost.Step();
+        // After a relaunch the next level's grill cooks for the upgraded time, and the patty sells at its upgraded price.
+        GameScene.Relaunch();
         GameScene.BuildBurger(10);
         GameScene.StartLevel();
         GameScene.TapWhenIdle(GameScene.IndexOf("DISKMEAT"));
-        Assert.Equal(cook, CookTime("PANBURGER"));
+        Assert.Equal((cook, meat), (CookTime("PANBURGER"), Common.MeatPrice));
         Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("Exception"));
     }
 
     /// <summary>
     /// An upgrade costs its next rank's coins (the last rank gems) and saves the item's level; an
-    /// ingredient's upgrade raises its price; the drink machine's and the pan's cook times are saved as
-    /// the restaurant's level start reads them, so after a relaunch its level cooks for those times.
+    /// ingredient's upgrade raises its price; the level start reads the saved ranks, so after a relaunch
+    /// its level cooks for the upgraded drink machine's and pan's times and sells at the upgraded price.
     /// </summary>
     [Theory]
     [InlineData(2, 31, "BundleBBQ", "bbq", "Upgrade_BBQ", "BBQPanMeat_up")]
@@ -71,7 +72,6 @@ public class UpgradeTests
         GameConstan.AddCoin(meat.coinPrice + machine.coinPrice);
         Upgrade(meat);
         Upgrade(machine);
-        Assert.Equal(price, restaurant == 2 ? Common.BBQMeat_Price : restaurant == 3 ? Common.FishPrice : Common.Bittet_Price);
 
         int cook = pan.itemDataUpgrade[0];
         GameConstan.SetGem(pan.gemPrice);
@@ -85,6 +85,7 @@ public class UpgradeTests
         GameScene.BuildRestaurant(restaurant, level);
         GameScene.StartLevel();
         Assert.Equal((drink, cook), (CookTime("COFFEE"), CookTime("PAN1")));
+        Assert.Equal(price, restaurant == 2 ? Common.BBQMeat_Price : restaurant == 3 ? Common.FishPrice : Common.Bittet_Price);
         Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("Exception"));
     }
 
