@@ -95,6 +95,8 @@ public class UIGamePlayHandle : MonoBehaviour
         // once.
         Input.multiTouchEnabled = false;
         GameSetting.isUsedChanceBoost = false; ;  
+        // A level starts with no chance popup shown and no speed booster running.
+        GameSetting.isShowChane = GameSetting.isSpeedBoost = false;
     }
 
     private void OnShowLoadingOut()

@@ -75,6 +75,17 @@ public static partial class GameScene
         return map;
     }
 
+    /// <summary>Back on the map, the player taps the level's node and Play, and the level screen's scene loads (build its floor next).</summary>
+    public static void PlayFromMap(int level)
+    {
+        UnityEngine.SceneManagement.SceneManager.LoadScene(GameConstan.id_map);
+        EngineHost.Step();
+        BuildMap().Drag_Level[level - 1].GetComponent<Button>().onClick.Invoke();
+        EngineHost.Run(3f, 0.1f);
+        LevelScreen.instance.ClickButton();
+        EngineHost.Run(3f, 0.1f);
+    }
+
     /// <summary>
     /// The ad kit as a player finds it past the start scene: it starts 20 s after its controller does; the
     /// game's Resources hold the overlay shown while a video loads.

@@ -86,6 +86,14 @@ public class PlayLevelTests
         Assert.True(GameSetting.TimeBoostCook + 0.2f < cook);
         // The same walk back (two points along the counter) now runs.
         Assert.True(WalkTime(0) < walk * 0.8f);
+
+        // Played next from the map, the level has neither booster: the chef walks, the pan cooks for its own time.
+        GameScene.PlayFromMap(1);
+        GameScene.BuildBurger(1);
+        GameScene.StartLevel();
+        Assert.False(GameSetting.isSpeedBoost);
+        GameScene.TapWhenIdle(0);
+        Assert.Equal(cook, GameScene.Station(3)._controPan.LstClock[0].TimeCook);
     }
 
     [Fact]

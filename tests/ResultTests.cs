@@ -45,6 +45,7 @@ public class ResultTests
     public void Job7_MoreGuestsForGemsThenSecondChanceThenLossCostsAHeart()
     {
         GameScene.Reset();
+        PlayerPrefs.SetInt("Levels", 9);
         GameData.boostNeedMoreCus = 0;
         GamePlay play = GameScene.BuildBurgerResults(9);
         UIGamePlayHandle ui = UIGamePlayHandle.Instance;
@@ -77,6 +78,13 @@ public class ResultTests
         EngineHost.Run(5f, 0.1f);
         Assert.Equal(4, GameConstan.GetHeart());
         Assert.Equal(new[] { GameConstan.id_map }, EngineHost.ScenesRequested);
+
+        // Played again, the level offers its second chance anew.
+        GameScene.PlayFromMap(9);
+        play = GameScene.BuildBurgerResults(9);
+        play.CountTime();
+        GameSetting.isHungry = true;
+        Assert.True(EngineHost.RunUntil(() => UIGamePlayHandle.Instance.uiChanceHandle.btnOK.gameObject.activeInHierarchy, 10f, 0.1f));
     }
 
     /// <summary>Job 7 on a timed level: the clock, not the guest count, ends it; NeedBuyTimes sells more time.</summary>
