@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Short note on the map, such as a booster's unlock level, placed by UIMapHandle beside what it
-/// is about.
+/// is about. It hides itself two seconds after its last text.
 /// </summary>
 public class UIWarningHandle : MonoBehaviour
 {
@@ -12,5 +12,12 @@ public class UIWarningHandle : MonoBehaviour
     public void OnSetText(string content)
     {
         txtContent.text = content;
+        CancelInvoke(nameof(Hide));
+        Invoke(nameof(Hide), 2f);
+    }
+
+    void Hide()
+    {
+        gameObject.SetActive(false);
     }
 }

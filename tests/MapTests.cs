@@ -82,6 +82,9 @@ public class MapTests
         screen.UsingBosster3();
         Assert.False(GameSetting.isNoPrice);
         Assert.EndsWith(" 11", ui.uiWarningHandle.txtContent.text);
+        Assert.True(ui.uiWarningHandle.gameObject.activeSelf);
+        EngineHost.Run(2.5f, 0.1f);
+        Assert.False(ui.uiWarningHandle.gameObject.activeSelf);
         screen.UsingBosster2();
         EngineHost.Run(1f, 0.1f);
         Assert.True(GameSetting.isBuyBosster);
