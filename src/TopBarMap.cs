@@ -76,7 +76,7 @@ public class TopBarMap : MonoBehaviour
                 timeStart = timeStart.AddSeconds(gained * GameConstan.timeCoutHeart);
                 UserDataUtils.SetString("TimeHeartVideo", timeStart.ToString());
             }
-            txtTimeHeart.text = GameConstan.convertTime((float)(timeStart.AddSeconds(GameConstan.timeCoutHeart) - DateTime.Now).TotalSeconds);
+            txtTimeHeart.text = GameConstan.convertTime((int)(timeStart.AddSeconds(GameConstan.timeCoutHeart) - DateTime.Now).TotalSeconds);
         }
         if (heart >= GameConstan.maxHeart)
         {

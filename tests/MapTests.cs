@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -38,6 +39,11 @@ public class MapTests
         Assert.False(screen.gameObject.activeSelf);
         Assert.Equal(1, GameConstan.GetHeart());
         Assert.Equal("1", TopBarMap.Instance.txtHeart.text);
+        // Ten minutes (saved to the second) into the next heart's 30: 19:59 left, not 19:60.
+        SpinWait.SpinUntil(() => DateTime.Now.Millisecond is > 0 and < 400);
+        PlayerPrefs.SetString("TimeHeartVideo", DateTime.Now.AddMinutes(-10).ToString());
+        TopBarMap.Instance.updateHeart();
+        Assert.Equal("19:59", TopBarMap.Instance.txtTimeHeart.text);
 
         // BBQ is locked until level 31: its button shows the restaurant's info.
         ui.btnUpgradeBBQ.onClick.Invoke();
