@@ -6,7 +6,8 @@ using UnityEngine;
 /// <summary>
 /// The account sync with the game server, through APIConfig. DoRelogin logs the Facebook user in and
 /// lets APIConfig merge: local data the server lacks is pushed; a richer server copy is kept under
-/// IS_NEED_CHOICE_SYNC for the player to choose (the start screen then opens the sync scene).
+/// IS_NEED_CHOICE_SYNC for the player to choose (the start screen then opens the sync scene), and
+/// nothing is pushed while APIConfig's NEED_CHOICE_DATA_SYNC is 1.
 /// StartSync pushes every SYNC_INTERVAL seconds while SyncDataServer has marked changes; a push that
 /// the server refuses because another device logged in since posts "HasAnotherDeviceLogined".
 /// </summary>
@@ -66,7 +67,7 @@ public class UserDataSyncBehavior : Singleton<UserDataSyncBehavior>
 
     void SyncData()
     {
-        if (PlayerPrefs.GetInt("NeedDoRequestForceSetupUserInfo", 0) != 1)
+        if (PlayerPrefs.GetInt("NeedDoRequestForceSetupUserInfo", 0) != 1 || PlayerPrefs.GetInt("NEED_CHOICE_DATA_SYNC", 0) == 1)
         {
             return;
         }

@@ -129,6 +129,18 @@ public class ServiceTests
         Assert.True(map.UIWarningSyn.gameObject.activeSelf);
         Assert.False(UserDataSyncBehavior.Instance.IsInvoking("SyncData"));
         Assert.Equal(("520", "5"), ServerCopy(server, "coin", "max_level"));
+
+        // The map shows again and logs in anew; the server now holds more (900 coins, 60 gems, level 9):
+        // that copy waits for the player's choice, and a change made meanwhile is not pushed over it.
+        lock (server.Users) foreach (var (field, value) in new[] { ("coin", "900"), ("gem", "60"), ("max_level", "9") }) server.Users[FacebookAccount.UserId][field] = value;
+        map.gameObject.SetActive(false);
+        map.gameObject.SetActive(true);
+        EngineHost.Run(1f, 0.1f);
+        Assert.True(UserDataSyncBehavior.Instance.IsInvoking("SyncData"));
+        GameConstan.AddCoin(10);
+        EngineHost.Run(UserDataSyncBehavior.SYNC_INTERVAL, 0.1f);
+        Assert.Equal((900, 60, 9), Offered());
+        Assert.Equal(("900", "9"), ServerCopy(server, "coin", "max_level"));
         Assert.DoesNotContain("Exception", string.Join("\n", EngineHost.Logs));
     }
 
