@@ -38,7 +38,7 @@ public static class Common
     public static int SpinPack1 = 20, SpinPack2 = 20, SpinPack3 = 15, SpinPack4 = 15, SpinPack5 = 10, SpinPack6 = 10, SpinPack7 = 5, SpinPack8 = 5;
     public static int SpinWheelCoins = 100;
     /// <summary>What each pack gives; pack 8 is the infinite-heart window in minutes.</summary>
-    public static int SpinRewardPack1 = 50, SpinRewardPack2 = 100, SpinRewardPack3 = 2, SpinRewardPack4 = 5, SpinRewardPack5 = 1, SpinRewardPack6 = 1, SpinRewardPack7 = 10, SpinRewardPack8 = 30;
+    public static int SpinRewardPack1 = 100, SpinRewardPack2 = 2, SpinRewardPack3 = 2, SpinRewardPack4 = 1, SpinRewardPack5 = 1, SpinRewardPack6 = 5, SpinRewardPack7 = 1, SpinRewardPack8 = 30;
     #endregion
 
     #region Customer paths

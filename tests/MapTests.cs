@@ -59,6 +59,13 @@ public class MapTests
         Assert.True(ui.uiSpecialOffer.gameObject.activeSelf);
         ui.ShowSpinWheel();
         Assert.True(SpinWheel.Instance.btnFree.activeSelf);
+        // The slice the wheel stops on (here 3, the no-fire boosters) pays its reward and nothing else.
+        int[] before = Held();
+        UnityEngine.Random.InitState(9);
+        SpinWheel.Instance.OnClickSpin();
+        EngineHost.Run(4f, 0.1f);
+        int slice = (int)(SpinWheel.Instance.wheel.localEulerAngles.z % 360 / 45);
+        Assert.Equal(new[] { 100, 2, 2, 1, 1, 5, 1, 30 }.Select((reward, i) => i == slice ? reward : 0), Held().Zip(before, (now, was) => now - was));
         Assert.DoesNotContain("Exception", string.Join("\n", EngineHost.Logs));
     }
 
@@ -173,6 +180,10 @@ public class MapTests
             Assert.Equal(due, daily.gameObject.activeSelf ? daily.CurDay : 0);
         }
     }
+
+    /// <summary>Coins, gems, the no-fire, timer, double-coin, speed and patience boosters, and 30 when infinite hearts are on.</summary>
+    static int[] Held() => new[] { GameConstan.GetCoin(), GameConstan.GetGem(), GameSupport.GameData.boostNoFire, GameSupport.GameData.boostTimer,
+        GameSupport.GameData.boostPrice, GameSupport.GameData.boostShoeSpeed, GameSupport.GameData.boostPatience, PlayerPrefs.HasKey("ImmortalHeart") ? 30 : 0 };
 
     /// <summary>A fresh game whose player has reached the given level and has seen the map tutorial, on its map.</summary>
     static ManageLevel Map(int levels, bool launched = false, bool reset = true)

@@ -49,12 +49,13 @@ INSERT INTO PriceBoostShop VALUES
 CREATE TABLE BoostGameplay (ID INTEGER PRIMARY KEY, BoostSpeed REAL, TimeWait REAL, TimeBoostCook REAL);
 INSERT INTO BoostGameplay VALUES (1, 60, 30, 2);
 
--- Row 1: the eight rewards of the wheel (coins, gems, boosters; pack 8 is minutes of unlimited
--- hearts). Row 2: the chance of each in percent, and in column 10 the coins a spin costs.
+-- Row 1: the eight rewards of the wheel (coins, gems, counts of the no-fire, timer, double-coin,
+-- speed and patience boosters; pack 8 is minutes of unlimited hearts). Row 2: the chance of each
+-- in percent, and in column 10 the coins a spin costs.
 CREATE TABLE SpineWhell (ID INTEGER PRIMARY KEY, Pack1 INTEGER, Pack2 INTEGER, Pack3 INTEGER, Pack4 INTEGER,
   Pack5 INTEGER, Pack6 INTEGER, Pack7 INTEGER, Pack8 INTEGER, Unused INTEGER, Coins INTEGER);
 INSERT INTO SpineWhell VALUES
-  (1, 100, 2, 200, 1, 500, 5, 1, 30, 0, 0),
+  (1, 100, 2, 2, 1, 1, 5, 1, 30, 0, 0),
   (2, 20, 20, 15, 15, 10, 10, 5, 5, 0, 100);
 
 -- Coins and gems of days 1-7.
