@@ -138,7 +138,7 @@ public class MapTests
         DailyBonus daily = UIMapHandle.Instance.dailyBonus;
         Assert.Equal(1, daily.CurDay);
         Assert.Equal(new[] { "100", "200", "300", "400", "500", "700", "1000" }, GameScene.Field<Text[]>(daily, "LstTxtReward").Select(t => t.text));
-        int coins = GameConstan.GetCoin();
+        int coins = GameConstan.GetCoin(), gems = GameConstan.GetGem();
         Assert.True(EngineHost.RunUntil(() => GameScene.Field<GameObject>(daily, "btnOK").activeSelf, 5f, 0.1f));
         daily.Close();
         daily.Close(); // a second tap pays nothing more
@@ -160,7 +160,7 @@ public class MapTests
         Assert.Equal("+600", GameScene.Field<Text>(daily, "coinNum").text);
         daily.CloseX2();
         EngineHost.Run(2f, 0.1f);
-        Assert.Equal(coins + 100 + 600, GameConstan.GetCoin());
+        Assert.Equal((coins + 100 + 600, gems), (GameConstan.GetCoin(), GameConstan.GetGem()));
         Assert.Equal(3, PlayerPrefs.GetInt("DailyBonus"));
         Assert.DoesNotContain("Exception", string.Join("\n", EngineHost.Logs));
     }

@@ -58,11 +58,11 @@ INSERT INTO SpineWhell VALUES
   (1, 100, 2, 2, 1, 1, 5, 1, 30, 0, 0),
   (2, 20, 20, 15, 15, 10, 10, 5, 5, 0, 100);
 
--- Coins and gems of days 1-7.
+-- Coins and gems of days 1-7: one reward a day, the one the calendar shows (coins first).
 CREATE TABLE DailyBonus (ID INTEGER PRIMARY KEY, Coin1 INTEGER, Gem1 INTEGER, Coin2 INTEGER, Gem2 INTEGER,
   Coin3 INTEGER, Gem3 INTEGER, Coin4 INTEGER, Gem4 INTEGER, Coin5 INTEGER, Gem5 INTEGER, Coin6 INTEGER,
   Gem6 INTEGER, Coin7 INTEGER, Gem7 INTEGER);
-INSERT INTO DailyBonus VALUES (1, 100, 0, 200, 0, 300, 1, 400, 0, 500, 2, 700, 0, 1000, 5);
+INSERT INTO DailyBonus VALUES (1, 100, 0, 200, 0, 300, 0, 400, 0, 500, 0, 700, 0, 1000, 0);
 
 -- Row 1: cupcakes per level 1-6 and the ads count of a pause. Row 2: gem prices of cupcake levels 1-6.
 CREATE TABLE CupcakeUp (ID INTEGER PRIMARY KEY, Value1 INTEGER, Value2 INTEGER, Value3 INTEGER, Value4 INTEGER,
