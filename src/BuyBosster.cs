@@ -333,7 +333,10 @@ public class BuyBosster : MonoBehaviour
                     }
                     GameSupport.GameData.boostPrice += 3;
                     txtNumBosst[7].text = "You have " + GameSupport.GameData.boostPrice;
-                    if (ShopController.Instance) ShopController.Instance.UpdateCoinGemShop(true);
+                    if (ShopController.Instance)
+                    {
+                        ShopController.Instance.UpdateCoinGemShop(true);
+                    }
                     if (BoostShopController.Instance)
                     {
                         BoostShopController.Instance.UpdateCoinGemShop(true);

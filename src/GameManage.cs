@@ -895,7 +895,7 @@ public class GameManage : Singleton<GameManage>
     }
 
     /// <summary>
-    /// Wind-down after the clock runs out. Customers waiting or heading to the bar with no products
+    /// Wind-down after the clock runs out. Customers seated or heading to the bar with no products
     /// left and not yet paid are paid out. Others with orders leave. Customers still at the start
     /// point are hidden and dropped. EndGame follows 3 s later, so the result appears about 6 s
     /// after the clock reaches zero.

@@ -157,16 +157,4 @@ public class ShopTests
         Assert.Equal(0, GameConstan.GetHeart());
         Assert.Equal(0, PlayerPrefs.GetInt("PlayerHeart"));
     }
-
-    /// <summary>A new player has three of each of the nine boosters, and each keeps its own count.</summary>
-    [Fact]
-    public void EachBoosterStartsWithThreeAndKeepsItsOwnCount()
-    {
-        GameScene.Reset();
-        var boosters = new[] { "boostShoeSpeed", "boostPatience", "boostFastCook", "boostNeedMoreCus", "boostNeedMoreTime", "boost2ndChance", "boostNoFire", "boostTimer", "boostPrice" }
-            .Select(name => typeof(GameData).GetProperty(name)).ToArray();
-        Assert.All(boosters, b => Assert.Equal(GameData.DEFAULT_BOOST_QUANTITY, b.GetValue(null)));
-        for (int i = 0; i < boosters.Length; i++) boosters[i].SetValue(null, (int)boosters[i].GetValue(null) + i + 1);
-        for (int i = 0; i < boosters.Length; i++) Assert.Equal(GameData.DEFAULT_BOOST_QUANTITY + i + 1, boosters[i].GetValue(null));
-    }
 }

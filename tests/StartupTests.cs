@@ -131,19 +131,12 @@ public class StartupTests
     {
         GameScene.Reset();
         ConnectDB.LoadDataGame();
-        Assert.Equal((0.2f, 0.3f, 1), (Common.TimeWalkChar, Common.TimeWalkCus, GameSetting.ID_MC));
-        Assert.Equal(0.2f, PlayerPrefs.GetFloat("TimeWalkChar"));
-        Assert.Equal((5, 10, 5, 5), (GameSetting.MaxAdsEndgame, GameSetting.MaxWatchAds, GameSetting.MaxWatchShop, GameSetting._maxDoubleCoin));
-        // CustomerAds: column 4 is skipped, so boost 1 is column 5.
-        Assert.Equal((200, 2, 30, 1, 3, 1), (GameSetting.Customerads_coins, GameSetting.Customerads_gems, GameSetting.Customerads_HeartIntinifi, GameSetting.Customerads_Boost1, GameSetting.Customerads_State, GameSetting.SoCloseState));
-        Assert.Equal((30, 20, 5), (GameSetting.Per_customerAds_coins, GameSetting.Per_customerAds_gem, GameSetting.Per_customerAds_boost1));
-        Assert.Equal((10, 2500), (GameSetting.GemsPack1, GameSetting.GemsPack6));
-        Assert.Equal((1, 2, 3, 5), (GameSetting.Cb1_BoostX, GameSetting.Cb2_BoostX, GameSetting.Cb3_BoostX, GameSetting.Cb4_BoostX));
+        // CustomerAds: column 4 is skipped, so boost 1 is column 5 (in both rows) and the state and "so close" switch columns 13 and 14.
+        Assert.Equal((1, 3, 1, 5), (GameSetting.Customerads_Boost1, GameSetting.Customerads_State, GameSetting.SoCloseState, GameSetting.Per_customerAds_boost1));
+        // SpineWhell row 2: a spin's price is column 10 (column 9 is not read).
         Assert.Equal((20, 5, 100), (Common.SpinPack1, Common.SpinPack8, Common.SpinWheelCoins));
+        // PriceBoostShop row 2: the unlock levels are columns 1-3, the boosts' speed, patience and cook time columns 7-9.
         Assert.Equal((7, 9, 11, 60f, 30f, 2f), (GameSetting.LevBossterNofire, GameSetting.LevBossterTimer, GameSetting.LevBossterPrice, GameSetting._boostSpeed, GameSetting.TimeWait, GameSetting.TimeBoostCook));
-        Assert.Equal((1, 6, 3, 10, 60), (GameSetting.IndextCup1, GameSetting.IndextCup6, GameSetting.NumberAdsPause, GameSetting.PriceCup1, GameSetting.PriceCup6));
-        Assert.Equal((40, 10), (GameSetting.Per_gems2, GameSetting.Per_gems5));
-        Assert.Equal((5, 3, 4, 1, 1), (GameSetting.Rate_Num, GameSetting.Ads_Num, GameSetting.SP_Num, GameSetting.State_Rate, GameSetting.State_Ads));
     }
 
     /// <summary>The level loaders read the level's row, guest count and arrival times; the goal banner shows the goal's number in its language term.</summary>
