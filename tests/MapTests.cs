@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -38,6 +39,11 @@ public class MapTests
         Assert.False(screen.gameObject.activeSelf);
         Assert.Equal(1, GameConstan.GetHeart());
         Assert.Equal("1", TopBarMap.Instance.txtHeart.text);
+        // Ten minutes (saved to the second) into the next heart's 30: 19:59 left, not 19:60.
+        SpinWait.SpinUntil(() => DateTime.Now.Millisecond is > 0 and < 400);
+        PlayerPrefs.SetString("TimeHeartVideo", DateTime.Now.AddMinutes(-10).ToString());
+        TopBarMap.Instance.updateHeart();
+        Assert.Equal("19:59", TopBarMap.Instance.txtTimeHeart.text);
 
         // BBQ is locked until level 31: its button shows the restaurant's info.
         ui.btnUpgradeBBQ.onClick.Invoke();
@@ -53,6 +59,13 @@ public class MapTests
         Assert.True(ui.uiSpecialOffer.gameObject.activeSelf);
         ui.ShowSpinWheel();
         Assert.True(SpinWheel.Instance.btnFree.activeSelf);
+        // The slice the wheel stops on (here 3, the no-fire boosters) pays its reward and nothing else.
+        int[] before = Held();
+        UnityEngine.Random.InitState(9);
+        SpinWheel.Instance.OnClickSpin();
+        EngineHost.Run(4f, 0.1f);
+        int slice = (int)(SpinWheel.Instance.wheel.localEulerAngles.z % 360 / 45);
+        Assert.Equal(new[] { 100, 2, 2, 1, 1, 5, 1, 30 }.Select((reward, i) => i == slice ? reward : 0), Held().Zip(before, (now, was) => now - was));
         Assert.DoesNotContain("Exception", string.Join("\n", EngineHost.Logs));
     }
 
@@ -82,6 +95,9 @@ public class MapTests
         screen.UsingBosster3();
         Assert.False(GameSetting.isNoPrice);
         Assert.EndsWith(" 11", ui.uiWarningHandle.txtContent.text);
+        Assert.True(ui.uiWarningHandle.gameObject.activeSelf);
+        EngineHost.Run(2.5f, 0.1f);
+        Assert.False(ui.uiWarningHandle.gameObject.activeSelf);
         screen.UsingBosster2();
         EngineHost.Run(1f, 0.1f);
         Assert.True(GameSetting.isBuyBosster);
@@ -122,7 +138,7 @@ public class MapTests
         DailyBonus daily = UIMapHandle.Instance.dailyBonus;
         Assert.Equal(1, daily.CurDay);
         Assert.Equal(new[] { "100", "200", "300", "400", "500", "700", "1000" }, GameScene.Field<Text[]>(daily, "LstTxtReward").Select(t => t.text));
-        int coins = GameConstan.GetCoin();
+        int coins = GameConstan.GetCoin(), gems = GameConstan.GetGem();
         Assert.True(EngineHost.RunUntil(() => GameScene.Field<GameObject>(daily, "btnOK").activeSelf, 5f, 0.1f));
         daily.Close();
         daily.Close(); // a second tap pays nothing more
@@ -144,7 +160,7 @@ public class MapTests
         Assert.Equal("+600", GameScene.Field<Text>(daily, "coinNum").text);
         daily.CloseX2();
         EngineHost.Run(2f, 0.1f);
-        Assert.Equal(coins + 100 + 600, GameConstan.GetCoin());
+        Assert.Equal((coins + 100 + 600, gems), (GameConstan.GetCoin(), GameConstan.GetGem()));
         Assert.Equal(3, PlayerPrefs.GetInt("DailyBonus"));
         Assert.DoesNotContain("Exception", string.Join("\n", EngineHost.Logs));
     }
@@ -164,6 +180,10 @@ public class MapTests
             Assert.Equal(due, daily.gameObject.activeSelf ? daily.CurDay : 0);
         }
     }
+
+    /// <summary>Coins, gems, the no-fire, timer, double-coin, speed and patience boosters, and 30 when infinite hearts are on.</summary>
+    static int[] Held() => new[] { GameConstan.GetCoin(), GameConstan.GetGem(), GameSupport.GameData.boostNoFire, GameSupport.GameData.boostTimer,
+        GameSupport.GameData.boostPrice, GameSupport.GameData.boostShoeSpeed, GameSupport.GameData.boostPatience, PlayerPrefs.HasKey("ImmortalHeart") ? 30 : 0 };
 
     /// <summary>A fresh game whose player has reached the given level and has seen the map tutorial, on its map.</summary>
     static ManageLevel Map(int levels, bool launched = false, bool reset = true)

@@ -49,19 +49,20 @@ INSERT INTO PriceBoostShop VALUES
 CREATE TABLE BoostGameplay (ID INTEGER PRIMARY KEY, BoostSpeed REAL, TimeWait REAL, TimeBoostCook REAL);
 INSERT INTO BoostGameplay VALUES (1, 60, 30, 2);
 
--- Row 1: the eight rewards of the wheel (coins, gems, boosters; pack 8 is minutes of unlimited
--- hearts). Row 2: the chance of each in percent, and in column 10 the coins a spin costs.
+-- Row 1: the eight rewards of the wheel (coins, gems, counts of the no-fire, timer, double-coin,
+-- speed and patience boosters; pack 8 is minutes of unlimited hearts). Row 2: the chance of each
+-- in percent, and in column 10 the coins a spin costs.
 CREATE TABLE SpineWhell (ID INTEGER PRIMARY KEY, Pack1 INTEGER, Pack2 INTEGER, Pack3 INTEGER, Pack4 INTEGER,
   Pack5 INTEGER, Pack6 INTEGER, Pack7 INTEGER, Pack8 INTEGER, Unused INTEGER, Coins INTEGER);
 INSERT INTO SpineWhell VALUES
-  (1, 100, 2, 200, 1, 500, 5, 1, 30, 0, 0),
+  (1, 100, 2, 2, 1, 1, 5, 1, 30, 0, 0),
   (2, 20, 20, 15, 15, 10, 10, 5, 5, 0, 100);
 
--- Coins and gems of days 1-7.
+-- Coins and gems of days 1-7: one reward a day, the one the calendar shows (coins first).
 CREATE TABLE DailyBonus (ID INTEGER PRIMARY KEY, Coin1 INTEGER, Gem1 INTEGER, Coin2 INTEGER, Gem2 INTEGER,
   Coin3 INTEGER, Gem3 INTEGER, Coin4 INTEGER, Gem4 INTEGER, Coin5 INTEGER, Gem5 INTEGER, Coin6 INTEGER,
   Gem6 INTEGER, Coin7 INTEGER, Gem7 INTEGER);
-INSERT INTO DailyBonus VALUES (1, 100, 0, 200, 0, 300, 1, 400, 0, 500, 2, 700, 0, 1000, 5);
+INSERT INTO DailyBonus VALUES (1, 100, 0, 200, 0, 300, 0, 400, 0, 500, 0, 700, 0, 1000, 0);
 
 -- Row 1: cupcakes per level 1-6 and the ads count of a pause. Row 2: gem prices of cupcake levels 1-6.
 CREATE TABLE CupcakeUp (ID INTEGER PRIMARY KEY, Value1 INTEGER, Value2 INTEGER, Value3 INTEGER, Value4 INTEGER,
