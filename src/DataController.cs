@@ -172,7 +172,8 @@ public class DataController : MonoBehaviour
     {
         GameSetting.isPlayGame = true;
         ConnectDB.LoadDataGame();
-        // Restaurants 2-4 are reached from the map, so their unlock levels load on every start.
+        // Every restaurant's levels are reached from the map too, so the unlock levels load on every start.
+        ConnectDB.LoadUnlockFood();
         ConnectDB.LoadUnlockFoodRestaurants();
         // No Levels key means a first session: restaurant 1 data is loaded and play goes straight
         // to the burger scene instead of the map.
@@ -184,7 +185,6 @@ public class DataController : MonoBehaviour
             ConnectDB.LoadInfoGameplay("GamePlay1", 1);
             ConnectDB.LoadCusNum("Cus_Order1", 1);
             ConnectDB.LoadTimeInitCus(1);
-            ConnectDB.LoadUnlockFood();
             _loading.StartLoading(GameConstan.id_burger);
         }
         else

@@ -53,8 +53,8 @@ public class StartupTests
         Assert.Equal(expected == "update", later.activeSelf);
         Assert.Equal(expected == "thanks", scene.Thanks.activeSelf);
         Assert.Equal(expected == "map" ? new[] { GameConstan.id_map } : new int[0], EngineHost.ScenesRequested);
-        // On to the map, restaurants 2-4's unlock levels are loaded too: BBQ shrimp comes at 33.
-        Assert.Equal(expected == "map" ? 33 : 0, GameSetting.UnlockBBQShirmp1);
+        // On to the map, the unlock levels are loaded too: the hotdog comes at 3, BBQ shrimp at 33.
+        Assert.Equal(expected == "map" ? (3, 33) : (0, 0), (GameSetting.UnlockHotdog1, GameSetting.UnlockBBQShirmp1));
         if (expected != "update") return;
 
         // Offline, the update button shows the no-internet notice instead of opening the store.
