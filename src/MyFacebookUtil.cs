@@ -44,6 +44,7 @@ public class MyFacebookUtil : MonoBehaviour
 
     void Start()
     {
+        GameSetting.userID = GetFBUserInfo().m_FBID;
         InitFacebook();
     }
 

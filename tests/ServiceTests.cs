@@ -54,7 +54,8 @@ public class ServiceTests
         GameScene.Reset();
         FacebookAccount.UserName = "Ann Lee";
         FacebookAccount.Picture.LoadImage(new byte[] { 1, 2, 3 });
-        FacebookAccount.Friends.Add(("20000000002", "Bob Stone"));
+        var bob = ("20000000002", "Bob Stone", new Texture2D(128, 128));
+        FacebookAccount.Friends.Add(bob);
         FacebookAccount.Posted["20000000002/scores"] = new Dictionary<string, string> { ["source_token"] = "cookscores:level3:900:0:5:" };
         using var pictures = GameServer.Start("", "http://graph.facebook.com");
         pictures.Files[FacebookAccount.UserId + "/picture"] = new byte[] { 7, 7, 7 };
@@ -79,15 +80,27 @@ public class ServiceTests
         scores.localScoresbuttonGet();
         EngineHost.Run(1f, 0.1f);
         scores.ScoresbuttonGet(3);
-        Assert.Equal(new[] { "1 Stone 900", "2 You 750" }, scores.LstItems.GetComponentsInChildren<ItemLeader>().Select(r => r.txtRank.text + " " + r.txtName.text + " " + r.txtScore.text));
+        Assert.Equal(new[] { "1 Stone 900", "2 You 750" }, Board(scores));
         Assert.StartsWith("cookscores:level3:750:0:", FacebookAccount.Posted["me/scores"]["source_token"]);
         Assert.DoesNotContain("Exception", string.Join("\n", EngineHost.Logs));
 
+        // The next launch: Facebook still holds the friend and the scores, and the session is kept.
+        var posted = FacebookAccount.Posted.ToList();
         GameScene.Relaunch();
+        FacebookAccount.Friends.Add(bob);
+        foreach (var score in posted) FacebookAccount.Posted.Add(score.Key, score.Value);
         panel = GameScene.FacebookPanel();
         Assert.Equal("Ann Lee", panel.m_LbUserName.text);
         Assert.False(panel.m_BtnLogin.gameObject.activeSelf);
+        scores = GameScene.Scores();
+        scores.localScoresbuttonGet();
+        EngineHost.Run(1f, 0.1f);
+        scores.ScoresbuttonGet(3);
+        Assert.Equal(new[] { "1 Stone 900", "2 You 750" }, Board(scores));
+        Assert.Equal(new[] { bob.Item3, FacebookAccount.Picture }, scores.LstItems.GetComponentsInChildren<ItemLeader>().Select(r => r.imgPic.sprite?.texture));
     }
+
+    static IEnumerable<string> Board(LocalScores scores) => scores.LstItems.GetComponentsInChildren<ItemLeader>().Select(r => r.txtRank.text + " " + r.txtName.text + " " + r.txtScore.text);
 
     /// <summary>A level's kept score is replaced only by a score at least as high; another level gets its own row.</summary>
     [Fact]

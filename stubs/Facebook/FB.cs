@@ -1,11 +1,13 @@
 // Stands in for the Facebook SDK for Unity (Facebook.Unity): FB.Init, sign-in with read permissions, the
 // Graph API, link sharing and app events. There is no Facebook: FacebookAccount is the one local account
-// (its id, name, picture and friends, which a host or a test sets). Login signs it in; FB.API answers
-// GET /me, /me/picture and /me/friends from it, keeps what is POSTed (and answers GETs of those paths
-// with it) and needs a signed-in user. App events and purchases logged go nowhere, and a shared link is
-// posted nowhere. Callbacks are called at once.
+// (its id, name, picture and friends with theirs, which a host or a test sets). Login signs it in and keeps
+// the session in persistentDataPath, so FB.Init of a later launch finds it signed in, as the SDK keeps its
+// token. FB.API answers GET /me, /me/picture, /me/friends and /<friend>/picture from it, keeps what is
+// POSTed (and answers GETs of those paths with it) and needs a signed-in user. App events and purchases
+// logged go nowhere, and a shared link is posted nowhere. Callbacks are called at once.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Newtonsoft.Json;
 using UnityEngine;
@@ -63,12 +65,14 @@ namespace Facebook.Unity
         public static string UserId = "10000000001";
         public static string UserName = "Local Player";
         public static Texture2D Picture = new Texture2D(128, 128);
-        /// <summary>Friends who also play: (id, name).</summary>
-        public static readonly List<(string id, string name)> Friends = new List<(string, string)>();
+        /// <summary>Friends who also play: (id, name, picture).</summary>
+        public static readonly List<(string id, string name, Texture2D picture)> Friends = new List<(string, string, Texture2D)>();
         /// <summary>What the game POSTed, by Graph path; a GET of that path answers it.</summary>
         public static readonly Dictionary<string, IDictionary<string, string>> Posted = new Dictionary<string, IDictionary<string, string>>();
         internal static bool initialized;
         internal static AccessToken token;
+        /// <summary>The signed-in user's id, then the permissions, a line each; kept with the app's data across launches.</summary>
+        internal static string SessionFile => Path.Combine(Application.persistentDataPath, "FacebookSession.txt");
 
         static void Reset()
         {
@@ -89,6 +93,11 @@ namespace Facebook.Unity
         public static void Init(InitDelegate onInitComplete, HideUnityDelegate onHideUnity)
         {
             FacebookAccount.initialized = true;
+            if (FacebookAccount.token == null && File.Exists(FacebookAccount.SessionFile))
+            {
+                string[] session = File.ReadAllLines(FacebookAccount.SessionFile);
+                FacebookAccount.token = new AccessToken(session[0], session.Skip(1));
+            }
             onInitComplete();
         }
 
@@ -97,6 +106,7 @@ namespace Facebook.Unity
         {
             if (!IsInitialized) { callback(new Result { Error = "Not initialized" }); return; }
             FacebookAccount.token = new AccessToken(FacebookAccount.UserId, permissions);
+            File.WriteAllLines(FacebookAccount.SessionFile, FacebookAccount.token.Permissions.Prepend(FacebookAccount.UserId));
             callback(Result.Of(new { user_id = FacebookAccount.UserId }));
         }
 
@@ -117,11 +127,19 @@ namespace Facebook.Unity
             switch (path)
             {
                 case "me": return Result.Of(new { id = FacebookAccount.UserId, name = FacebookAccount.UserName });
-                case "me/picture": var picture = Result.Of(new { }); picture.Texture = FacebookAccount.Picture; return picture;
+                case "me/picture": return Picture(FacebookAccount.Picture);
                 case "me/friends": return Result.Of(new { data = FacebookAccount.Friends.Select(f => new { f.id, f.name }) });
             }
+            foreach (var friend in FacebookAccount.Friends) if (path == friend.id + "/picture") return Picture(friend.picture);
             if (FacebookAccount.Posted.TryGetValue(path, out var fields)) return Result.Of(fields);
             return new Result { Error = "Nothing at " + path };
+        }
+
+        static Result Picture(Texture2D texture)
+        {
+            var picture = Result.Of(new { });
+            picture.Texture = texture;
+            return picture;
         }
 
         public static void ShareLink(Uri link, string title, string description, FacebookDelegate<IShareResult> callback) => callback(Result.Of(new { }));
