@@ -65,7 +65,10 @@ public class StartupTests
         Assert.Equal(new[] { GameConstan.id_map }, EngineHost.ScenesRequested);
     }
 
-    /// <summary>Only a device listed in TestButton gets the unlock button and the QA cheats; its tap unlocks the levels the row names.</summary>
+    /// <summary>
+    /// Only a device listed in TestButton gets the unlock button and the QA cheats; its tap unlocks the
+    /// levels the row names, and in a level the QA window adds coins and wins it.
+    /// </summary>
     [Theory]
     [InlineData(true)]
     [InlineData(false)]
@@ -77,17 +80,33 @@ public class StartupTests
         var scene = GameScene.StartScene();
         Assert.Equal(listed, scene.Unlock.gameObject.activeSelf);
         Assert.Equal(listed, Singleton<CheatForQA>.Instance.isDebugAndroid);
-        if (!listed) return;
+        if (listed)
+        {
+            scene.Unlock.onClick.Invoke();
+            Assert.Equal((40, 1), (PlayerPrefs.GetInt("Levels"), PlayerPrefs.GetInt("TutorialMap")));
+            Assert.True(GameSetting.isUnlockAll);
+            // A won level then marks every level before it with three stars and hands out the boosters due by then.
+            GameSetting.Num_Levels = 40;
+            GameSetting.UsingTestButton(40);
+            Assert.True(Enumerable.Range(1, 39).All(i => PlayerPrefs.GetInt("numberStar" + i) == 3));
+            Assert.Equal(3, GameSetting.LstStar[38]);
+            Assert.Equal(("Ok", 3, 3), (PlayerPrefs.GetString("IsFinish1"), PlayerPrefs.GetInt("BossterNofire"), PlayerPrefs.GetInt("BossterTimer")));
+        }
 
-        scene.Unlock.onClick.Invoke();
-        Assert.Equal((40, 1), (PlayerPrefs.GetInt("Levels"), PlayerPrefs.GetInt("TutorialMap")));
-        Assert.True(GameSetting.isUnlockAll);
-        // A won level then marks every level before it with three stars and hands out the boosters due by then.
-        GameSetting.Num_Levels = 40;
-        GameSetting.UsingTestButton(40);
-        Assert.True(Enumerable.Range(1, 39).All(i => PlayerPrefs.GetInt("numberStar" + i) == 3));
-        Assert.Equal(3, GameSetting.LstStar[38]);
-        Assert.Equal(("Ok", 3, 3), (PlayerPrefs.GetString("IsFinish1"), PlayerPrefs.GetInt("BossterNofire"), PlayerPrefs.GetInt("BossterTimer")));
+        // The start scene's audio and the QA window stay on into a level: the window opens from its toggle button.
+        Assert.True(EngineHost.RunUntil(() => EngineHost.ScenesRequested.Count > 0, 10f, 0.1f));
+        EngineHost.Step();
+        GameScene.FillArrays(AudioManage.instance);
+        GameScene.BuildBurgerResults(1);
+        GameScene.StartLevel();
+        foreach (string button in new[] { "None", "Add Coins", "GameWin" })
+        {
+            GUI.Press(button);
+            EngineHost.Step();
+        }
+        Assert.Equal(listed ? 5000 : 0, GameConstan.GetCoin());
+        EngineHost.Run(5f, GameScene.Frame);
+        Assert.Equal(listed, UIGamePlayHandle.Instance.gameWin.gameObject.activeSelf);
     }
 
     [Fact]

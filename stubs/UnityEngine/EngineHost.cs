@@ -1,7 +1,7 @@
 // Stands in for the Unity player loop. The host (the start example) or a test drives it: Step advances the
 // simulated clock by a delta and runs one frame (Start, Update, coroutines, Invoke, tweens, LateUpdate,
-// end-of-frame coroutines, Destroy and a scene switch asked for during the frame); Pause sends the app to the
-// background and back.
+// OnGUI, end-of-frame coroutines, Destroy and a scene switch asked for during the frame); Pause sends the app
+// to the background and back.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -36,6 +36,7 @@ namespace UnityEngine
             foreach (var go in objects.Where(g => g.transform.parent == null).ToList()) DestroyNow(go);
             objects.Clear(); coroutines.Clear(); invokes.Clear(); destroyQueue.Clear(); ScenesRequested.Clear(); Logs.Clear();
             pendingScene = null;
+            GUI.pressed = null;
             Device = new DeviceSettings();
             Resources.registered.Clear();
             Application.OpenedUrls.Clear();
@@ -87,7 +88,9 @@ namespace UnityEngine
                 inv.owner.CallByName(inv.name);
             }
             foreach (var hook in frameHooks.ToList()) hook();
-            foreach (var b in Behaviours()) if (b.started && b.isActiveAndEnabled) b.CallByName("LateUpdate");
+            foreach (string message in new[] { "LateUpdate", "OnGUI" })
+                foreach (var b in Behaviours()) if (b.started && b.isActiveAndEnabled) b.CallByName(message);
+            GUI.pressed = null;
             RunCoroutines(true);
             foreach (var d in destroyQueue.Where(d => d.due <= Time.time).ToList()) { destroyQueue.Remove(d); DestroyNow(d.obj); }
             SwitchScene();
