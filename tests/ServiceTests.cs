@@ -198,10 +198,11 @@ public class ServiceTests
     {
         GameScene.Reset();
         PlayerPrefs.SetInt("Levels", 35);
-        using var storage = GameServer.Start("", "https://firebasestorage.googleapis.com");
+        const string Storage = "https://firebasestorage.googleapis.com";
         GameScene.BuildMap();
         UIMapHandle map = UIMapHandle.Instance;
         DownloadBundleRes download = map._downloadBundle;
+        Text progress = GameScene.Field<Text>(download, "txtProgress");
         string bundle = Path.Combine(Application.persistentDataPath, "bbq");
 
         EngineHost.Device.internet = NetworkReachability.NotReachable;
@@ -209,13 +210,24 @@ public class ServiceTests
         Assert.True(map.canvas.GetComponentInChildren<UINoInternetHandle>().isDownloadBundle);
         Assert.False(download.gameObject.activeSelf);
 
+        // Online, but the storage host does not answer: the panel keeps retrying frame by frame.
+        var closed = GameServer.Start("", Storage);
+        closed.Dispose();
+        EngineHost.HostMap[new Uri(Storage).Host] = closed.Address;
         EngineHost.Device.internet = NetworkReachability.ReachableViaLocalAreaNetwork;
         GameSetting.IDRestaurant = GameSupport.GameData.BBQ;
         download.gameObject.SetActive(true);
         download.StartDownloadBundleBBQ();
-        Assert.True(GameScene.Field<GameObject>(download, "UIDowload").activeSelf);
-        Assert.Equal("0%", GameScene.Field<Text>(download, "txtProgress").text);
         EngineHost.Run(1f, 0.1f);
+        Assert.True(GameScene.Field<GameObject>(download, "UIDowload").activeSelf);
+        Assert.Equal("0%", progress.text);
+        Assert.Empty(EngineHost.ScenesRequested);
+
+        // Once it answers, a retry brings the bundle, its progress shown as it arrives.
+        using var storage = GameServer.Start("", Storage);
+        var shown = new List<string>();
+        Assert.True(EngineHost.RunUntil(() => { shown.Add(progress.text); return EngineHost.ScenesRequested.Count > 0; }, 2f, 0.1f));
+        Assert.Contains(shown, p => p != "0%" && p != "100%");
         Assert.Equal(storage.Files["AssetsBundle/bbq"], File.ReadAllBytes(bundle));
         Assert.Equal("OK", PlayerPrefs.GetString("BundleBBQ"));
         Assert.NotNull(GameSetting.myBundleBBQ);
