@@ -408,10 +408,12 @@ public class BBQResources : MonoBehaviour
         // Every item's cook and burn time and price at the player's saved rank, so upgrades outlast a
         // relaunch and a fast-cook booster ends with its level.
         Common.BBQTimeCookBeer = ConnectDB.GetCookingTime(1, GameSetting.BBQMachineBeer_Up)[0];
-        Common.BBQTimeCookMeat = ConnectDB.GetCookingTime(2, GameSetting.BBQPanMeat_up)[0];
-        Common.BBQTimeBurntMeat = ConnectDB.GetCookingTime(2, GameSetting.BBQPanMeat_up)[1];
-        Common.BBQTimeCookShirmp = ConnectDB.GetCookingTime(3, GameSetting.BBQPanShirmp_Up)[0];
-        Common.BBQTimeBurntShirmp = ConnectDB.GetCookingTime(3, GameSetting.BBQPanShirmp_Up)[1];
+        float[] meat = ConnectDB.GetCookingTime(2, GameSetting.BBQPanMeat_up);
+        Common.BBQTimeCookMeat = meat[0];
+        Common.BBQTimeBurntMeat = meat[1];
+        float[] shrimp = ConnectDB.GetCookingTime(3, GameSetting.BBQPanShirmp_Up);
+        Common.BBQTimeCookShirmp = shrimp[0];
+        Common.BBQTimeBurntShirmp = shrimp[1];
         Common.BBQTimeCookSoup = ConnectDB.GetCookingTime(4, GameSetting.BBQPotSoup_Up)[0];
         Common.BBQMeat_Price = ConnectDB.GetPriceFood(5, GameSetting.BBQMeat_Up);
         Common.BBQCorn_Price = ConnectDB.GetPriceFood(6, GameSetting.BBQCorn_Up);

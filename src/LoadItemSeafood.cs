@@ -407,10 +407,12 @@ public class LoadItemSeafood : MonoBehaviour
         // Every item's cook and burn time and price at the player's saved rank, so upgrades outlast a
         // relaunch and a fast-cook booster ends with its level.
         Common.TimeCookCoca = ConnectDB.GetCookingTime(1, GameSetting.Machine_Soda_Up)[0];
-        Common.TimeCookFish = ConnectDB.GetCookingTime(2, GameSetting.Pan_Fish_Up)[0];
-        Common.TimeBurntFish = ConnectDB.GetCookingTime(2, GameSetting.Pan_Fish_Up)[1];
-        Common.TimeCookLobster = ConnectDB.GetCookingTime(3, GameSetting.Pan_Lobster_Up)[0];
-        Common.TimeBurntLobster = ConnectDB.GetCookingTime(3, GameSetting.Pan_Lobster_Up)[1];
+        float[] fish = ConnectDB.GetCookingTime(2, GameSetting.Pan_Fish_Up);
+        Common.TimeCookFish = fish[0];
+        Common.TimeBurntFish = fish[1];
+        float[] lobster = ConnectDB.GetCookingTime(3, GameSetting.Pan_Lobster_Up);
+        Common.TimeCookLobster = lobster[0];
+        Common.TimeBurntLobster = lobster[1];
         Common.TimeCookSoup = ConnectDB.GetCookingTime(4, GameSetting.Pan_Soup_Up)[0];
         Common.FishPrice = ConnectDB.GetPriceFood(5, GameSetting.Fish_Up);
         Common.Fish_VegiePrice = ConnectDB.GetPriceFood(6, GameSetting.Fish_Vegie_Up);

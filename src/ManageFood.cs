@@ -351,10 +351,12 @@ public class ManageFood : MonoBehaviour
         // Every item's cook and burn time and price at the player's saved rank, so upgrades outlast a
         // relaunch and a fast-cook booster ends with its level.
         Common.TimeCookCoffee = ConnectDB.GetCookingTime(1, GameSetting.Machine_Coffee_Up)[0];
-        Common.TimeCookBurger = ConnectDB.GetCookingTime(2, GameSetting.Pan_Burger_Up)[0];
-        Common.TimeBurntBurger = ConnectDB.GetCookingTime(2, GameSetting.Pan_Burger_Up)[1];
-        Common.TimeCookHotdog = ConnectDB.GetCookingTime(3, GameSetting.Pan_Hotdog_Up)[0];
-        Common.TimeBurntHotdog = ConnectDB.GetCookingTime(3, GameSetting.Pan_Hotdog_Up)[1];
+        float[] burger = ConnectDB.GetCookingTime(2, GameSetting.Pan_Burger_Up);
+        Common.TimeCookBurger = burger[0];
+        Common.TimeBurntBurger = burger[1];
+        float[] hotdog = ConnectDB.GetCookingTime(3, GameSetting.Pan_Hotdog_Up);
+        Common.TimeCookHotdog = hotdog[0];
+        Common.TimeBurntHotdog = hotdog[1];
         Common.TimeCookPotato = ConnectDB.GetCookingTime(4, GameSetting.Machine_Fried_Up)[0];
         Common.BunBurgerPrice = ConnectDB.GetPriceFood(5, GameSetting.Bun_Burger_Up);
         Common.MeatPrice = ConnectDB.GetPriceFood(6, GameSetting.Meat_Up);

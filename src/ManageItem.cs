@@ -274,10 +274,12 @@ public class ManageItem : MonoBehaviour
 
         //_Kiểm tra đã nâng cấp thiết bị nấu ăn chưa
         Common.TimeCookVotka = ConnectDB.GetCookingTime(1, GameSetting.Machine_Votka_Up)[0];
-        Common.TimeCookBittet = ConnectDB.GetCookingTime(2, GameSetting.Pan_Meat_Up)[0];
-        Common.TimeBurntBittet = ConnectDB.GetCookingTime(2, GameSetting.Pan_Meat_Up)[1];
-        Common.TimeCookDuiga = ConnectDB.GetCookingTime(3, GameSetting.Pan_Chicken_Up)[0];
-        Common.TimeBurntDuiga = ConnectDB.GetCookingTime(3, GameSetting.Pan_Chicken_Up)[1];
+        float[] steak = ConnectDB.GetCookingTime(2, GameSetting.Pan_Meat_Up);
+        Common.TimeCookBittet = steak[0];
+        Common.TimeBurntBittet = steak[1];
+        float[] chicken = ConnectDB.GetCookingTime(3, GameSetting.Pan_Chicken_Up);
+        Common.TimeCookDuiga = chicken[0];
+        Common.TimeBurntDuiga = chicken[1];
         Common.TimeCookSoupSH = ConnectDB.GetCookingTime(4, GameSetting.Pot_Soup_Up)[0];
         Common.Bittet_Price = ConnectDB.GetPriceFood(5, GameSetting.Bittet_Up);
         Common.MangTay_Price = ConnectDB.GetPriceFood(6, GameSetting.Mangtay_Up);
