@@ -467,7 +467,7 @@ public class APIConfig : MonoBehaviour
         UnityWebRequest uwr = UnityWebRequest.Post(API_SET_FORCE_SET_USER_INFO_SYNC, form);
         yield return uwr.SendWebRequest();
 
-        if (uwr.isNetworkError)
+        if (uwr.isNetworkError || uwr.isHttpError)
         {
             Debug.Log("DoRequestForceSetUserInfo Error: " + uwr.error);
             if (callback != null)
