@@ -38,7 +38,7 @@ public class ItemClick : MonoBehaviour
 				
 				Singleton<GameManage>.Instance.MoveCustomer (index, Target.TAKEACHAIR, transform);
 			} else {
-				if (Singleton<GamePlay>.Instance.IsSelectedCustomer) {
+				if (Singleton<GameManage>.Instance.IsSelectedCustomer) {
 					for (int i = 0; i < GameSetting.LstCustomerCreate.Count; i++) {
 						if (GameSetting.LstCustomerCreate[i].isSelect) {
 							GameSetting.LstCustomerCreate[i].CheckStateAnim ();
