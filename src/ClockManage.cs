@@ -82,7 +82,7 @@ public class ClockManage : MonoBehaviour {
 				TimeCook = Common.TimeCookCoffee;
 			}
 			if (GameSetting.IDRestaurant == 1) {
-				switch (GameSetting.Machine_Coffee_Up) {
+				if (_itemBeer != null) switch (GameSetting.Machine_Coffee_Up) {
 				case 2:
 					_itemBeer.transform.localPosition = new Vector3 (-15f, -46.5f, 0);
 					break;
@@ -688,7 +688,9 @@ public class ClockManage : MonoBehaviour {
 		}
 	}
 	private void OnCooked(){		
-		_clockEffect.StopEffect ();
+		if (_clockEffect != null) {
+			_clockEffect.StopEffect ();
+		}
 		isDone = true;
 		isComplete = false;		
 		GameSetting.isItemFire = true;
