@@ -9,7 +9,14 @@ public class CoinEffects : MonoBehaviour
     public void DestroyConis()
     {
         iTween.MoveTo(gameObject, iTween.Hash("path", iTweenPath.GetPath("movecoins"), "time", 1, "easetype", iTween.EaseType.easeOutQuad));
-        iTween.MoveTo(gameObject, iTween.Hash("x", 0, "islocal", true, "delay", 0.25f, "time", 0.75f, "easetype", iTween.EaseType.easeInCubic));
+        iTween.ValueTo(gameObject, iTween.Hash("from", transform.localPosition.x, "to", 0f, "delay", 0.25f, "time", 0.75f, "easetype", iTween.EaseType.easeInCubic, "onupdate", "SetLocalX"));
 
+    }
+
+    private void SetLocalX(float x)
+    {
+        Vector3 p = transform.localPosition;
+        p.x = x;
+        transform.localPosition = p;
     }
 }

@@ -1,8 +1,9 @@
-// Stands in for iTween: MoveTo and ScaleTo driven by a Hash of settings, and iTweenPath, the component
+// Stands in for iTween: MoveTo, ScaleTo and ValueTo driven by a Hash of settings, and iTweenPath, the component
 // holding a named path in the scene. The keys the game passes are read: "position" or "x" (moves of the
 // local position: the game passes them with "islocal" true), "path" (the object first moves to the path's
 // start, then along its nodes, at an even speed over the whole length), "scale", "time", "delay",
-// "easetype" and "oncomplete" (a method name sent to the tweened GameObject when the tween ends). An "x"
+// "easetype", "oncomplete" (a method name sent to the tweened GameObject when the tween ends), and for
+// ValueTo "from", "to" and "onupdate" (a method sent the value each frame). An "x"
 // move changes only x, so it can run beside a path move. Tweens run in scaled time on the engine
 // stand-in's frames (Stubs.Tweening.Motion); like the plug-in's components, they wait while their
 // GameObject is inactive and end with it when it is destroyed.
@@ -54,6 +55,13 @@ public class iTween
         Transform t = target.transform;
         Vector3 from = default, to = (Vector3)args["scale"];
         Run(target, args, () => from = t.localScale, f => t.localScale = Motion.Lerp(from, to, f));
+    }
+
+    public static void ValueTo(GameObject target, Hashtable args)
+    {
+        float from = Convert.ToSingle(args["from"]), to = Convert.ToSingle(args["to"]);
+        string method = (string)args["onupdate"];
+        Run(target, args, null, f => target.SendMessage(method, Motion.Lerp(from, to, f)));
     }
 
     static void Run(GameObject target, Hashtable args, Action begin, Action<float> apply)
