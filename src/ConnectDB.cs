@@ -42,6 +42,8 @@ public class ConnectDB
                 while (!loadDB.isDone) { }
                 // The copy is made only when no file exists. Later starts keep the existing copy
                 // even if the bundled database changes.
+                // A failed read leaves no file (the catch below logs it), so the next start copies again.
+                if (!string.IsNullOrEmpty(loadDB.error)) throw new System.IO.IOException(loadDB.error);
                 System.IO.File.WriteAllBytes(path, loadDB.bytes);
             }
 
