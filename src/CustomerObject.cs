@@ -389,6 +389,7 @@ public class CustomerObject : MonoBehaviour
     private void OnEnable()
     {
         _corotineCheckExtra = null;
+        isCheckOrderExtra = false;
         PriceFood = 0;
         ProductID = new List<int>();
         LstIDFoodTemp = new List<int>();
