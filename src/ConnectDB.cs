@@ -505,9 +505,8 @@ public class ConnectDB
         }
         else
         {
-            // The stored string must parse as a date. DateTime.Parse throws on anything else and
-            // nothing in this method catches it.
-            System.DateTime dateMaxDoublecoin = System.DateTime.Parse(PlayerPrefs.GetString("MaxDoubleCoin"));
+            // A string that does not parse under the current culture reads as long past.
+            System.DateTime.TryParse(PlayerPrefs.GetString("MaxDoubleCoin"), out System.DateTime dateMaxDoublecoin);
 
             // The year is compared before the day of year, because day 60 of one year and day 60
             // of the next have the same DayOfYear. On any change of day the saved count is dropped

@@ -70,7 +70,12 @@ public class DataController : MonoBehaviour
         else
         {
             // Parses with the current culture, matching the ToString that wrote the value.
-            System.DateTime dateTimeOld = System.DateTime.Parse(PlayerPrefs.GetString("TIME_PLAY"));
+            System.DateTime dateTimeOld;
+            if (!System.DateTime.TryParse(PlayerPrefs.GetString("TIME_PLAY"), out dateTimeOld))
+            {
+                UserDataUtils.SetString("TIME_PLAY", TimeNow.ToString());
+                return;
+            }
             TimeSpan ts = TimeNow - dateTimeOld;
             if (ts.Days>=1)
             {
@@ -107,7 +112,7 @@ public class DataController : MonoBehaviour
     {
         if (PlayerPrefs.HasKey("FreeSpin"))
         {
-            System.DateTime dateTimeOld = System.DateTime.Parse(PlayerPrefs.GetString("FreeSpin"));
+            System.DateTime.TryParse(PlayerPrefs.GetString("FreeSpin"), out System.DateTime dateTimeOld);
             TimeSpan ts = System.DateTime.Now - dateTimeOld;
             // The day-of-year check resets across midnight even within hours, e.g. 23:00 to 00:10.
             // ts.Days also catches the same date a year later.

@@ -638,9 +638,8 @@ public class GameSetting : MonoBehaviour
     {
         if (PlayerPrefs.HasKey("ImmortalHeart"))
         {
-            // The stored string must be parseable by DateTime.Parse under the current culture,
-            // otherwise this throws instead of returning false.
-            DateTime oldDate = DateTime.Parse(PlayerPrefs.GetString("ImmortalHeart"));
+            // A string that does not parse under the current culture reads as long past.
+            DateTime.TryParse(PlayerPrefs.GetString("ImmortalHeart"), out DateTime oldDate);
             TimeSpan difference = DateTime.Now - oldDate;
             // The heart counts as active only while the time elapsed since the stored start is
             // within Common.SpinRewardPack8 minutes. For example, 30 gives a window of 1800

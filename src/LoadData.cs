@@ -20,7 +20,7 @@ public class LoadData : MonoBehaviour
         CheckDayVideoAds();
     }
     public void CheckDayVideoAds(){
-        DateTime a = DateTime.Parse(PlayerPrefs.GetString("DayWatchAds"));
+        DateTime.TryParse(PlayerPrefs.GetString("DayWatchAds"), out DateTime a);
         DateTime b = DateTime.Now;
         // Counts carry over only within the same calendar day. Any other date, earlier or later,
         // zeroes both counters and stamps today.

@@ -49,7 +49,8 @@ public class MapController : MonoBehaviour
         {
             return 1;
         }
-        int day = (DateTime.Now.Date - DateTime.Parse(PlayerPrefs.GetString("TimeLogin")).Date).Days + 1;
+        DateTime.TryParse(PlayerPrefs.GetString("TimeLogin"), out DateTime timeLogin);
+        int day = (DateTime.Now.Date - timeLogin.Date).Days + 1;
         if (day > 7)
         {
             return 1;

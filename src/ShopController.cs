@@ -120,7 +120,7 @@ public class ShopController : MonoBehaviour
 		// value. For example, a first run at 10:00 on day 1 gives 13:00 on day 4.
 		if (PlayerPrefs.HasKey("COUNT_DOWN_TIMER"))
 		{
-			timeCount = DateTime.Parse(PlayerPrefs.GetString("COUNT_DOWN_TIMER"));
+			DateTime.TryParse(PlayerPrefs.GetString("COUNT_DOWN_TIMER"), out timeCount);
 		}
 		else
 		{

@@ -67,7 +67,7 @@ public class TopBarMap : MonoBehaviour
             {
                 UserDataUtils.SetString("TimeHeartVideo", DateTime.Now.ToString());
             }
-            DateTime timeStart = DateTime.Parse(PlayerPrefs.GetString("TimeHeartVideo"));
+            if (!DateTime.TryParse(PlayerPrefs.GetString("TimeHeartVideo"), out DateTime timeStart)) timeStart = DateTime.Now;
             int gained = (int)((DateTime.Now - timeStart).TotalSeconds / GameConstan.timeCoutHeart);
             if (gained > 0)
             {

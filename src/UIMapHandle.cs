@@ -299,7 +299,7 @@ public class UIMapHandle : MonoBehaviour
         // down to that same saved time, not to a fresh one.
         if (PlayerPrefs.HasKey("COUNT_DOWN_TIMER_STARTERPACK"))
         {
-            timeCount = DateTime.Parse(PlayerPrefs.GetString("COUNT_DOWN_TIMER_STARTERPACK"));
+            DateTime.TryParse(PlayerPrefs.GetString("COUNT_DOWN_TIMER_STARTERPACK"), out timeCount);
         }
         else
         {
@@ -332,7 +332,7 @@ public class UIMapHandle : MonoBehaviour
     {
         if (PlayerPrefs.HasKey("COUNT_DOWN_TIMER_SPECIAL_OFFER"))
         {
-            timeCount = DateTime.Parse(PlayerPrefs.GetString("COUNT_DOWN_TIMER_SPECIAL_OFFER"));
+            DateTime.TryParse(PlayerPrefs.GetString("COUNT_DOWN_TIMER_SPECIAL_OFFER"), out timeCount);
         }
         else
         {
@@ -873,7 +873,7 @@ public class UIMapHandle : MonoBehaviour
             btnVideo.gameObject.SetActive(false);
             btnVideo.enabled = false;
             btnVideoDeActive.SetActive(true);
-            oldDate = DateTime.Parse(PlayerPrefs.GetString("WatchAds"));
+            DateTime.TryParse(PlayerPrefs.GetString("WatchAds"), out oldDate);
 
             // The WatchAds key holds the time of the last rewarded video. With ADS_COUNTRY == 1
             // the button comes back 30 minutes later: a video at 14:10 frees it at 14:40. Other
