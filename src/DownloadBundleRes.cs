@@ -76,9 +76,19 @@ public class DownloadBundleRes : MonoBehaviour
             }
             yield return uwr;
         }
-        // On a network or HTTP error the whole request restarts in a new coroutine. It keeps
-        // retrying until it succeeds or CheckDisconnect sets isDisconect.
-        if (uwr.isNetworkError || uwr.isHttpError) {
+        // On a network error the whole request restarts in a new coroutine. It keeps
+        // retrying until it succeeds or CheckDisconnect sets isDisconect. An HTTP error ends
+        // the download, hides the panel and shows the no-connection view.
+        if (uwr.isHttpError)
+        {
+            if (!isDisconect)
+            {
+                startDownload = false;
+                UIDowload.gameObject.SetActive(false);
+                UIMapHandle.Instance.OnInitUINoInternetBundle();
+            }
+        }
+        else if (uwr.isNetworkError) {
 
             if (!isDisconect)
             {
