@@ -71,7 +71,7 @@ namespace ExternalModules.UpLTV
                 Polymer.PolyBaseApi.initPolyAdSDK(2);
             }
 
-            Polymer.PolyBaseApi.setIntersitialLoadCallback(KEY_INTERSTITIAL_ANDROID, actionForIntsLoadSuccess, actionForIntsLoadFail);
+            Polymer.PolyBaseApi.setIntersitialLoadCallback(Application.platform == RuntimePlatform.IPhonePlayer ? KEY_INTERSTITIAL_IOS : KEY_INTERSTITIAL_ANDROID, actionForIntsLoadSuccess, actionForIntsLoadFail);
             Polymer.PolyBaseApi.setRewardVideoLoadCallback(actionForRewardLoadSuccess, actionForRewardLoadFail);
         }
 
@@ -113,7 +113,7 @@ namespace ExternalModules.UpLTV
                 m_OnInterstitialFinish = action;
             }
 
-            Polymer.PolyBaseApi.showIntersitialAd(KEY_INTERSTITIAL_ANDROID);
+            Polymer.PolyBaseApi.showIntersitialAd(Application.platform == RuntimePlatform.IPhonePlayer ? KEY_INTERSTITIAL_IOS : KEY_INTERSTITIAL_ANDROID);
         }
 
         public void showRewardVideo(System.Action<bool> action, string AdPlace)
@@ -128,7 +128,7 @@ namespace ExternalModules.UpLTV
             RewardVideAdPlace = AdPlace;
             MyFirebaseTracking.ClickViewRewardAds("Load_" + RewardVideAdPlace);
 
-            Polymer.PolyBaseApi.showRewardAd(KEY_REWARD_VIDEO_ANDROID);
+            Polymer.PolyBaseApi.showRewardAd(Application.platform == RuntimePlatform.IPhonePlayer ? KEY_REWARD_VIDEO_IOS : KEY_REWARD_VIDEO_ANDROID);
         }
 
         private void actionForSdkExitAdDidShow(string msg)
