@@ -904,7 +904,7 @@ public class GameManage : Singleton<GameManage>
     {
         yield return new WaitForSeconds(timewaits);
 
-        for (int i = 0; i < GameSetting.LstCustomerCreate.Count; i++)
+        for (int i = GameSetting.LstCustomerCreate.Count - 1; i >= 0; i--)
         {
             Target target = GameSetting.LstCustomerCreate[i].MoveTarget;
             if (target == Target.TAKEACHAIR || target == Target.GOTOBAR)

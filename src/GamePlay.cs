@@ -916,7 +916,7 @@ public class GamePlay : Singleton<GamePlay>
     IEnumerator EndgameLevelTime(float time)
     {
         yield return new WaitForSeconds(time);
-        for (int i = 0; i < GameSetting.LstCustomerCreate.Count; i++)
+        for (int i = GameSetting.LstCustomerCreate.Count - 1; i >= 0; i--)
         {
             Target target = GameSetting.LstCustomerCreate[i].MoveTarget;
             // The enum's zero value is handled the same as GOTOBAR.
