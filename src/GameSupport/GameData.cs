@@ -123,9 +123,9 @@ namespace GameSupport
         {
             if (PlayerPrefs.HasKey(PlayerPrefKey.USE_CHARACTER_BURGER))
             {
-                // Returns the stored value minus 12, e.g. a stored 13 gives 1. With no saved
-                // choice it returns 1 without subtracting.
-                return PlayerPrefs.GetInt(PlayerPrefKey.USE_CHARACTER_BURGER, 1) - 12;
+                // Returns the stored value as saved by OnSetUseCharacter. With no saved
+                // choice it returns 1.
+                return PlayerPrefs.GetInt(PlayerPrefKey.USE_CHARACTER_BURGER, 1);
             }
             return 1;
         }
