@@ -161,6 +161,7 @@ public class GameWin : MonoBehaviour
         }
         CurrentCoins_Temp = GameSetting.Current_Coins;
         int levels = GameSetting.Num_Levels + 1;
+        checkOpenBox = false;
 
         // The gem box opens only when a level reaches three stars for the first time, meaning
         // there is no stored rating or the stored one is below three.
