@@ -53,6 +53,15 @@ public class ItemSeafoodHandle : MonoBehaviour
         OnSetItemData(id, true);
     }
 
+    private void OnDisable()
+    {
+        // Disabling stops the unbox coroutines, so put back the scale they would have restored.
+        if (objUnlockItem.transform.localScale == Vector3.zero)
+        {
+            objUnlockItem.transform.localScale = _itemScale;
+        }
+    }
+
     /// <summary>
     /// Turns on the looping highlight for this card. OnClickUpgradeButton turns it off on every
     /// other card.
