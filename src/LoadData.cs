@@ -29,8 +29,10 @@ public class LoadData : MonoBehaviour
             GameSetting.WatchAdsShop = PlayerPrefsX.GetInt("CountWatchAdsShop", 0);
         }else{
             GameSetting.WatchAds = 0;
+            UserDataUtils.SetInt("CountWatchAds", 0);
             UserDataUtils.SetString("DayWatchAds", DateTime.Now.ToString());
             GameSetting.WatchAdsShop = 0;
+            UserDataUtils.SetInt("CountWatchAdsShop", 0);
         }
     }
 }
