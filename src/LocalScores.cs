@@ -47,7 +47,8 @@ public class LocalScores : MonoBehaviour
 							lb.Name = "You";
 							lb.Score = GameSetting.Current_Coins;
 							lb.SprAvata = GameSetting.AvataMe;
-							GameSetting.LstLeaderboadDetail.Add(lb);
+							int pos = GameSetting.LstLeaderboadDetail.FindIndex(x => x.Score < GameSetting.Current_Coins);
+							GameSetting.LstLeaderboadDetail.Insert(pos < 0 ? GameSetting.LstLeaderboadDetail.Count : pos, lb);
 
 							// Rows before i were already copied by the else branch. From i on,
 							// every row except the player's old one is appended after the new
