@@ -34,6 +34,8 @@ public class MainChar : MonoBehaviour
     /// </summary>
     public void MoveCharacter(int _index)
     {
+        // A tap while walking starts the new route from its first step.
+        indexPos = -1;
         switch (_index)
         {
             case 0:
