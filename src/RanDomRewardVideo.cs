@@ -16,7 +16,7 @@ public class RanDomRewardVideo : MonoBehaviour
 
     private IEnumerator Move()
     {
-        yield return new WaitForSeconds(0.5f);
+        yield return new WaitForSecondsRealtime(0.5f);
         // SetUpdate(true) runs the tween on unscaled time, so it still moves while Time.timeScale
         // is zero.
         transform.DOMove(_target.position, 0.5f).SetUpdate(true).OnComplete(() =>
