@@ -14,5 +14,9 @@ public class UIAvatarAnimation : MonoBehaviour
 
   }
 
-  private void OnDisable() => this.tween.Kill(true);
+  private void OnDisable()
+  {
+      this.tween.Rewind();
+      this.tween.Kill();
+  }
 }

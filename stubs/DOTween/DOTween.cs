@@ -103,6 +103,9 @@ namespace DG.Tweening
         /// <summary>Stops the tween; with complete, it first jumps to its end value and fires OnComplete.</summary>
         public static void Kill(this Tween t, bool complete = false) => t?.motion.Kill(complete);
 
+        /// <summary>Sends a live tween back to its start values and leaves it there.</summary>
+        public static void Rewind(this Tween t) => t?.motion.Rewind();
+
         /// <summary>Plays a live tween again from its start; a killed tween cannot restart.</summary>
         public static void Restart(this Tween t, bool includeDelay) => t?.motion.Restart(includeDelay);
     }

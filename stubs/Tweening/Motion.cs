@@ -56,6 +56,12 @@ namespace Stubs.Tweening
             elapsed = includeDelay ? 0f : delay;
         }
 
+        /// <summary>Puts a live motion back at its start values and stops it there.</summary>
+        public void Rewind()
+        {
+            if (running.Remove(this) && begun) apply?.Invoke(0f);
+        }
+
         static void AdvanceAll()
         {
             foreach (var m in running.ToArray())
