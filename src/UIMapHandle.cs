@@ -1036,13 +1036,12 @@ public class UIMapHandle : MonoBehaviour
 
                 // Stopping the stored handle from inside ends this same loop, and the handle is
                 // cleared so CheckTimeWatchAds can start a new one.
-                if (_timespan.Hours == 0 &&
-                    _timespan.Minutes == 0 &&
-                    _timespan.Seconds == 0)
+                if (_timespan.TotalSeconds < 1)
                 {
                     UserDataUtils.DeleteKey("WatchAds");
                     GameSetting.WatchAds = 0;
                     UserDataUtils.SetInt("CountWatchAds", GameSetting.WatchAds);
+                    btnVideo.gameObject.SetActive(true);
                     btnVideo.enabled = true;
                     btnVideoDeActive.SetActive(false);
                     txtTimeVideo.text = "";
@@ -1090,13 +1089,12 @@ public class UIMapHandle : MonoBehaviour
                     txtTimeVideo.text = minute + ":" + second;
                 }
 
-                if (_timespan.Hours == 0 &&
-                    _timespan.Minutes == 0 &&
-                    _timespan.Seconds == 0)
+                if (_timespan.TotalSeconds < 1)
                 {
                     UserDataUtils.DeleteKey("WatchAds");
                     GameSetting.WatchAds = 0;
                     UserDataUtils.SetInt("CountWatchAds", GameSetting.WatchAds);
+                    btnVideo.gameObject.SetActive(true);
                     btnVideo.enabled = true;
                     btnVideoDeActive.SetActive(false);
                     txtTimeVideo.text = "";
