@@ -504,8 +504,8 @@ public class UIRandomFoodHandle : MonoBehaviour
             case 0:
 
                 // BBQ ingredient indices reach 8 and finished-dish indices reach 6, so those
-                // arrays need at least 9 and 7 entries. Recipes 0 to 3 share panel 0 and recipes 4
-                // to 6 share panel 1.
+                // arrays need at least 9 and 7 entries. Recipes 0 to 3 and 5 share panel 0 and
+                // recipes 4 and 6 share panel 1.
                 OnSetDataPanel0(new Sprite[]
                 {
                         spriteFoodBBQ[0],
@@ -558,7 +558,7 @@ public class UIRandomFoodHandle : MonoBehaviour
                 });
                 break;
             case 5:
-                OnSetDataPanel1(new Sprite[]
+                OnSetDataPanel0(new Sprite[]
                 {
                         spriteFoodBBQ[5],
                         spriteFoodBBQ[6],
