@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using ExternalModules;
 using UnityEngine;
@@ -30,6 +31,33 @@ public class StartupTests
         Assert.Equal((5, 8, 18), (GameSetting.TimeInitCusMin, GameSetting.TimeInitCusMax, GameSetting.UnlockBurger2));
         Assert.Equal(0.2f, Common.TimeWalkChar);
         Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("Exception"));
+    }
+
+    /// <summary>A returning player whose device language changed since the day stamps were kept starts as before: the stamps unreadable now are taken anew.</summary>
+    [Fact]
+    public void Job1_ReturningPlayerStartsAfterTheDeviceLanguageChanged()
+    {
+        GameScene.Reset();
+        PlayerPrefs.SetInt("FirstInteraction", 1);
+        PlayerPrefs.SetInt("Levels", 4);
+        string kept = new System.DateTime(2026, 1, 20, 18, 0, 0).ToString(new CultureInfo("en-US"));
+        PlayerPrefs.SetString("TIME_PLAY", kept);
+        PlayerPrefs.SetString("FreeSpin", kept);
+        CultureInfo before = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            GameScene.StartScene();
+            Assert.True(EngineHost.RunUntil(() => EngineHost.ScenesRequested.Count > 0, 10f, 0.1f));
+            Assert.Equal(new[] { GameConstan.id_map }, EngineHost.ScenesRequested);
+            Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("Exception"));
+            Assert.True(System.DateTime.TryParse(PlayerPrefs.GetString("TIME_PLAY"), out _));
+            Assert.False(PlayerPrefs.HasKey("FreeSpin"));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = before;
+        }
     }
 
     /// <summary>The version and thank-you checks of a returning player: the popup (Later goes on; a forced one has no Later), the thank-you panel, or on to the map.</summary>
