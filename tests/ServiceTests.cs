@@ -235,8 +235,17 @@ public class ServiceTests
         Assert.Equal("0%", progress.text);
         Assert.Empty(EngineHost.ScenesRequested);
 
-        // Once it answers, a retry brings the bundle, its progress shown as it arrives.
+        // A storage without the file answers 404: the download ends, its panel closes and a second notice shows.
+        using (var empty = GameServer.Start("", Storage))
+        {
+            empty.Files.Clear();
+            Assert.True(EngineHost.RunUntil(() => !GameScene.Field<GameObject>(download, "UIDowload").activeSelf, 2f, 0.1f));
+        }
+        Assert.Equal(2, map.canvas.GetComponentsInChildren<UINoInternetHandle>().Length);
+
+        // Once it has the file, a new try brings the bundle, its progress shown as it arrives.
         using var storage = GameServer.Start("", Storage);
+        download.StartDownloadBundleBBQ();
         var shown = new List<string>();
         Assert.True(EngineHost.RunUntil(() => { shown.Add(progress.text); return EngineHost.ScenesRequested.Count > 0; }, 2f, 0.1f));
         Assert.Contains(shown, p => p != "0%" && p != "100%");
