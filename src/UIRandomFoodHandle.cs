@@ -43,7 +43,7 @@ public class UIRandomFoodHandle : MonoBehaviour
                     // the key4open flag that the first check above looks for.
                     if (GameSetting.Num_Levels == 25 && MapController.instance != null)
                     {
-                        rand = (int)5;
+                        rand = 5;
                         UserDataUtils.SetInt("key4open" + GameSetting.IDRestaurant, 1);
                     }
                     else
@@ -57,7 +57,7 @@ public class UIRandomFoodHandle : MonoBehaviour
                     {
                         if (GameSetting.Num_Levels == 18 && MapController.instance != null)
                         {
-                            rand = (int)4;
+                            rand = 4;
                             UserDataUtils.SetInt("key3open" + GameSetting.IDRestaurant, 1);
                         }
                         else
@@ -71,7 +71,7 @@ public class UIRandomFoodHandle : MonoBehaviour
                         {
                             if (GameSetting.Num_Levels == 12 && MapController.instance != null)
                             {
-                                rand = (int)3;
+                                rand = 3;
                                 UserDataUtils.SetInt("key2open" + GameSetting.IDRestaurant, 1);
                             }
                             else
@@ -87,7 +87,7 @@ public class UIRandomFoodHandle : MonoBehaviour
                             // 2 and starts the chain with key1open.
                             if (GameSetting.Num_Levels == 3 && MapController.instance != null)
                             {
-                                rand = (int)2;
+                                rand = 2;
                                 UserDataUtils.SetInt("key1open" + GameSetting.IDRestaurant, 1);
                             }
                             else
@@ -120,7 +120,7 @@ public class UIRandomFoodHandle : MonoBehaviour
             {
                 if (GameSetting.Num_Levels == 43 && MapController.instance != null)
                 {
-                    rand = (int)6;
+                    rand = 6;
                     UserDataUtils.SetInt("key7open" + GameSetting.IDRestaurant, 1);
                 }
                 else
@@ -134,7 +134,7 @@ public class UIRandomFoodHandle : MonoBehaviour
                 {
                     if (GameSetting.Num_Levels == 41 && MapController.instance != null)
                     {
-                        rand = (int)4;
+                        rand = 4;
                         UserDataUtils.SetInt("key6open" + GameSetting.IDRestaurant, 1);
                     }
                     else
@@ -149,7 +149,7 @@ public class UIRandomFoodHandle : MonoBehaviour
                     {
                         if (GameSetting.Num_Levels == 35 && MapController.instance != null)
                         {
-                            rand = (int)2;
+                            rand = 2;
                             UserDataUtils.SetInt("key5open" + GameSetting.IDRestaurant, 1);
                         }
                         else
@@ -161,7 +161,7 @@ public class UIRandomFoodHandle : MonoBehaviour
                     {
                         if (GameSetting.Num_Levels == 33 && MapController.instance != null)
                         {
-                            rand = (int)1;
+                            rand = 1;
                             UserDataUtils.SetInt("key4open" + GameSetting.IDRestaurant, 1);
                         }
                         else
@@ -191,7 +191,7 @@ public class UIRandomFoodHandle : MonoBehaviour
                 {
                     if (GameSetting.Num_Levels == 93 && MapController.instance != null)
                     {
-                        rand = (int)5;
+                        rand = 5;
                         UserDataUtils.SetInt("key8open" + GameSetting.IDRestaurant, 1);
                     }
                     else
@@ -205,7 +205,7 @@ public class UIRandomFoodHandle : MonoBehaviour
                     {
                         if (GameSetting.Num_Levels == 90 && MapController.instance != null)
                         {
-                            rand = (int)4;
+                            rand = 4;
                             UserDataUtils.SetInt("key7open" + GameSetting.IDRestaurant, 1);
                         }
                         else
@@ -219,7 +219,7 @@ public class UIRandomFoodHandle : MonoBehaviour
                         {
                             if (GameSetting.Num_Levels == 80 && MapController.instance != null)
                             {
-                                rand = (int)3;
+                                rand = 3;
                                 UserDataUtils.SetInt("key6open" + GameSetting.IDRestaurant, 1);
                             }
                             else
@@ -233,7 +233,7 @@ public class UIRandomFoodHandle : MonoBehaviour
                             {
                                 if (GameSetting.Num_Levels == 76 && MapController.instance != null)
                                 {
-                                    rand = (int)2;
+                                    rand = 2;
                                     UserDataUtils.SetInt("key5open" + GameSetting.IDRestaurant, 1);
                                 }
                                 else
@@ -245,7 +245,7 @@ public class UIRandomFoodHandle : MonoBehaviour
                             {
                                 if (GameSetting.Num_Levels == 74 && MapController.instance != null)
                                 {
-                                    rand = (int)1;
+                                    rand = 1;
                                     UserDataUtils.SetInt("key4open" + GameSetting.IDRestaurant, 1);
                                 }
                                 else
@@ -277,7 +277,7 @@ public class UIRandomFoodHandle : MonoBehaviour
                 {
                     if (GameSetting.Num_Levels == 127 && MapController.instance != null)
                     {
-                        rand = (int)5;
+                        rand = 5;
                         UserDataUtils.SetInt("key8open" + GameSetting.IDRestaurant, 1);
                     }
                     else
@@ -291,7 +291,7 @@ public class UIRandomFoodHandle : MonoBehaviour
                     {
                         if (GameSetting.Num_Levels == 125 && MapController.instance != null)
                         {
-                            rand = (int)4;
+                            rand = 4;
                             UserDataUtils.SetInt("key7open" + GameSetting.IDRestaurant, 1);
                         }
                         else
@@ -305,7 +305,7 @@ public class UIRandomFoodHandle : MonoBehaviour
                         {
                             if (GameSetting.Num_Levels == 117 && MapController.instance != null)
                             {
-                                rand = (int)3;
+                                rand = 3;
                                 UserDataUtils.SetInt("key6open" + GameSetting.IDRestaurant, 1);
                             }
                             else
@@ -319,7 +319,7 @@ public class UIRandomFoodHandle : MonoBehaviour
                             {
                                 if (GameSetting.Num_Levels == 115 && MapController.instance != null)
                                 {
-                                    rand = (int)2;
+                                    rand = 2;
                                     UserDataUtils.SetInt("key5open" + GameSetting.IDRestaurant, 1);
                                 }
                                 else
@@ -331,7 +331,7 @@ public class UIRandomFoodHandle : MonoBehaviour
                             {
                                 if (GameSetting.Num_Levels == 113 && MapController.instance != null)
                                 {
-                                    rand = (int)1;
+                                    rand = 1;
                                     UserDataUtils.SetInt("key4open" + GameSetting.IDRestaurant, 1);
                                 }
                                 else
