@@ -943,7 +943,7 @@ public class GameSetting : MonoBehaviour
         try
         {
             if (popupLoadAds != null) return;
-            GameObject Obj = (GameObject)GameObject.Instantiate(Resources.Load("Prefab/LoadAds") as GameObject);
+            GameObject Obj = GameObject.Instantiate(Resources.Load("Prefab/LoadAds") as GameObject);
             Obj.SetActive(true);
             // Passing false keeps the prefab's local values, which are then reset to the canvas
             // centre at unit scale.

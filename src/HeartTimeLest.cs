@@ -52,7 +52,7 @@ public class HeartTimeLest : MonoBehaviour
     {
         timeWait = GameSetting.TIME_CUS;
         times = timeWait;
-        timeTemp = (float)(times / 4.0f);
+        timeTemp = times / 4.0f;
         _fillAmount = timeTemp / times;
         TimeBar.fillAmount = _fillAmount;
         TimeBar.sprite = Red;

@@ -344,7 +344,7 @@ public class ManageFood : MonoBehaviour
         }
         // GetFloat falls back to an int stored under the same key, and to 0 if neither is set. For
         // example, an int 3 gives 3f.
-        Common.TimeWalkChar = PlayerPrefs.GetFloat("TimeWalkChar", (float)PlayerPrefs.GetInt("TimeWalkChar"));
+        Common.TimeWalkChar = PlayerPrefs.GetFloat("TimeWalkChar", PlayerPrefs.GetInt("TimeWalkChar"));
         // These flags are cleared every time the counter is enabled, so a new level never starts
         // in a won or lost state.
         GameSetting.isGamewin = GameSetting.isGameLose = GameSetting.isNeedTimer = GameSetting.isNeedCus = false;

@@ -414,7 +414,7 @@ public class ShopController : MonoBehaviour
 		{
 			// The map top bar comes back only on the map and only when no upgrade screen is open,
 			// because those screens keep it hidden.
-			if ((UnityEngine.Object)UIMapHandle.Instance != (UnityEngine.Object)null && (UnityEngine.Object)UIUpgradeHandle.Instance == (UnityEngine.Object)null && (UnityEngine.Object)UIUpgradeBBQ.Instance == (UnityEngine.Object)null && (UnityEngine.Object)UIUpgradeSeafood.Instance == (UnityEngine.Object)null && (UnityEngine.Object)UIUpgradeSteakHouse.Instance == (UnityEngine.Object)null)
+			if (UIMapHandle.Instance != null && UIUpgradeHandle.Instance == null && UIUpgradeBBQ.Instance == null && UIUpgradeSeafood.Instance == null && UIUpgradeSteakHouse.Instance == null)
 			{
 				TopBarMap.Instance.ShowTopBar();
 			}
