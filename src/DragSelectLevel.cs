@@ -141,7 +141,6 @@ public class DragSelectLevel : MonoBehaviour
         ConnectDB.LoadCusNum("Cus_Order" + GameSetting.IDRestaurant, idLevel);
         AudioManage.instance.PlayButtonClick();
 
-        int Levels = PlayerPrefsX.GetInt("Levels", 1);
         GameSetting.Num_Levels = idLevel;
 
         ConnectDB.LoadInfoGameplay("Gameplay" + GameSetting.IDRestaurant, idLevel);

@@ -238,8 +238,7 @@ public class LocalScores : MonoBehaviour
 	public void localScPost(string locallevel, int localscore, int localbonus)	
 	{
 		bool found = false;
-		// timeStamp is not used further. retVal holds the ticks that are stored.
-		string timeStamp = DateTime.Now.Ticks.ToString();
+		// retVal holds the ticks that are stored.
 		Int64 retVal = DateTime.Now.Ticks;
         
         // Counts entries in the flat list, four values per entry.

@@ -416,7 +416,6 @@ public class UIChanceHandle : MonoBehaviour
     public void onClickBuyButton()
     {
         AudioManage.instance.PlayButtonClick();
-        int count = GameSupport.GameData.boost2ndChance;
         if (GameConstan.GetGem() >= priceBoost)
         {
             GameSetting.UnPauseGame();
