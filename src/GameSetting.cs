@@ -1416,12 +1416,12 @@ public class GameSetting : MonoBehaviour
     /// <summary>
     /// A random id keeps separate notifications from replacing one another.
     /// </summary>
-    public static void showLocalNotification(string content, float numberMinutes, int day)
+    public static void showLocalNotification(string content, float numberSeconds, int day)
     {
         var notification = new NotificationParams
         {
             Id = UnityEngine.Random.Range(0, int.MaxValue),
-            Delay = TimeSpan.FromSeconds(numberMinutes),
+            Delay = TimeSpan.FromSeconds(numberSeconds),
             Title = "Crazy Cooking",
             Message = content,
             Sound = true,
