@@ -727,16 +727,16 @@ public class CustomerObject : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets track 0, and the speed applies to that track entry only. Passing false for StateMove
+    /// Sets track 0, and the speed applies to that track entry only. Passing false for keepDirection
     /// clears the direction flags, so the next CheckDirection restarts the walk animation even when
     /// the direction is unchanged.
     /// </summary>
-    public void AnimationPlay(string AnimName, bool loop, float speed,bool StateMove)
+    public void AnimationPlay(string AnimName, bool loop, float speed,bool keepDirection)
     {
         ObjSkeleton.loop = loop;
         ObjSkeleton.state.SetAnimation(0, AnimName, loop).timeScale = speed;
 
-        if (!StateMove)
+        if (!keepDirection)
         {
             isLeft = isRight = isDown = isUp = false;
         }

@@ -124,11 +124,11 @@ public class ItemSeafoodHandle : MonoBehaviour
     {
         // A missing "Levels" key reads as 0, so any item whose unlock level is above 0 shows as
         // locked.
-        int levelUnlocks = PlayerPrefs.GetInt("Levels");
+        int playerLevel = PlayerPrefs.GetInt("Levels");
         // Must run first: it fills itemName and levelUnlock, which the lock check and the
         // unlocked-key lookup below depend on.
         OnLoadItemData(idProduct, indexUpgrade);
-        if (levelUnlock > levelUnlocks)//hien thi du lieu chua mo khoi
+        if (levelUnlock > playerLevel)//hien thi du lieu chua mo khoi
         {
             OnShowLockItem();
         }
@@ -227,7 +227,7 @@ public class ItemSeafoodHandle : MonoBehaviour
 
     }
 
-    private void OnShowFullItem(string path, bool isOrder)
+    private void OnShowFullItem(string path, bool sortingOrder)
     {
         objUnlockItem.SetActive(true);
         ObjLockItem.SetActive(false);

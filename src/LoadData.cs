@@ -20,11 +20,11 @@ public class LoadData : MonoBehaviour
         CheckDayVideoAds();
     }
     public void CheckDayVideoAds(){
-        DateTime.TryParse(PlayerPrefs.GetString("DayWatchAds"), out DateTime a);
-        DateTime b = DateTime.Now;
+        DateTime.TryParse(PlayerPrefs.GetString("DayWatchAds"), out DateTime lastDay);
+        DateTime now = DateTime.Now;
         // Counts carry over only within the same calendar day. Any other date, earlier or later,
         // zeroes both counters and stamps today.
-        if(b.Date == a.Date){
+        if(now.Date == lastDay.Date){
             GameSetting.WatchAds = PlayerPrefsX.GetInt("CountWatchAds", 0);
             GameSetting.WatchAdsShop = PlayerPrefsX.GetInt("CountWatchAdsShop", 0);
         }else{
