@@ -3433,8 +3433,6 @@ public class CustomerObject : MonoBehaviour
                     transform.SetParent(Singleton<GameManage>.Instance.LstCustomer.transform);
                     break;
             }
-
-            parent = false;
         }
 
         MoveCustomer();
