@@ -354,7 +354,7 @@ public class CharacterObject : MonoBehaviour
     /// <summary>Each thrown plate costs 3 coins and breaks a no-recycle level's rule.</summary>
     static void LoseCoins(int plates)
     {
-        GameSetting.Current_Coins -= 3 * plates;
+        GameSetting.Current_Coins -= GameConstan.coinRecycleBin * plates;
         GameSetting.isItemRecebin = true;
         TopBar.instance.updateProgressCoin();
     }

@@ -136,7 +136,7 @@ public class ItemSeafoodHandle : MonoBehaviour
         {
             // Level 3 is the top rank. From there the card shows the full state instead of an
             // upgrade preview.
-            if (indexUpgrade < 3)
+            if (indexUpgrade < GameConstan.MaxUpgrade)
             {
                 OnShowUnlockItem(indexUpgrade, path, sortingOrder);
             }
@@ -178,7 +178,7 @@ public class ItemSeafoodHandle : MonoBehaviour
         }
 
         var name = string.Empty;
-        if (indexUpgrade < 3)
+        if (indexUpgrade < GameConstan.MaxUpgrade)
         {
             // Sprites are numbered from 1, so upgrade level 0 shows "_1" and level 2 shows "_3".
             name = path + "_" + (indexUpgrade + 1);
@@ -362,7 +362,7 @@ public class ItemSeafoodHandle : MonoBehaviour
         switch (id)
         {
             case 1:
-                if (GameSetting.Machine_Soda_Up < 3)
+                if (GameSetting.Machine_Soda_Up < GameConstan.MaxUpgrade)
                 {
                     _rank = GameSetting.Machine_Soda_Up + 1;
                 }
@@ -372,7 +372,7 @@ public class ItemSeafoodHandle : MonoBehaviour
                 }
                 break;
             case 2:
-                if (GameSetting.Pan_Fish_Up < 3)
+                if (GameSetting.Pan_Fish_Up < GameConstan.MaxUpgrade)
                 {
                     _rank = GameSetting.Pan_Fish_Up + 1;
                 }
@@ -382,7 +382,7 @@ public class ItemSeafoodHandle : MonoBehaviour
                 }
                 break;
             case 3:
-                if (GameSetting.Pan_Lobster_Up < 3)
+                if (GameSetting.Pan_Lobster_Up < GameConstan.MaxUpgrade)
                 {
                     _rank = GameSetting.Pan_Lobster_Up + 1;
                 }
@@ -392,7 +392,7 @@ public class ItemSeafoodHandle : MonoBehaviour
                 }
                 break;
             case 4:
-                if (GameSetting.Pan_Soup_Up < 3)
+                if (GameSetting.Pan_Soup_Up < GameConstan.MaxUpgrade)
                 {
                     _rank = GameSetting.Pan_Soup_Up + 1;
                 }
@@ -402,7 +402,7 @@ public class ItemSeafoodHandle : MonoBehaviour
                 }
                 break;
             case 5:
-                if (GameSetting.Fish_Up < 3)
+                if (GameSetting.Fish_Up < GameConstan.MaxUpgrade)
                 {
                     _rank = GameSetting.Fish_Up + 1;
                 }
@@ -412,7 +412,7 @@ public class ItemSeafoodHandle : MonoBehaviour
                 }
                 break;
             case 6:
-                if (GameSetting.Fish_Vegie_Up < 3)
+                if (GameSetting.Fish_Vegie_Up < GameConstan.MaxUpgrade)
                 {
                     _rank = GameSetting.Fish_Vegie_Up + 1;
                 }
@@ -422,7 +422,7 @@ public class ItemSeafoodHandle : MonoBehaviour
                 }
                 break;
             case 7:
-                if (GameSetting.Fish_Sauce_Up < 3)
+                if (GameSetting.Fish_Sauce_Up < GameConstan.MaxUpgrade)
                 {
                     _rank = GameSetting.Fish_Sauce_Up + 1;
                 }
@@ -432,7 +432,7 @@ public class ItemSeafoodHandle : MonoBehaviour
                 }
                 break;
             case 8:
-                if (GameSetting.Lobster_Up < 3)
+                if (GameSetting.Lobster_Up < GameConstan.MaxUpgrade)
                 {
                     _rank = GameSetting.Lobster_Up + 1;
                 }
@@ -442,7 +442,7 @@ public class ItemSeafoodHandle : MonoBehaviour
                 }
                 break;
             case 9:
-                if (GameSetting.Lobster_Lemon_Up < 3)
+                if (GameSetting.Lobster_Lemon_Up < GameConstan.MaxUpgrade)
                 {
                     _rank = GameSetting.Lobster_Lemon_Up + 1;
                 }
@@ -452,7 +452,7 @@ public class ItemSeafoodHandle : MonoBehaviour
                 }
                 break;
             case 10:
-                if (GameSetting.Lobster_Salad_Up < 3)
+                if (GameSetting.Lobster_Salad_Up < GameConstan.MaxUpgrade)
                 {
                     _rank = GameSetting.Lobster_Salad_Up + 1;
                 }
@@ -462,7 +462,7 @@ public class ItemSeafoodHandle : MonoBehaviour
                 }
                 break;
             case 11:
-                if (GameSetting.Coca_Up < 3)
+                if (GameSetting.Coca_Up < GameConstan.MaxUpgrade)
                 {
                     _rank = GameSetting.Coca_Up + 1;
                 }
@@ -472,7 +472,7 @@ public class ItemSeafoodHandle : MonoBehaviour
                 }
                 break;
             case 12:
-                if (GameSetting.Soup_Up < 3)
+                if (GameSetting.Soup_Up < GameConstan.MaxUpgrade)
                 {
                     _rank = GameSetting.Soup_Up + 1;
                 }
@@ -531,7 +531,7 @@ public class ItemSeafoodHandle : MonoBehaviour
         int nextRank;
         // At rank 3 both queries read the same row. The upgrade values and prices then equal the
         // current ones.
-        if (index < 3)
+        if (index < GameConstan.MaxUpgrade)
         {
             nextRank = index + 1;
         }

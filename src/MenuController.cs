@@ -63,8 +63,8 @@ public class MenuController : MonoBehaviour
         GameSetting.ID_MC = 1;
         Instance = this;
         txtversion.text = Application.version.ToString();
-        GameSetting.LstStar = new List<int>(150);
-        for (int i = 0; i < 150; i++)
+        GameSetting.LstStar = new List<int>(GameSupport.GameData.TOTAL_LEVEL_RESTAURANT);
+        for (int i = 0; i < GameSupport.GameData.TOTAL_LEVEL_RESTAURANT; i++)
         {
             GameSetting.LstStar.Add(0);
         }
@@ -157,7 +157,7 @@ public class MenuController : MonoBehaviour
     void LoadStarLevel()
     {
         int numbercount = GameSupport.GameData.OnGetLevel();
-        for (int i = 0; i < 150; i++)
+        for (int i = 0; i < GameSupport.GameData.TOTAL_LEVEL_RESTAURANT; i++)
         {
             if (i < numbercount)
             {
@@ -755,7 +755,7 @@ public class MenuController : MonoBehaviour
             // starting. Everyone else gets the flag and starts at once.
             if (!PlayerPrefs.HasKey("Convert31"))
             {
-                if (PlayerPrefsX.GetInt("Levels", 1) > 30)
+                if (PlayerPrefsX.GetInt("Levels", 1) > GameConstan.level_Rest1)
                 {
                     PopupConvert.SetActive(true);
                 }
