@@ -17,7 +17,7 @@ public class Careffect : MonoBehaviour {
     public Vector2 startPonit, //Posição inicial de onde o carro vai sair
         endPoint;   // Posição final de onde o carro vai parar 
 
-    private int random;
+    private int carNumber;
 
     void OnEnable() {
         //Inicializa o esqueleto do carro
@@ -33,11 +33,11 @@ public class Careffect : MonoBehaviour {
     // Método para mover o carro até o ponto final
     void MoveCar() {
         // sorteando animação do carro 
-        random = UnityEngine.Random.Range(1, 4);
+        carNumber = UnityEngine.Random.Range(1, 4);
 
         // Range with ints excludes the upper bound, so this picks car-1 to car-3; the skeleton
         // needs all three animations.
-        _Objskeleton.AnimationState.SetAnimation(0, $"car-{random.ToString()}", true);
+        _Objskeleton.AnimationState.SetAnimation(0, $"car-{carNumber.ToString()}", true);
 
         // Move and scale share the 3-second duration, so the car finishes shrinking as it arrives.
         LeanTween.move(RtfCar, endPoint, 3).setEase(LeanTweenType.linear).setOnComplete(() => {

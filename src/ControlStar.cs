@@ -7,7 +7,7 @@ public class ControlStar : MonoBehaviour
     public int numberStar = 0;
     public static ControlStar intance;
     public GameObject[] starIcon;
-    int i = 0;
+    int starsShown = 0;
     private void Awake()
     {
         intance = this;
@@ -21,12 +21,12 @@ public class ControlStar : MonoBehaviour
     }
     private void ActiveStar()
     {
-        if(i == numberStar)
+        if(starsShown == numberStar)
         {
             return;
         }
-        starIcon[i].SetActive(true);
-        i++;
+        starIcon[starsShown].SetActive(true);
+        starsShown++;
 
     }
 }

@@ -16,7 +16,7 @@ public class OGScoresPost : MonoBehaviour {
     public VelnefenFile andyfile;
     string ogresults;
     string gamelocal_scores;
-    int loopsEnum;
+    int postAttempts;
     public bool failedToPost;
     public GameObject panelButtons;
     List<object> listcreate;
@@ -103,7 +103,7 @@ public class OGScoresPost : MonoBehaviour {
         }
         string updateScoresFb = ogscores.ogscoresId;
         // The shared retry counter is reset so that this post gets its own attempts.
-        loopsEnum = 0;
+        postAttempts = 0;
         StartCoroutine(scoreFBupdate(updateScoresFb, actionCreate,(myReturnValue) => {
             ogresults = myReturnValue;
             // On failure scoresToPost is left set, so the pending post survives. The leaderboard
@@ -163,7 +163,7 @@ public class OGScoresPost : MonoBehaviour {
                     resulterror = result.Error;
                     resultCall = result.RawResult;
                     callarrived = true;
-                    loopsEnum++;
+                    postAttempts++;
                     if (resultCall != null) {
                         // A post counts as successful only when the raw response mentions an "id"
                         // or "success" and the error is null. On success the loop ends with
@@ -174,11 +174,11 @@ public class OGScoresPost : MonoBehaviour {
                             return;
                         }
                     }
-                    // The retry count lives in the loopsEnum field and is not local, so it must be
+                    // The retry count lives in the postAttempts field and is not local, so it must be
                     // reset before each post starts. After the fourth response that carries an
                     // error, the loop stops and resultCall is cleared, which makes the callback
                     // receive null.
-                    if (loopsEnum >= 4 && resulterror != null) {
+                    if (postAttempts >= 4 && resulterror != null) {
                         postsuccess = false;
                         resultCall = null;
                         loopFb = false;
@@ -222,7 +222,7 @@ public class OGScoresPost : MonoBehaviour {
         actionArr[fbset.OGobjectType] = objDefine;
         actionArr["source_token"] = gamelocal_scores;
         string res1 = "/me/" + fbset.OGactionType;
-        loopsEnum = 0;
+        postAttempts = 0;
         StartCoroutine(scoreFBupdate(res1, actionArr,(myReturnValue) => {
             ogresults = myReturnValue;
             if (ogresults == null) {
@@ -264,18 +264,18 @@ public class OGScoresPost : MonoBehaviour {
         // The result has the form "<OGscoresID>:" followed by name:score:level:ts: for each row.
         // For example, prefix P with one row (a, 10, 2, 99) gives "P:a:10:2:99:", always ending in
         // a colon.
-        string eventLoggingIdsStr = fbset.OGscoresID + ":";
+        string scoresText = fbset.OGscoresID + ":";
         // Mail, id and name are inserted only when a mail value is present and incorpemail is on.
         if (ogscores.fbusermail != null && fbset.incorpemail == true) {
-            eventLoggingIdsStr = fbset.OGscoresID + ":" + ogscores.fbusermail + ":" + ogscores.fbuserid + ":" + ogscores.fbusername + ":";
+            scoresText = fbset.OGscoresID + ":" + ogscores.fbusermail + ":" + ogscores.fbuserid + ":" + ogscores.fbusername + ":";
         }
         for (int i = 0; i < andyfunc.noItemsTable(listConv, 4); i++) {
             string tablenam = andyfunc.getTable(listConv, noCols, i, 1).ToString();
             string tablescore = andyfunc.getTable(listConv, noCols, i, 2).ToString();
             string tablelevel = andyfunc.getTable(listConv, noCols, i, 3).ToString();
             string tablets = andyfunc.getTable(listConv, noCols, i, 4).ToString();
-            eventLoggingIdsStr = eventLoggingIdsStr + tablenam + ":" + tablescore + ":" + tablelevel + ":" + tablets + ":";
+            scoresText = scoresText + tablenam + ":" + tablescore + ":" + tablelevel + ":" + tablets + ":";
         }
-        return eventLoggingIdsStr;
+        return scoresText;
     }
 }
