@@ -124,7 +124,6 @@ public class ConnectDB
         // leaves Max_Cus at 0.
         GameSetting.Max_Cus = 0;
         Connect();
-        string temp = string.Empty;
         _cmd = new SqliteCommand("select * from " + _table + " where ID_Level='" + idLevel + "'", _conn);
         _reader = _cmd.ExecuteReader();
         while (_reader.Read())
@@ -643,13 +642,11 @@ public class ConnectDB
     //Load Moregame
     public void LoadMorgame()
     {
-        int count = 0;
         Connect();
         _cmd = new SqliteCommand("select * from Moregame", _conn);
         _reader = _cmd.ExecuteReader();
         while (_reader.Read())
         {
-            count++;
             // Entries are appended without clearing the lists first, so each extra call adds every
             // row again.
             GameSetting.LstAppName.Add(_reader.GetString(1));
@@ -746,7 +743,6 @@ public class ConnectDB
     public static void LoadRewardCustomerAds()
     {
         Connect();
-        string temp = string.Empty;
         _cmd = new SqliteCommand("select * from CustomerAds where ID = " + "'1'", _conn);
         _reader = _cmd.ExecuteReader();
         while (_reader.Read())
@@ -774,7 +770,6 @@ public class ConnectDB
     public static void LoadPerRewardCustomerAds()
     {
         Connect();
-        string temp = string.Empty;
         _cmd = new SqliteCommand("select * from CustomerAds where ID = " + "'2'", _conn);
         _reader = _cmd.ExecuteReader();
         while (_reader.Read())

@@ -30,7 +30,6 @@ public class LoadAllFriendsInfo : MonoBehaviour
     // Use this for initialization
     public void Init()
     {
-        scoresListPan = new List<object>();
         scoresListPan = ogscores.listOrderLevel;
         pageno = 1;
         itemsAsk = andyfunc.noItemsTable(scoresListPan, 8);
@@ -124,7 +123,6 @@ public class LoadAllFriendsInfo : MonoBehaviour
 
     public void InitSingleLevel()
     {
-        scoresListPan = new List<object>();
         scoresListPan = ogscores.listOrderLevel;
         pageno = 1;
         itemsAsk = andyfunc.noItemsTable(scoresListPan, 8);

@@ -86,7 +86,7 @@ public class OGScoresPost : MonoBehaviour {
         andyfile.SaveLocalMeScores();
 
         // post to FB
-        Dictionary<string, string> dictOGobj = new Dictionary<string, string>();
+        Dictionary<string, string> dictOGobj;
         dictOGobj = new Dictionary<string, string>() {
             { "fb:app_id", fbset.fbAppID },
             { "og:type", fbset.OGobjectType},
@@ -151,7 +151,6 @@ public class OGScoresPost : MonoBehaviour {
         string resulterror = null;
         string resultCall = null;
         bool loopFb = true;
-        bool postsuccess = false;
         while (loopFb == true) {
             resulterror = null;
             resultCall = null;
@@ -169,7 +168,6 @@ public class OGScoresPost : MonoBehaviour {
                         // or "success" and the error is null. On success the loop ends with
                         // resultCall still holding the raw response.
                         if ((resultCall.Contains("\"id\"") || resultCall.Contains("success")) && resulterror == null) {
-                            postsuccess = true;
                             loopFb = false;
                             return;
                         }
@@ -179,7 +177,6 @@ public class OGScoresPost : MonoBehaviour {
                     // error, the loop stops and resultCall is cleared, which makes the callback
                     // receive null.
                     if (postAttempts >= 4 && resulterror != null) {
-                        postsuccess = false;
                         resultCall = null;
                         loopFb = false;
                     }
@@ -210,7 +207,7 @@ public class OGScoresPost : MonoBehaviour {
         // *** convert createlist into string ***
         gamelocal_scores = listToString(listcreate, 4);
         // *** init user scores ***
-        Dictionary<string, string> dictOGobj = new Dictionary<string, string>();
+        Dictionary<string, string> dictOGobj;
         dictOGobj = new Dictionary<string, string>() {
             { "fb:app_id", fbset.fbAppID },
             { "og:type", fbset.OGobjectType},
