@@ -207,8 +207,8 @@ public class ConnectDB
         {
             // This turns the integer column into a float, e.g. 12 becomes 12f. Index 0 takes
             // column 2 and index 1 takes column 8.
-            _cookingTime[0] = float.Parse((_reader.GetInt32(2)).ToString());
-            _cookingTime[1] = float.Parse((_reader.GetInt32(8)).ToString());
+            _cookingTime[0] = _reader.GetInt32(2);
+            _cookingTime[1] = _reader.GetInt32(8);
         }
 
         _reader.Close();
