@@ -795,8 +795,8 @@ public class ConnectDB
     {
         // The star list always has 150 entries. LoadStarLevel writes by index and expects them to
         // exist.
-        GameSetting.LstStar = new List<int>(150);
-        for (int i = 0; i < 150; i++)
+        GameSetting.LstStar = new List<int>(GameSupport.GameData.TOTAL_LEVEL_RESTAURANT);
+        for (int i = 0; i < GameSupport.GameData.TOTAL_LEVEL_RESTAURANT; i++)
         {
             GameSetting.LstStar.Add(0);
         }
@@ -809,7 +809,7 @@ public class ConnectDB
         // 0. Keys are 1-based: level 3 reads "numberStar1" to "numberStar3" into indices 0 to 2.
         // Levels past 150 are never read.
         int level = GameSupport.GameData.OnGetLevel();
-        for(int i= 0; i < 150; i++)
+        for(int i= 0; i < GameSupport.GameData.TOTAL_LEVEL_RESTAURANT; i++)
         {
             if(i < level)
             {

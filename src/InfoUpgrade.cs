@@ -166,7 +166,7 @@ public class InfoUpgrade : MonoBehaviour
         OnSetItemData(IDItem);
         // An index of exactly 3 opens the panel already in the full state, with no price or
         // button. Any other index restores the purchasable layout, including indexes above 3.
-        if (index == 3)
+        if (index == GameConstan.MaxUpgrade)
         {
             ShowUpgradeFull();
         }
@@ -211,7 +211,7 @@ public class InfoUpgrade : MonoBehaviour
     {
         // Reaching level 3 or more applies the full view, but the method does not return. The
         // texts, bars and type icons below are still written afterwards.
-        if (index >= 3)
+        if (index >= GameConstan.MaxUpgrade)
         {
             ShowUpgradeFull();
         }
@@ -311,7 +311,7 @@ public class InfoUpgrade : MonoBehaviour
     {
         // Index 3 or more fills the bar, 2 fills it halfway, and anything lower (0, 1 or negative)
         // leaves it empty.
-        if (_index >= 3)
+        if (_index >= GameConstan.MaxUpgrade)
         {
             imgProgress.fillAmount = 1;
             return;
@@ -328,11 +328,11 @@ public class InfoUpgrade : MonoBehaviour
     {
         // This clamps the level-based art tier to 1..3. For example, a level value of 0 gives 1, 2
         // gives 3, and 5 still gives 3, so the tier never exceeds 3.
-        if (index < 3)
+        if (index < GameConstan.MaxUpgrade)
         {
             return index;
         }
-        return 3;
+        return GameConstan.MaxUpgrade;
     }
 
     /// <summary>

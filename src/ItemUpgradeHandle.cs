@@ -60,7 +60,7 @@ public class ItemUpgradeHandle : MonoBehaviour
     {
         int level = GetLevel();
         int[] cur = ReadRank(level);
-        int[] next = ReadRank(Mathf.Min(level + 1, 3));
+        int[] next = ReadRank(Mathf.Min(level + 1, GameConstan.MaxUpgrade));
         itemData[0] = cur[2];
         itemData[1] = cur[8];
         itemDataUpgrade[0] = next[2];
@@ -71,7 +71,7 @@ public class ItemUpgradeHandle : MonoBehaviour
         bool isLock = cur[4] > PlayerPrefs.GetInt("Levels");
         ObjLockItem.SetActive(isLock);
         objUnlockItem.SetActive(!isLock);
-        objBest.SetActive(!isLock && level >= 3);
+        objBest.SetActive(!isLock && level >= GameConstan.MaxUpgrade);
     }
 
     /// <summary>
@@ -119,7 +119,7 @@ public class ItemUpgradeHandle : MonoBehaviour
     public void LoadUnlockUpgrade()
     {
         int level = GetLevel();
-        if (level >= 3)
+        if (level >= GameConstan.MaxUpgrade)
         {
             indexRecomed = 0;
             return;

@@ -127,7 +127,7 @@ public class ManageLevel : MonoBehaviour
 			OnInitCongratulation(3,111);
 			isShowCongratulation=true;
 		}
-		else if(newLevelUnlock >= 150 && !PlayerPrefs.HasKey("CongratulationRes4") && !PlayerPrefs.HasKey("Auto_show_comingsoon"))
+		else if(newLevelUnlock >= GameSupport.GameData.TOTAL_LEVEL_RESTAURANT && !PlayerPrefs.HasKey("CongratulationRes4") && !PlayerPrefs.HasKey("Auto_show_comingsoon"))
 		{
 			UIMapHandle.Instance.OnInitUIComingSoon();
 			isShowCongratulation = true;
