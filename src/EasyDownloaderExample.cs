@@ -322,16 +322,16 @@ public class EasyDownloaderExample : MonoBehaviour
     {
         var widthDevice = Screen.width;
         var heightDevice = Screen.height;
-        float widthbyheight = 0;
+        float longByShortRatio = 0;
         if(widthDevice > heightDevice)
         {
-            widthbyheight = (float)widthDevice/ (float)heightDevice;
+            longByShortRatio = (float)widthDevice/ (float)heightDevice;
         }
         else
         {
-            widthbyheight = (float)heightDevice/ (float)widthDevice;
+            longByShortRatio = (float)heightDevice/ (float)widthDevice;
         }
-        if(widthbyheight <= 1.50f)
+        if(longByShortRatio <= 1.50f)
         {
             GameSetting.isSceneIPAD = true;
             GameConstan.id_burger = 7;            

@@ -29,7 +29,7 @@ public class HeartTimeLest : MonoBehaviour
     public bool isAddTime;
     public bool isAddTimeBoost;
 
-    private Coroutine _timeWait;
+    private Coroutine _moodAnimRoutine;
 
     [SerializeField] private RectTransform RftTimeBar;
     [SerializeField] private RectTransform ObjTime;
@@ -115,7 +115,7 @@ public class HeartTimeLest : MonoBehaviour
                 TimeBar.sprite = Green;
                 isSad = false;
                 isAngry = false;
-                _timeWait = StartCoroutine(CheckStateAnim(1));
+                _moodAnimRoutine = StartCoroutine(CheckStateAnim(1));
             }
         }
         else if ((_fillAmount < 0.5f) && (isSad == false) && (_fillAmount >= 0.25f))
@@ -125,14 +125,14 @@ public class HeartTimeLest : MonoBehaviour
             isAngry = false;
             _CusScript.isSad = true;
             _CusScript.isAngry = false;
-            _timeWait = StartCoroutine(CheckStateAnim(2));
+            _moodAnimRoutine = StartCoroutine(CheckStateAnim(2));
             _CusScript.isPlusHeart = true;
             _heart.gameObject.SetActive(false);
 
         }
         else if ((_fillAmount < 0.25f) && (isAngry == false))
         {
-            _timeWait = StartCoroutine(CheckStateAnim(3));
+            _moodAnimRoutine = StartCoroutine(CheckStateAnim(3));
             TimeBar.sprite = Red;
             _CusScript.isSad = false;
             _CusScript.isAngry = true;
@@ -263,9 +263,9 @@ public class HeartTimeLest : MonoBehaviour
     /// </summary>
     private void OnDisable()
     {
-        if (_timeWait != null)
+        if (_moodAnimRoutine != null)
         {
-            StopCoroutine(_timeWait);
+            StopCoroutine(_moodAnimRoutine);
         }
     }
 
@@ -349,7 +349,7 @@ public class HeartTimeLest : MonoBehaviour
                 TimeBar.sprite = Green;
                 isSad = false;
                 isAngry = false;
-                _timeWait = StartCoroutine(CheckStateAnim(1));
+                _moodAnimRoutine = StartCoroutine(CheckStateAnim(1));
             }
         }
         else if ((_fillAmount < 0.5f) && (isSad == false) && (_fillAmount >= 0.25f))
@@ -359,13 +359,13 @@ public class HeartTimeLest : MonoBehaviour
             isAngry = false;
             _CusScript.isSad = true;
             _CusScript.isAngry = false;
-            _timeWait = StartCoroutine(CheckStateAnim(2));
+            _moodAnimRoutine = StartCoroutine(CheckStateAnim(2));
             _CusScript.isPlusHeart = true;
             _heart.gameObject.SetActive(false);
         }
         else if ((_fillAmount < 0.25f) && (isAngry == false))
         {
-            _timeWait = StartCoroutine(CheckStateAnim(3));
+            _moodAnimRoutine = StartCoroutine(CheckStateAnim(3));
             TimeBar.sprite = Red;
             _CusScript.isSad = false;
             _CusScript.isAngry = true;

@@ -1014,14 +1014,14 @@ public class LevelScreen : MonoBehaviour
     {
         // Only the last space-separated word of the name is shown. A name with no spaces is shown
         // whole.
-        string[] temp = textname.Split(' ');
-        string nameCED = temp[temp.Length - 1];
+        string[] words = textname.Split(' ');
+        string lastName = words[words.Length - 1];
         newuserInfo = Instantiate(userInfo, transform);
         // worldPositionStays false keeps the prefab's local layout under the list instead of its
         // world position.
         newuserInfo.transform.SetParent(LstItems, false);
         newuserInfo.transform.localScale = Vector3.one;
-        newuserInfo.GetComponent<ItemLeader>().AssignValues(nameCED, scoreDes, "1", avata);
+        newuserInfo.GetComponent<ItemLeader>().AssignValues(lastName, scoreDes, "1", avata);
     }
     GameObject newuserInfo;
     public GameObject userInfo;

@@ -158,8 +158,8 @@ public class UIMapHandle : MonoBehaviour
     Vector2 endBoyPos = new Vector2(580, 25);
     int level;
 
-    Tweener callBack1;
-    Tweener callBack2;
+    Tweener walkOutTween;
+    Tweener walkBackTween;
 
     public void ShowSpinWheel()
     {
@@ -271,8 +271,8 @@ public class UIMapHandle : MonoBehaviour
     {
         // Kills both halves of the walking loop, so no tween callback touches rectBoy after the
         // map is disabled.
-        callBack1.Kill();
-        callBack2.Kill();
+        walkOutTween.Kill();
+        walkBackTween.Kill();
 
         if (Singleton<NotificationCenter>.Instance) Singleton<NotificationCenter>.Instance.RemoveObserver(this, "HasAnotherDeviceLogined");
     }
@@ -540,7 +540,7 @@ public class UIMapHandle : MonoBehaviour
     void OnMoveBoyPos()
     {
         rectBoy.anchoredPosition = startBoyPos;
-        callBack1 = rectBoy.DOAnchorPos(endBoyPos, 5).OnStart(delegate
+        walkOutTween = rectBoy.DOAnchorPos(endBoyPos, 5).OnStart(delegate
          {
              rectBoy.transform.localScale = Vector3.one;
          }).OnComplete(delegate
@@ -552,7 +552,7 @@ public class UIMapHandle : MonoBehaviour
     void OnMoveBoyBack()
     {
         rectBoy.transform.localScale = new Vector3(-1, 1, 1);
-        callBack2 = rectBoy.DOAnchorPos(startBoyPos, 5).OnComplete(delegate
+        walkBackTween = rectBoy.DOAnchorPos(startBoyPos, 5).OnComplete(delegate
         {
             OnMoveBoyPos();
         });
