@@ -1483,7 +1483,7 @@ public class GameSetting : MonoBehaviour
         {
             return _priceDictionary[key];
         }
-        catch (Exception ex)
+        catch (Exception)
         {
             return 0f;
         }
@@ -1498,7 +1498,7 @@ public class GameSetting : MonoBehaviour
         {
             return localPriceDictionary[key];
         }
-        catch (Exception ex)
+        catch (Exception)
         {
             return "";
         }
@@ -1515,7 +1515,7 @@ public class GameSetting : MonoBehaviour
         {
             result = localPriceDictionary[key];
         }
-        catch (Exception ex)
+        catch (Exception)
         {
 
         }
