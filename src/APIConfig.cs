@@ -71,7 +71,7 @@ public class APIConfig : MonoBehaviour
         FBUserInfo userInfo = MyFacebookUtil.GetFBUserInfo();
         WWWForm form = new WWWForm();
         form.AddField("username", userInfo.m_FBID);
-        form.AddField("game_id", 1);
+        form.AddField("game_id", GameConstan.API_GAME_ID);
         form.AddField("old_key", oldKey);
         form.AddField("new_key", newKey);
         form.AddField("os", GameSetting.GetOSType());
@@ -274,7 +274,7 @@ public class APIConfig : MonoBehaviour
     {
         FBUserInfo userInfo = MyFacebookUtil.GetFBUserInfo();
         WWWForm form = new WWWForm();
-        form.AddField("game_id", 1);
+        form.AddField("game_id", GameConstan.API_GAME_ID);
         form.AddField("bundle_id", "com.belronex.CookingStarChef");
         form.AddField("os", GameSetting.GetOSType());
         form.AddField("username", userInfo.m_FBID);
@@ -314,7 +314,7 @@ public class APIConfig : MonoBehaviour
     {
         FBUserInfo userInfo = MyFacebookUtil.GetFBUserInfo();
         WWWForm form = new WWWForm();
-        form.AddField("game_id", 1);
+        form.AddField("game_id", GameConstan.API_GAME_ID);
         form.AddField("bundle_id", "com.belronex.CookingStarChef");
         form.AddField("os", GameSetting.GetOSType());
         form.AddField("key", key);
@@ -355,7 +355,7 @@ public class APIConfig : MonoBehaviour
         string sign = MyUtils.Md5Sum(userInfo.m_FBID + key + value + passPhrase);
 
         WWWForm form = new WWWForm();
-        form.AddField("game_id", 1);
+        form.AddField("game_id", GameConstan.API_GAME_ID);
         form.AddField("bundle_id", "com.belronex.CookingStarChef");
         form.AddField("os", GameSetting.GetOSType());
         form.AddField("key", key);
@@ -409,7 +409,7 @@ public class APIConfig : MonoBehaviour
     {
         FBUserInfo userInfo = MyFacebookUtil.GetFBUserInfo();
         WWWForm form = new WWWForm();
-        form.AddField("game_id", 1);
+        form.AddField("game_id", GameConstan.API_GAME_ID);
         form.AddField("bundle_id", "com.belronex.CookingStarChef");
         form.AddField("os", GameSetting.GetOSType());
         form.AddField("username", userInfo.m_FBID);
@@ -505,7 +505,7 @@ public class APIConfig : MonoBehaviour
     {
         FBUserInfo userInfo = MyFacebookUtil.GetFBUserInfo();
         WWWForm form = new WWWForm();
-        form.AddField("game_id", 1);
+        form.AddField("game_id", GameConstan.API_GAME_ID);
         form.AddField("bundle_id", "com.belronex.CookingStarChef");
         form.AddField("os", GameSetting.GetOSType());
         form.AddField("username", userInfo.m_FBID);
@@ -591,7 +591,7 @@ public class APIConfig : MonoBehaviour
         string bundle_id = "com.belronex.CookingStarChef";
         string os = GameSetting.GetOSType();
         WWWForm form = new WWWForm();
-        form.AddField("game_id", 1);
+        form.AddField("game_id", GameConstan.API_GAME_ID);
         form.AddField("bundle_id", bundle_id);
         form.AddField("os", os);
 
@@ -630,7 +630,7 @@ public class APIConfig : MonoBehaviour
         string bundle_id = "com.belronex.CookingStarChef";
         string os = GameSetting.GetOSType();
         WWWForm form = new WWWForm();
-        form.AddField("game_id", 1);
+        form.AddField("game_id", GameConstan.API_GAME_ID);
         form.AddField("bundle_id", bundle_id);
         form.AddField("os", os);
 

@@ -50,7 +50,7 @@ public class DragSelectLevel : MonoBehaviour
         txtLevel.gameObject.SetActive(false);
         star.gameObject.SetActive(false);
 
-        if (idLevel < PlayerPrefsX.GetInt("Levels", 1) || level == 150)
+        if (idLevel < PlayerPrefsX.GetInt("Levels", 1) || level == GameSupport.GameData.TOTAL_LEVEL_RESTAURANT)
         {
             imageButton.gameObject.SetActive(true);
             imageButton.sprite = Resources.Load<Sprite>("MapScreen/img-level-unlock");
@@ -106,11 +106,11 @@ public class DragSelectLevel : MonoBehaviour
     /// </summary>
     private void SetIDRestaurant(int level)
     {
-        if (level > 110)
+        if (level > GameConstan.level_Rest3)
             GameSetting.IDRestaurant = 4;
-        else if (level > 70)
+        else if (level > GameConstan.level_Rest2)
             GameSetting.IDRestaurant = 3;
-        else if (level > 30)
+        else if (level > GameConstan.level_Rest1)
             GameSetting.IDRestaurant = 2;
 
         else

@@ -234,7 +234,7 @@ public class EasyDownloaderExample : MonoBehaviour
             {
                 Debug.Log("OnDoLoginTimeOut id_scene_SyncData");
                 // Same scene choice as the DoRelogin callback; keep the two in step.
-                _loading.StartLoading(11);
+                _loading.StartLoading(GameConstan.id_scene_SyncData);
             }
             else
             {
@@ -271,7 +271,7 @@ public class EasyDownloaderExample : MonoBehaviour
             if(PlayerPrefs.HasKey("IS_NEED_CHOICE_SYNC"))
             {
                 Debug.Log("DoRelogin callback id_scene_SyncData");
-                _loading.StartLoading(11);
+                _loading.StartLoading(GameConstan.id_scene_SyncData);
             }
             else
             {
@@ -334,18 +334,18 @@ public class EasyDownloaderExample : MonoBehaviour
         if(longByShortRatio <= 1.50f)
         {
             GameSetting.isSceneIPAD = true;
-            GameConstan.id_burger = 7;            
-            GameConstan.id_seadfood = 9;
-            GameConstan.id_steakhouse = 10;
-            GameConstan.id_BBQ = 8;
+            GameConstan.id_burger = GameConstan.id_scene_gameplayIPAD;            
+            GameConstan.id_seadfood = GameConstan.id_scene_seafoodIPAD;
+            GameConstan.id_steakhouse = GameConstan.id_scene_steakhouseIPAD;
+            GameConstan.id_BBQ = GameConstan.id_scene_BBQIPAD;
         }
         else
         {
             GameSetting.isSceneIPAD = false;
-            GameConstan.id_burger = 3;            
-            GameConstan.id_seadfood = 5;
-            GameConstan.id_steakhouse = 6;
-            GameConstan.id_BBQ = 4;
+            GameConstan.id_burger = GameConstan.id_scene_gameplay;            
+            GameConstan.id_seadfood = GameConstan.id_scene_seafood;
+            GameConstan.id_steakhouse = GameConstan.id_scene_steakhouse;
+            GameConstan.id_BBQ = GameConstan.id_scene_BBQ;
         }
 
         // Any inset safe area sets isIphoneX. It is never set back to false here.

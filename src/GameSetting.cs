@@ -705,7 +705,7 @@ public class GameSetting : MonoBehaviour
                 GameData.boostPrice += 3;
             }
         }
-        if (level > 5)
+        if (level > GameConstan.levelTutorialUpgrade)
         {
             if (!PlayerPrefs.HasKey("TutorialUpgrade"))
             {

@@ -400,7 +400,7 @@ public class LevelScreen : MonoBehaviour
                 // In restaurant 1 the upgrade button appears from level 5 on, or earlier once the
                 // upgrade tutorial has been seen. Restaurants outside 1 to 4 leave the button as
                 // it was.
-                if (GameSetting.Num_Levels >= 5 || PlayerPrefs.HasKey("TutorialUpgrade"))
+                if (GameSetting.Num_Levels >= GameConstan.levelTutorialUpgrade || PlayerPrefs.HasKey("TutorialUpgrade"))
                 {
                     btnUpgrade.gameObject.SetActive(true);
                 }
@@ -454,7 +454,7 @@ public class LevelScreen : MonoBehaviour
     private void OnSettingButtons()
     {
         // Below saved level 5 the upgrade button keeps whatever listeners it already had.
-        if (PlayerPrefs.GetInt("Levels") < 5)
+        if (PlayerPrefs.GetInt("Levels") < GameConstan.levelTutorialUpgrade)
         {
             return;
         }
@@ -531,7 +531,7 @@ public class LevelScreen : MonoBehaviour
         btnClose.transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
         // At level 5, before the upgrade tutorial has been seen, the tutorial opens here and moves
         // to step 6 half a second later.
-        if (GameSetting.Num_Levels == 5 && !PlayerPrefs.HasKey("TutorialUpgrade"))
+        if (GameSetting.Num_Levels == GameConstan.levelTutorialUpgrade && !PlayerPrefs.HasKey("TutorialUpgrade"))
         {
             UIMapHandle.Instance.tutorialMap.gameObject.SetActive(true);
             UIMapHandle.Instance.tutorialMap.SetStep(5);
@@ -1048,7 +1048,7 @@ public class LevelScreen : MonoBehaviour
     /// </summary>
     public void afterLoading()
     {
-        SceneManager.LoadScene(2);
+        SceneManager.LoadScene(GameConstan.id_map);
     }
 
     public void Loading(int timeAnimation, int nextScene)

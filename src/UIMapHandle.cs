@@ -201,30 +201,30 @@ public class UIMapHandle : MonoBehaviour
         // Levels run in sequence: burger 1-30, BBQ 31-70, seafood 71-110, steakhouse 111-150. For
         // levels = 85, burger = 30, BBQ = 40, seafood = 15 and steakhouse stays 0. Restaurants not
         // yet reached keep the int default of 0.
-        if (levels > 110)
+        if (levels > GameConstan.level_Rest3)
         {
-            if (levels <= 150)
+            if (levels <= GameConstan.level_Rest4)
             {
-                levelSteakHouse = levels - 110;
+                levelSteakHouse = levels - GameConstan.level_Rest3;
             }
             else
             {
                 levelSteakHouse = 40;
             }
-            levelBurger = 30;
-            levelBBQ = 40;
-            levelSeafood = 40;
+            levelBurger = GameSupport.GameData.TOTAL_LEVEL_BURGER;
+            levelBBQ = GameSupport.GameData.TOTAL_LEVEL_BBQ;
+            levelSeafood = GameSupport.GameData.TOTAL_LEVEL_SEAFOOD;
         }
-        else if (levels > 70)
+        else if (levels > GameConstan.level_Rest2)
         {
-            levelBurger = 30;
-            levelBBQ = 40;
-            levelSeafood = levels - 70;
+            levelBurger = GameSupport.GameData.TOTAL_LEVEL_BURGER;
+            levelBBQ = GameSupport.GameData.TOTAL_LEVEL_BBQ;
+            levelSeafood = levels - GameConstan.level_Rest2;
         }
-        else if (levels > 30)
+        else if (levels > GameConstan.level_Rest1)
         {
-            levelBurger = 30;
-            levelBBQ = levels - 30;
+            levelBurger = GameSupport.GameData.TOTAL_LEVEL_BURGER;
+            levelBBQ = levels - GameConstan.level_Rest1;
         }
         else
         {
