@@ -1004,10 +1004,10 @@ public class GamePlay : Singleton<GamePlay>
                             if (!GameSetting.isShowChane)
                             {
                                 TopBar.instance.RotateIfinishNomal();
-                                string Established = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_CUSTOMER_LEAVE);
+                                string goalText = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_CUSTOMER_LEAVE);
                                 // Fills the {0} placeholder of the localized goal text with 0.
                                 // Every rule branch below does the same.
-                                TopBar.instance.NoteIsfinish.text = string.Format(Established, 0);
+                                TopBar.instance.NoteIsfinish.text = string.Format(goalText, 0);
                                 StartCoroutine(OnShowChancePopup(GameSupport.LEVEL_TYPE.NO_CUSTOMER_LEAVE));
                             }
                         }
@@ -1016,8 +1016,8 @@ public class GamePlay : Singleton<GamePlay>
                             isCusHungry = true;
                             GameSetting.OnPauseGame();
                             TopBar.instance.RotateIfinishNomal();
-                            string Established = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_CUSTOMER_LEAVE);
-                            TopBar.instance.NoteIsfinish.text = string.Format(Established, 0);
+                            string goalText = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_CUSTOMER_LEAVE);
+                            TopBar.instance.NoteIsfinish.text = string.Format(goalText, 0);
                             StartCoroutine(OnShowGameLost(1));
                         }
                     }
@@ -1037,8 +1037,8 @@ public class GamePlay : Singleton<GamePlay>
                             if (!GameSetting.isShowChane)
                             {
                                 TopBar.instance.RotateIfinishNomal();
-                                string Established = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_CUSTOMER_LEAVE);
-                                TopBar.instance.NoteIsfinish.text = string.Format(Established, 0);
+                                string goalText = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_CUSTOMER_LEAVE);
+                                TopBar.instance.NoteIsfinish.text = string.Format(goalText, 0);
                                 StartCoroutine(OnShowChancePopup(GameSupport.LEVEL_TYPE.NO_CUSTOMER_LEAVE));
                             }
                         }
@@ -1047,8 +1047,8 @@ public class GamePlay : Singleton<GamePlay>
                             isCusHungry = true;
                             GameSetting.OnPauseGame();
                             TopBar.instance.RotateIfinishNomal();
-                            string Established = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_CUSTOMER_LEAVE);
-                            TopBar.instance.NoteIsfinish.text = string.Format(Established, 0);
+                            string goalText = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_CUSTOMER_LEAVE);
+                            TopBar.instance.NoteIsfinish.text = string.Format(goalText, 0);
                             StartCoroutine(OnShowGameLost(1));
                         }
                     }
@@ -1068,8 +1068,8 @@ public class GamePlay : Singleton<GamePlay>
                             if (!GameSetting.isShowChane)
                             {
                                 TopBar.instance.RotateIfinishNomal();
-                                string Established = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_CUSTOMER_LEAVE);
-                                TopBar.instance.NoteIsfinish.text = string.Format(Established, 0);
+                                string goalText = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_CUSTOMER_LEAVE);
+                                TopBar.instance.NoteIsfinish.text = string.Format(goalText, 0);
                                 StartCoroutine(OnShowChancePopup(GameSupport.LEVEL_TYPE.NO_CUSTOMER_LEAVE));
                             }
                         }
@@ -1078,8 +1078,8 @@ public class GamePlay : Singleton<GamePlay>
                             isCusHungry = true;
                             GameSetting.OnPauseGame();
                             TopBar.instance.RotateIfinishNomal();
-                            string Established = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_CUSTOMER_LEAVE);
-                            TopBar.instance.NoteIsfinish.text = string.Format(Established, 0);
+                            string goalText = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_CUSTOMER_LEAVE);
+                            TopBar.instance.NoteIsfinish.text = string.Format(goalText, 0);
                             StartCoroutine(OnShowGameLost(1));
                         }
                     }
@@ -1110,8 +1110,8 @@ public class GamePlay : Singleton<GamePlay>
                                 if (!GameSetting.isShowChane)
                                 {
                                     StartCoroutine(TopBar.instance.RotateIfinish3());
-                                    string Established = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_BURN);
-                                    TopBar.instance.NoteIsfinish.text = string.Format(Established, 0);
+                                    string goalText = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_BURN);
+                                    TopBar.instance.NoteIsfinish.text = string.Format(goalText, 0);
                                     StartCoroutine(OnShowChancePopup(GameSupport.LEVEL_TYPE.NO_BURN));
                                 }
                             }
@@ -1121,8 +1121,8 @@ public class GamePlay : Singleton<GamePlay>
 
                                 GameSetting.OnPauseGame();
                                 StartCoroutine(TopBar.instance.RotateIfinish4());
-                                string Established = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_BURN);
-                                TopBar.instance.NoteIsfinish.text = string.Format(Established, 0);
+                                string goalText = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_BURN);
+                                TopBar.instance.NoteIsfinish.text = string.Format(goalText, 0);
                                 StartCoroutine(OnShowGameLost(1));
                             }
                         }
@@ -1158,8 +1158,8 @@ public class GamePlay : Singleton<GamePlay>
                                 if (!GameSetting.isShowChane)
                                 {
                                     StartCoroutine(TopBar.instance.RotateIfinish());
-                                    string Established = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_RECYLE);
-                                    TopBar.instance.NoteIsfinish.text = string.Format(Established, 0);
+                                    string goalText = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_RECYLE);
+                                    TopBar.instance.NoteIsfinish.text = string.Format(goalText, 0);
                                     StartCoroutine(OnShowChancePopup(GameSupport.LEVEL_TYPE.NO_RECYLE));
                                 }
                             }
@@ -1168,8 +1168,8 @@ public class GamePlay : Singleton<GamePlay>
                                 isItemTrash = true;
                                 GameSetting.OnPauseGame();
                                 StartCoroutine(TopBar.instance.RotateIfinish1());
-                                string Established = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_RECYLE);
-                                TopBar.instance.NoteIsfinish.text = string.Format(Established, 0);
+                                string goalText = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_RECYLE);
+                                TopBar.instance.NoteIsfinish.text = string.Format(goalText, 0);
                                 StartCoroutine(OnShowGameLost(1));
                             }
                         }
@@ -1203,8 +1203,8 @@ public class GamePlay : Singleton<GamePlay>
                                 if (!GameSetting.isShowChane)
                                 {
                                     TopBar.instance.RotateIfinishNomal();
-                                    string Established = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_CUSTOMER_LEAVE);
-                                    TopBar.instance.NoteIsfinish.text = string.Format(Established, 0);
+                                    string goalText = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_CUSTOMER_LEAVE);
+                                    TopBar.instance.NoteIsfinish.text = string.Format(goalText, 0);
                                     StartCoroutine(OnShowChancePopup(GameSupport.LEVEL_TYPE.NO_CUSTOMER_LEAVE));
                                 }
                             }
@@ -1213,8 +1213,8 @@ public class GamePlay : Singleton<GamePlay>
                                 isCusHungry = true;
                                 GameSetting.OnPauseGame();
                                 TopBar.instance.RotateIfinishNomal();
-                                string Established = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_CUSTOMER_LEAVE);
-                                TopBar.instance.NoteIsfinish.text = string.Format(Established, 0);
+                                string goalText = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_CUSTOMER_LEAVE);
+                                TopBar.instance.NoteIsfinish.text = string.Format(goalText, 0);
                                 StartCoroutine(OnShowGameLost(1));
                             }
                         }
@@ -1242,8 +1242,8 @@ public class GamePlay : Singleton<GamePlay>
                             if (!GameSetting.isShowChane)
                             {
                                 StartCoroutine(TopBar.instance.RotateIfinish());
-                                string Established = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_RECYLE);
-                                TopBar.instance.NoteIsfinish.text = string.Format(Established, 0);
+                                string goalText = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_RECYLE);
+                                TopBar.instance.NoteIsfinish.text = string.Format(goalText, 0);
                                 StartCoroutine(OnShowChancePopup(GameSupport.LEVEL_TYPE.NO_RECYLE));
                             }
                         }
@@ -1252,8 +1252,8 @@ public class GamePlay : Singleton<GamePlay>
                             isItemTrash = true;
                             GameSetting.OnPauseGame();
                             StartCoroutine(TopBar.instance.RotateIfinish1());
-                            string Established = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_RECYLE);
-                            TopBar.instance.NoteIsfinish.text = string.Format(Established, 0);
+                            string goalText = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_RECYLE);
+                            TopBar.instance.NoteIsfinish.text = string.Format(goalText, 0);
                             StartCoroutine(OnShowGameLost(1));
                         }
                     }
@@ -1273,8 +1273,8 @@ public class GamePlay : Singleton<GamePlay>
                             if (!GameSetting.isShowChane)
                             {
                                 StartCoroutine(TopBar.instance.RotateIfinish());
-                                string Established = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_RECYLE);
-                                TopBar.instance.NoteIsfinish.text = string.Format(Established, 0);
+                                string goalText = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_RECYLE);
+                                TopBar.instance.NoteIsfinish.text = string.Format(goalText, 0);
                                 StartCoroutine(OnShowChancePopup(GameSupport.LEVEL_TYPE.NO_RECYLE));
                             }
                         }
@@ -1283,8 +1283,8 @@ public class GamePlay : Singleton<GamePlay>
                             isItemTrash = true;
                             GameSetting.OnPauseGame();
                             StartCoroutine(TopBar.instance.RotateIfinish1());
-                            string Established = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_RECYLE);
-                            TopBar.instance.NoteIsfinish.text = string.Format(Established, 0);
+                            string goalText = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_RECYLE);
+                            TopBar.instance.NoteIsfinish.text = string.Format(goalText, 0);
                             StartCoroutine(OnShowGameLost(1));
                         }
                     }
@@ -1304,8 +1304,8 @@ public class GamePlay : Singleton<GamePlay>
                             if (!GameSetting.isShowChane)
                             {
                                 StartCoroutine(TopBar.instance.RotateIfinish());
-                                string Established = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_RECYLE);
-                                TopBar.instance.NoteIsfinish.text = string.Format(Established, 0);
+                                string goalText = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_RECYLE);
+                                TopBar.instance.NoteIsfinish.text = string.Format(goalText, 0);
                                 StartCoroutine(OnShowChancePopup(GameSupport.LEVEL_TYPE.NO_RECYLE));
                             }
                         }
@@ -1314,8 +1314,8 @@ public class GamePlay : Singleton<GamePlay>
                             isItemTrash = true;
                             GameSetting.OnPauseGame();
                             StartCoroutine(TopBar.instance.RotateIfinish1());
-                            string Established = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_RECYLE);
-                            TopBar.instance.NoteIsfinish.text = string.Format(Established, 0);
+                            string goalText = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_RECYLE);
+                            TopBar.instance.NoteIsfinish.text = string.Format(goalText, 0);
                             StartCoroutine(OnShowGameLost(1));
                         }
                     }
@@ -1381,8 +1381,8 @@ public class GamePlay : Singleton<GamePlay>
                             if (!GameSetting.isShowChane)
                             {
                                 StartCoroutine(TopBar.instance.RotateIfinish3());
-                                string Established = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_BURN);
-                                TopBar.instance.NoteIsfinish.text = string.Format(Established, 0);
+                                string goalText = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_BURN);
+                                TopBar.instance.NoteIsfinish.text = string.Format(goalText, 0);
                                 StartCoroutine(OnShowChancePopup(GameSupport.LEVEL_TYPE.NO_BURN));
                             }
                         }
@@ -1391,8 +1391,8 @@ public class GamePlay : Singleton<GamePlay>
                             isItemFire = true;
                             GameSetting.OnPauseGame();
                             StartCoroutine(TopBar.instance.RotateIfinish4());
-                            string Established = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_BURN);
-                            TopBar.instance.NoteIsfinish.text = string.Format(Established, 0);
+                            string goalText = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_BURN);
+                            TopBar.instance.NoteIsfinish.text = string.Format(goalText, 0);
                             StartCoroutine(OnShowGameLost(1));
                         }
                     }
@@ -1412,8 +1412,8 @@ public class GamePlay : Singleton<GamePlay>
                             if (!GameSetting.isShowChane)
                             {
                                 StartCoroutine(TopBar.instance.RotateIfinish3());
-                                string Established = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_BURN);
-                                TopBar.instance.NoteIsfinish.text = string.Format(Established, 0);
+                                string goalText = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_BURN);
+                                TopBar.instance.NoteIsfinish.text = string.Format(goalText, 0);
                                 StartCoroutine(OnShowChancePopup(GameSupport.LEVEL_TYPE.NO_BURN));
                             }
                         }
@@ -1422,8 +1422,8 @@ public class GamePlay : Singleton<GamePlay>
                             isItemFire = true;
                             GameSetting.OnPauseGame();
                             StartCoroutine(TopBar.instance.RotateIfinish4());
-                            string Established = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_BURN);
-                            TopBar.instance.NoteIsfinish.text = string.Format(Established, 0);
+                            string goalText = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_BURN);
+                            TopBar.instance.NoteIsfinish.text = string.Format(goalText, 0);
                             StartCoroutine(OnShowGameLost(1));
                         }
                     }
@@ -1455,8 +1455,8 @@ public class GamePlay : Singleton<GamePlay>
                                 if (!GameSetting.isShowChane)
                                 {
                                     TopBar.instance.RotateIfinishNomal();
-                                    string Established = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_CUSTOMER_LEAVE);
-                                    TopBar.instance.NoteIsfinish.text = string.Format(Established, 0);
+                                    string goalText = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_CUSTOMER_LEAVE);
+                                    TopBar.instance.NoteIsfinish.text = string.Format(goalText, 0);
                                     StartCoroutine(OnShowChancePopup(GameSupport.LEVEL_TYPE.NO_CUSTOMER_LEAVE));
                                 }
                             }
@@ -1465,8 +1465,8 @@ public class GamePlay : Singleton<GamePlay>
                                 isCusHungry = true;
                                 GameSetting.OnPauseGame();
                                 TopBar.instance.RotateIfinishNomal();
-                                string Established = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_CUSTOMER_LEAVE);
-                                TopBar.instance.NoteIsfinish.text = string.Format(Established, 0);
+                                string goalText = OnGetGoalDescription(GameSupport.LEVEL_TYPE.NO_CUSTOMER_LEAVE);
+                                TopBar.instance.NoteIsfinish.text = string.Format(goalText, 0);
                                 StartCoroutine(OnShowGameLost(1));
                             }
                         }
