@@ -1549,157 +1549,157 @@ public class GamePlay : Singleton<GamePlay>
         // Stars: below STAR2 is 1, STAR3 or more is 3, anything between is 2. A score below STAR1
         // still gives 1, and unlisted types stay at 0. For example, with STAR2 50, STAR3 80 and 60
         // coins, that is 2 stars and the method returns true.
-        int Dac = 0;
+        int star = 0;
         switch (GameSetting.Type_Level)
         {
             case 1:
                 if (GameSetting.Current_Coins < GameSetting.STAR2)
-                    Dac = 1;
+                    star = 1;
                 else if (GameSetting.Current_Coins >= GameSetting.STAR3)
-                    Dac = 3;
+                    star = 3;
                 else
-                    Dac = 2;
+                    star = 2;
                 break;
             case 2:
                 if (GameSetting.Current_Coins < GameSetting.STAR2)
-                    Dac = 1;
+                    star = 1;
                 else if (GameSetting.Current_Coins >= GameSetting.STAR3)
-                    Dac = 3;
+                    star = 3;
                 else
-                    Dac = 2;
+                    star = 2;
                 break;
             case 3:
                 if (GameSetting.Current_Likes < GameSetting.STAR2)
-                    Dac = 1;
+                    star = 1;
                 else if (GameSetting.Current_Likes >= GameSetting.STAR3)
-                    Dac = 3;
+                    star = 3;
                 else
-                    Dac = 2;
+                    star = 2;
                 break;
             case 4:
                 if (GameSetting.Current_Dishes < GameSetting.STAR2)
-                    Dac = 1;
+                    star = 1;
                 else if (GameSetting.Current_Dishes >= GameSetting.STAR3)
-                    Dac = 3;
+                    star = 3;
                 else
-                    Dac = 2;
+                    star = 2;
                 break;
             case 5:
 
                 if (GameSetting.Current_Coins < GameSetting.STAR2)
-                    Dac = 1;
+                    star = 1;
                 else if (GameSetting.Current_Coins >= GameSetting.STAR3)
-                    Dac = 3;
+                    star = 3;
                 else
-                    Dac = 2;
+                    star = 2;
                 break;
             case 6:
                 if (GameSetting.Current_Coins < GameSetting.STAR2)
-                    Dac = 1;
+                    star = 1;
                 else if (GameSetting.Current_Coins >= GameSetting.STAR3)
-                    Dac = 3;
+                    star = 3;
                 else
-                    Dac = 2;
+                    star = 2;
                 break;
             case 7:
                 if (GameSetting.Current_Coins < GameSetting.STAR2)
-                    Dac = 1;
+                    star = 1;
                 else if (GameSetting.Current_Coins >= GameSetting.STAR3)
-                    Dac = 3;
+                    star = 3;
                 else
-                    Dac = 2;
+                    star = 2;
                 break;
             case 8:
                 if (GameSetting.Current_Coins < GameSetting.STAR2)
-                    Dac = 1;
+                    star = 1;
                 else if (GameSetting.Current_Coins >= GameSetting.STAR3)
-                    Dac = 3;
+                    star = 3;
                 else
-                    Dac = 2;
+                    star = 2;
                 break;
             case 9:
                 if (GameSetting.Current_Coins < GameSetting.STAR2)
-                    Dac = 1;
+                    star = 1;
                 else if (GameSetting.Current_Coins >= GameSetting.STAR3)
-                    Dac = 3;
+                    star = 3;
                 else
-                    Dac = 2;
+                    star = 2;
                 break;
             case 10:
                 if (GameSetting.Current_Likes < GameSetting.STAR2)
-                    Dac = 1;
+                    star = 1;
                 else if (GameSetting.Current_Likes >= GameSetting.STAR3)
-                    Dac = 3;
+                    star = 3;
                 else
-                    Dac = 2;
+                    star = 2;
                 break;
             case 11:
                 if (GameSetting.Current_Coins < GameSetting.STAR2)
-                    Dac = 1;
+                    star = 1;
                 else if (GameSetting.Current_Coins >= GameSetting.STAR3)
-                    Dac = 3;
+                    star = 3;
                 else
-                    Dac = 2;
+                    star = 2;
                 break;
             case 12:
                 if (GameSetting.Current_Likes < GameSetting.STAR2)
-                    Dac = 1;
+                    star = 1;
                 else if (GameSetting.Current_Likes >= GameSetting.STAR3)
-                    Dac = 3;
+                    star = 3;
                 else
-                    Dac = 2;
+                    star = 2;
                 break;
             case 13:
                 if (GameSetting.Current_Likes < GameSetting.STAR2)
-                    Dac = 1;
+                    star = 1;
                 else if (GameSetting.Current_Likes >= GameSetting.STAR3)
-                    Dac = 3;
+                    star = 3;
                 else
-                    Dac = 2;
+                    star = 2;
                 break;
             case 14:
                 if (GameSetting.Current_Dishes < GameSetting.STAR2)
-                    Dac = 1;
+                    star = 1;
                 else if (GameSetting.Current_Dishes >= GameSetting.STAR3)
-                    Dac = 3;
+                    star = 3;
                 else
-                    Dac = 2;
+                    star = 2;
                 break;
             case 15:
                 if (GameSetting.Current_Likes < GameSetting.STAR2)
-                    Dac = 1;
+                    star = 1;
                 else if (GameSetting.Current_Likes >= GameSetting.STAR3)
-                    Dac = 3;
+                    star = 3;
                 else
-                    Dac = 2;
+                    star = 2;
                 break;
             case 16:
                 if (GameSetting.Current_Dishes < GameSetting.STAR2)
-                    Dac = 1;
+                    star = 1;
                 else if (GameSetting.Current_Dishes >= GameSetting.STAR3)
-                    Dac = 3;
+                    star = 3;
                 else
-                    Dac = 2;
+                    star = 2;
                 break;
             case 17:
                 if (GameSetting.Current_Dishes < GameSetting.STAR2)
-                    Dac = 1;
+                    star = 1;
                 else if (GameSetting.Current_Dishes >= GameSetting.STAR3)
-                    Dac = 3;
+                    star = 3;
                 else
-                    Dac = 2;
+                    star = 2;
                 break;
             case 18:
                 if (GameSetting.Current_Dishes < GameSetting.STAR2)
-                    Dac = 1;
+                    star = 1;
                 else if (GameSetting.Current_Dishes >= GameSetting.STAR3)
-                    Dac = 3;
+                    star = 3;
                 else
-                    Dac = 2;
+                    star = 2;
                 break;
         }
         // True means the level finished with fewer than three stars.
-        if (Dac < 3)
+        if (star < 3)
             return true;
         else
             return false;
