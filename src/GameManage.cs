@@ -546,9 +546,9 @@ public class GameManage : Singleton<GameManage>
         StartCoroutine(CloseDoor(Common.TimeWalkCus * 2));
     }
 
-    private IEnumerator CloseDoor(float time)
+    private IEnumerator CloseDoor(float delay)
     {
-        yield return new WaitForSeconds(time);
+        yield return new WaitForSeconds(delay);
 
         if (GameSetting.isSceneIPAD)
         {

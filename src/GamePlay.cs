@@ -416,9 +416,9 @@ public class GamePlay : Singleton<GamePlay>
         StartCoroutine(CloseDoor(Common.TimeWalkCus * 2));
     }
 
-    IEnumerator CloseDoor(float time)
+    IEnumerator CloseDoor(float delay)
     {
-        yield return new WaitForSeconds(time);
+        yield return new WaitForSeconds(delay);
         iTween.MoveTo(DoorL, iTween.Hash("position", new Vector3(-405, 28, 0), "islocal", true, "time", Common.TimeWalkCus, "easetype", iTween.EaseType.linear));
         iTween.MoveTo(DoorR, iTween.Hash("position", new Vector3(-322, 28, 0), "islocal", true, "time", Common.TimeWalkCus, "easetype", iTween.EaseType.linear));
     }
@@ -843,9 +843,9 @@ public class GamePlay : Singleton<GamePlay>
         win.SetActive(false);
     }
 
-    IEnumerator InitGameWin(float time)
+    IEnumerator InitGameWin(float delay)
     {
-        yield return new WaitForSeconds(time);
+        yield return new WaitForSeconds(delay);
         GameSetting.isNeedTimer = false;
         // Reports the win with GameWin 1 and Gamelost 0 before the customers are removed.
         sendTrackingEndlevel(1, 0);
@@ -913,9 +913,9 @@ public class GamePlay : Singleton<GamePlay>
     /// have nothing left to receive and have not paid. Otherwise they leave. Customers still at
     /// START are hidden and taken out of the list.
     /// </summary>
-    IEnumerator EndgameLevelTime(float time)
+    IEnumerator EndgameLevelTime(float delay)
     {
-        yield return new WaitForSeconds(time);
+        yield return new WaitForSeconds(delay);
         for (int i = GameSetting.LstCustomerCreate.Count - 1; i >= 0; i--)
         {
             Target target = GameSetting.LstCustomerCreate[i].MoveTarget;
