@@ -158,14 +158,14 @@ public class UIGamePlayHandle : MonoBehaviour
     public void OnInitNoInternet()
     {
         // Each call adds a new copy under the canvas, so repeated calls stack popups.
-        GameObject gameObject = Instantiate(prefabNoInternet, canvas.transform);
-        gameObject.SetActive(true);
+        GameObject noInternetPopup = Instantiate(prefabNoInternet, canvas.transform);
+        noInternetPopup.SetActive(true);
     }
     
     public void OnInitUINoAds()
     {
-        GameObject gameObject = Instantiate(prefabNoAds, canvas.transform);
-        gameObject.SetActive(true);
+        GameObject noAdsPopup = Instantiate(prefabNoAds, canvas.transform);
+        noAdsPopup.SetActive(true);
     }
 
     public void OnShowShop(GameSupport.TAB_IAP tabIAP)
