@@ -103,11 +103,11 @@ public class ItemClick : MonoBehaviour
 
 	public void InitException ()
 	{
-		GameObject nCoinsTips = GameObject.Instantiate (ObjException);
+		GameObject nException = GameObject.Instantiate (ObjException);
 		// Passing false keeps the prefab's local values under this parent, so the offset below is
 		// taken relative to this item.
-		nCoinsTips.transform.SetParent (transform, false);
-		nCoinsTips.transform.localPosition = new Vector3 (0, 120, 0);
-		nCoinsTips.transform.localScale = Vector3.one;
+		nException.transform.SetParent (transform, false);
+		nException.transform.localPosition = new Vector3 (0, 120, 0);
+		nException.transform.localScale = Vector3.one;
 	}
 }
