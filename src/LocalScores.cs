@@ -238,8 +238,8 @@ public class LocalScores : MonoBehaviour
 	public void localScPost(string locallevel, int localscore, int localbonus)	
 	{
 		bool found = false;
-		// retVal holds the ticks that are stored.
-		Int64 retVal = DateTime.Now.Ticks;
+		// nowTicks holds the ticks that are stored.
+		Int64 nowTicks = DateTime.Now.Ticks;
         
         // Counts entries in the flat list, four values per entry.
         int noEntries = andyfunc.noItemsTable (localScoresList, 4);
@@ -252,7 +252,7 @@ public class LocalScores : MonoBehaviour
 				// Parsed as (timestamp && newer) || !timestamp, so with timestamp off the stored
 				// time is ignored. The entry is replaced only when the new score is at least the
 				// stored one.
-				if (timestamp && retVal >= timeStampConvert || !timestamp)
+				if (timestamp && nowTicks >= timeStampConvert || !timestamp)
 				{
 					int GetScore = Convert.ToInt32(andyfunc.getTable (localScoresList, 4, i, 2));
 					if (localscore >= GetScore)
@@ -260,7 +260,7 @@ public class LocalScores : MonoBehaviour
 						// need to store the score and timestamp
 						andyfunc.replaceTable(localScoresList, 4, i, 2, localscore);
 						andyfunc.replaceTable(localScoresList, 4, i, 3, localbonus);
-						andyfunc.replaceTable(localScoresList, 4, i, 4, retVal);
+						andyfunc.replaceTable(localScoresList, 4, i, 4, nowTicks);
 					}
 				}
 			}
@@ -272,7 +272,7 @@ public class LocalScores : MonoBehaviour
 			localScoresList.Add (locallevel);
 			localScoresList.Add (localscore);
 			localScoresList.Add (localbonus);
-			localScoresList.Add (retVal);
+			localScoresList.Add (nowTicks);
 		}
 		andyfile.SaveLocalMeScores ();
 	}
