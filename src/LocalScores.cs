@@ -254,8 +254,8 @@ public class LocalScores : MonoBehaviour
 				// stored one.
 				if (timestamp && nowTicks >= timeStampConvert || !timestamp)
 				{
-					int GetScore = Convert.ToInt32(andyfunc.getTable (localScoresList, 4, i, 2));
-					if (localscore >= GetScore)
+					int storedScore = Convert.ToInt32(andyfunc.getTable (localScoresList, 4, i, 2));
+					if (localscore >= storedScore)
 					{
 						// need to store the score and timestamp
 						andyfunc.replaceTable(localScoresList, 4, i, 2, localscore);
