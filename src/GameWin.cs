@@ -802,10 +802,10 @@ public class GameWin : MonoBehaviour
     {
         // FindObjectsOfType returns only active objects. Deactivating them stops the clock objects
         // during the result screen.
-        ClockManage[] clockManage = FindObjectsOfType<ClockManage>();
-        foreach (ClockManage r in clockManage)
+        ClockManage[] clocks = FindObjectsOfType<ClockManage>();
+        foreach (ClockManage clock in clocks)
         {
-            r.gameObject.SetActive(false);
+            clock.gameObject.SetActive(false);
         }
     }
     public void WatchVideo()
