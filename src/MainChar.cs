@@ -5,13 +5,13 @@ using Spine.Unity;
 
 /// <summary>
 /// Walks the worker along a fixed route of spawn points. IndexPos is where it stands: 0 is the
-/// start, and 1 to 4 mean it has reached POINT1 to POINT4. indexPos is the step on the route, and
+/// start, and 1 to 4 mean it has reached POINT1 to POINT4. routeStep is the step on the route, and
 /// is -1 when idle.
 /// </summary>
 public class MainChar : MonoBehaviour
 {
     private CheckPoint _checkPoint;
-    private int indexPos;
+    private int routeStep;
     private int currentPos;
     private int nextPos;
     public int IndexPos;
@@ -25,7 +25,7 @@ public class MainChar : MonoBehaviour
 
     private void OnEnable()
     {
-        indexPos = -1;
+        routeStep = -1;
         IndexPos = 0;
     }
 
@@ -35,7 +35,7 @@ public class MainChar : MonoBehaviour
     public void MoveCharacter(int _index)
     {
         // A tap while walking starts the new route from its first step.
-        indexPos = -1;
+        routeStep = -1;
         switch (_index)
         {
             case 0:
@@ -101,9 +101,9 @@ public class MainChar : MonoBehaviour
     private void ActionMove()
     {
         CheckDirection();
-        Debug.LogError(indexPos);
+        Debug.LogError(routeStep);
 
-        if (indexPos != -1)
+        if (routeStep != -1)
         {
             WalkData = NextPos();
 
@@ -141,15 +141,15 @@ public class MainChar : MonoBehaviour
         switch (IndexPos)
         {
             case 0:
-                return (Vector2)LstSpawnpoint[LstPositionMove[indexPos]].position;
+                return (Vector2)LstSpawnpoint[LstPositionMove[routeStep]].position;
             case 1:
-                return (Vector2)LstSpawnpoint[LstPositionMove[indexPos]].position;
+                return (Vector2)LstSpawnpoint[LstPositionMove[routeStep]].position;
             case 2:
-                return (Vector2)LstSpawnpoint[LstPositionMove[indexPos]].position;
+                return (Vector2)LstSpawnpoint[LstPositionMove[routeStep]].position;
             case 3:
-                return (Vector2)LstSpawnpoint[LstPositionMove[indexPos]].position;
+                return (Vector2)LstSpawnpoint[LstPositionMove[routeStep]].position;
             case 4:
-                return (Vector2)LstSpawnpoint[LstPositionMove[indexPos]].position;
+                return (Vector2)LstSpawnpoint[LstPositionMove[routeStep]].position;
             // Only an IndexPos outside 0 to 4 reaches this, which sends the worker to the origin.
             default:
                 return new Vector2(0, 0);
@@ -162,15 +162,15 @@ public class MainChar : MonoBehaviour
     /// </summary>
     private void CheckDirection()
     {
-        indexPos++;
-        if (indexPos < LstPositionMove.Length)
+        routeStep++;
+        if (routeStep < LstPositionMove.Length)
         {
-            nextPos = LstPositionMove[indexPos];
+            nextPos = LstPositionMove[routeStep];
             currentPos = nextPos;
         }
         else
         {
-            indexPos = -1;
+            routeStep = -1;
         }
     }
 }
