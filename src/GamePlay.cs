@@ -909,7 +909,7 @@ public class GamePlay : Singleton<GamePlay>
     }
 
     /// <summary>
-    /// After the delay, customers heading to the bar (or with the enum's zero target) pay if they
+    /// After the delay, customers heading to the bar (or seated, TAKEACHAIR) pay if they
     /// have nothing left to receive and have not paid. Otherwise they leave. Customers still at
     /// START are hidden and taken out of the list.
     /// </summary>
@@ -919,8 +919,8 @@ public class GamePlay : Singleton<GamePlay>
         for (int i = GameSetting.LstCustomerCreate.Count - 1; i >= 0; i--)
         {
             Target target = GameSetting.LstCustomerCreate[i].MoveTarget;
-            // The enum's zero value is handled the same as GOTOBAR.
-            if (target == Target.GOTOBAR || (int)target == 0)
+            // Seated customers (TAKEACHAIR) are handled the same as GOTOBAR.
+            if (target == Target.GOTOBAR || target == Target.TAKEACHAIR)
             {
                 if (GameSetting.LstCustomerCreate[i].ProductID.Count == 0 && !GameSetting.LstCustomerCreate[i].isPayment)
                 {
