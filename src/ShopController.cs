@@ -287,20 +287,20 @@ public class ShopController : MonoBehaviour
 		AudioManage.instance.PlayButtonClick();
 		if (SkeletonIRVExample.HasInternet())
 		{
-			if ((bool)UIMapHandle.Instance)
+			if (UIMapHandle.Instance)
 			{
 				UIMapHandle.Instance.warningAds.gameObject.SetActive(true);
 			}
-			else if ((bool)UIGamePlayHandle.Instance)
+			else if (UIGamePlayHandle.Instance)
 			{
 				UIGamePlayHandle.Instance.warningAds.gameObject.SetActive(true);
 			}
 		}
-		else if ((bool)UIGamePlayHandle.Instance)
+		else if (UIGamePlayHandle.Instance)
 		{
 			UIGamePlayHandle.Instance.OnInitNoInternet();
 		}
-		else if ((bool)UIMapHandle.Instance)
+		else if (UIMapHandle.Instance)
 		{
 			UIMapHandle.Instance.OnInitUINoInternet();
 		}
@@ -338,7 +338,7 @@ public class ShopController : MonoBehaviour
 		if (GameSetting.isNeedCus)
 		{
 			GameSetting.isNeedCus = false;
-			if ((bool)UIGamePlayHandle.Instance)
+			if (UIGamePlayHandle.Instance)
 			{
 				UIGamePlayHandle.Instance.needBuyCus.gameObject.SetActive(true);
 				UIGamePlayHandle.Instance.needBuyCus.ShowNeedCus(UIGamePlayHandle.Instance.needBuyCus.type);
@@ -347,7 +347,7 @@ public class ShopController : MonoBehaviour
 		else if (GameSetting.isNeedTimer)
 		{
 			GameSetting.isNeedTimer = false;
-			if ((bool)UIGamePlayHandle.Instance)
+			if (UIGamePlayHandle.Instance)
 			{
 				UIGamePlayHandle.Instance.needBuyTimes.gameObject.SetActive(true);
 				UIGamePlayHandle.Instance.needBuyTimes.ShowNeedTime(UIGamePlayHandle.Instance.needBuyTimes.type);
@@ -356,18 +356,18 @@ public class ShopController : MonoBehaviour
 		else if (GameSetting.isNeedBoostChance)
 		{
 			GameSetting.isNeedBoostChance = false;
-			if ((bool)UIGamePlayHandle.Instance)
+			if (UIGamePlayHandle.Instance)
 			{
 				UIGamePlayHandle.Instance.OnUpdateChancePopup();
 			}
 		}
 		else if (isUpgrade)
 		{
-			if ((bool)UIMapHandle.Instance)
+			if (UIMapHandle.Instance)
 			{
 				UIMapHandle.Instance.OnShowUpgrade();
 			}
-			else if ((bool)UIGamePlayHandle.Instance)
+			else if (UIGamePlayHandle.Instance)
 			{
 				UIGamePlayHandle.Instance.OnShowUpgrade();
 			}
@@ -375,7 +375,7 @@ public class ShopController : MonoBehaviour
 		}
 		if (isBuyHeart)
 		{
-			if ((bool)UIGamePlayHandle.Instance)
+			if (UIGamePlayHandle.Instance)
 			{
 				UIGamePlayHandle.Instance.gameLost.gameObject.SetActive(value: true);
 				UIGamePlayHandle.Instance.gameLost.ShowGamelose();
@@ -388,7 +388,7 @@ public class ShopController : MonoBehaviour
 			MapController.instance.levelScreen.GetComponent<LevelScreen>().Show();
 			GameSetting.isBuyBosster = false;
 		}
-		if (GameSupportUI.OnGetNetworkStatus() && (bool)UIMapHandle.Instance && GameSetting.clickBuyShop)
+		if (GameSupportUI.OnGetNetworkStatus() && UIMapHandle.Instance && GameSetting.clickBuyShop)
 		{
 			GameSetting.clickBuyShop = false;
 			if (!PlayerPrefs.HasKey("BuyStaterPack"))
@@ -596,7 +596,7 @@ public class ShopController : MonoBehaviour
 				txtCoins.text = GameConstan.GetCoin().ToString();
 			}
 		}
-		if ((bool)TopBarMap.Instance)
+		if (TopBarMap.Instance)
 		{
 			TopBarMap.Instance.UpdateCoinsGemEffect();
 		}
@@ -638,7 +638,7 @@ public class ShopController : MonoBehaviour
 		AudioManage.instance._sound.PlayOneShot(AudioManage.instance.LstSounds[16]);
 		btnOK.SetActive(value: false);
 		UpdateCoinGemShop(playEffectCount: true);
-		if ((bool)BoostShopController.Instance)
+		if (BoostShopController.Instance)
 		{
 			BoostShopController.Instance.UpdateCoinGemShop(playEffectCount: true);
 		}
@@ -732,11 +732,11 @@ public class ShopController : MonoBehaviour
 			{
 				if (GameSetting.isSceneIPAD)
 				{
-					if ((bool)UIGamePlayHandle.Instance)
+					if (UIGamePlayHandle.Instance)
 					{
 						_topbar.DOLocalMoveY(300f, GameSupportUI.timeStart2).SetUpdate(isIndependentUpdate: true);
 					}
-					else if ((bool)UIMapHandle.Instance)
+					else if (UIMapHandle.Instance)
 					{
 						_topbar.DOLocalMoveY(275f, GameSupportUI.timeStart2).SetUpdate(isIndependentUpdate: true);
 					}
