@@ -141,15 +141,15 @@ public class MainChar : MonoBehaviour
         switch (IndexPos)
         {
             case 0:
-                return (Vector2)LstSpawnpoint[LstPositionMove[routeStep]].position;
+                return LstSpawnpoint[LstPositionMove[routeStep]].position;
             case 1:
-                return (Vector2)LstSpawnpoint[LstPositionMove[routeStep]].position;
+                return LstSpawnpoint[LstPositionMove[routeStep]].position;
             case 2:
-                return (Vector2)LstSpawnpoint[LstPositionMove[routeStep]].position;
+                return LstSpawnpoint[LstPositionMove[routeStep]].position;
             case 3:
-                return (Vector2)LstSpawnpoint[LstPositionMove[routeStep]].position;
+                return LstSpawnpoint[LstPositionMove[routeStep]].position;
             case 4:
-                return (Vector2)LstSpawnpoint[LstPositionMove[routeStep]].position;
+                return LstSpawnpoint[LstPositionMove[routeStep]].position;
             // Only an IndexPos outside 0 to 4 reaches this, which sends the worker to the origin.
             default:
                 return new Vector2(0, 0);
