@@ -687,7 +687,7 @@ public class GameWin : MonoBehaviour
             }
             else
             {
-                Loading(0, GameConstan.id_map);
+                Loading(GameConstan.time_run_animation_loading, GameConstan.id_map);
             }
             GameSetting._showRate = 0;
         }
@@ -717,12 +717,12 @@ public class GameWin : MonoBehaviour
                 }
                 else
                 {
-                    Loading(0, GameConstan.id_map);
+                    Loading(GameConstan.time_run_animation_loading, GameConstan.id_map);
                 }
             }
             else
             {
-                Loading(0, GameConstan.id_map);
+                Loading(GameConstan.time_run_animation_loading, GameConstan.id_map);
             }
             GameSetting._showSP = 0;
             return;
@@ -730,7 +730,7 @@ public class GameWin : MonoBehaviour
         else
         {
             // The map starts loading before the interstitial is requested.
-            Loading(0, GameConstan.id_map);
+            Loading(GameConstan.time_run_animation_loading, GameConstan.id_map);
         }
         if (GameSupportUI.OnGetNetworkStatus())
         {
@@ -763,7 +763,7 @@ public class GameWin : MonoBehaviour
         else
         {
 
-            Loading(0, GameConstan.id_map);
+            Loading(GameConstan.time_run_animation_loading, GameConstan.id_map);
         }
     }
     public void OnShowUpgrade()
@@ -777,7 +777,7 @@ public class GameWin : MonoBehaviour
                 }
                 else
                 {
-                    Loading(0, GameConstan.id_map);
+                    Loading(GameConstan.time_run_animation_loading, GameConstan.id_map);
                 }
                 break;
             case 2:
