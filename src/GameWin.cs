@@ -184,9 +184,9 @@ public class GameWin : MonoBehaviour
         // comparison, so finishing level 150 writes 150 again on every win.
         if (levels > PlayerPrefsX.GetInt("Levels", 1))
         {
-            if (levels > 150)
+            if (levels > GameSupport.GameData.TOTAL_LEVEL_RESTAURANT)
             {
-                levels = 150;
+                levels = GameSupport.GameData.TOTAL_LEVEL_RESTAURANT;
             }
             UserDataUtils.SetInt("Levels", levels);
             if (star >= PlayerPrefsX.GetInt("numberStar" + GameSetting.Num_Levels, 1))
