@@ -646,19 +646,19 @@ public class GameWin : MonoBehaviour
         OnHideStarWin();
         // Integer division makes this true only for progress 26 to 51 (24 to 47 for seafood). For
         // example, 30 / 26 is 1 but 52 / 26 is 2.
-        if (PlayerPrefs.GetInt("BURGER_UPGRADE_PROGRESS", 0) / 26 == 1)
+        if (PlayerPrefs.GetInt("BURGER_UPGRADE_PROGRESS", 0) / GameSupport.GameData.MAX_UPGRADE_BUGER == 1)
         {
             GameConstan.UpgradeRestBurger = true;
         }
-        if (PlayerPrefs.GetInt("BBQ_UPGRADE_PROGRESS", 0) / 26 == 1)
+        if (PlayerPrefs.GetInt("BBQ_UPGRADE_PROGRESS", 0) / GameSupport.GameData.MAX_UPGRADE_BBQ == 1)
         {
             GameConstan.UpgradeRestBBQ = true;
         }
-        if (PlayerPrefs.GetInt("SEAFOOD_UPGRADE_PROGRESS", 0) / 24 == 1)
+        if (PlayerPrefs.GetInt("SEAFOOD_UPGRADE_PROGRESS", 0) / GameSupport.GameData.MAX_UPGRADE_SEAFOOD == 1)
         {
             GameConstan.UpgradeRestSeafood = true;
         }
-        if (PlayerPrefs.GetInt("STEAKHOUSE_UPGRADE_PROGRESS", 0) / 26 == 1)
+        if (PlayerPrefs.GetInt("STEAKHOUSE_UPGRADE_PROGRESS", 0) / GameSupport.GameData.MAX_UPGRADE_STEAKHOUSE == 1)
         {
             GameConstan.UpgradeRestStekHouse = true;
         }
