@@ -258,7 +258,7 @@ public class GameWin : MonoBehaviour
     void OnInitUpgrade()
     {
         // No upgrade popup before level 5.
-        if (GameSetting.Num_Levels < 5)
+        if (GameSetting.Num_Levels < GameConstan.levelTutorialUpgrade)
             return;
         switch (GameSetting.IDRestaurant)
         {
@@ -771,7 +771,7 @@ public class GameWin : MonoBehaviour
         switch (GameSetting.IDRestaurant)
         {
             case 1:
-                if (GameSetting.Num_Levels >= 5)
+                if (GameSetting.Num_Levels >= GameConstan.levelTutorialUpgrade)
                 {
                     OnHideStarWin();
                 }
