@@ -418,9 +418,9 @@ public class GameConstan
         {
             heart = 0;
         }
-        if (heart > 5)
+        if (heart > maxHeart)
         {
-            heart = 5;
+            heart = maxHeart;
         }
         UserDataUtils.SetInt("PlayerHeart", heart);
         
@@ -510,7 +510,7 @@ public class GameConstan
         }
         else
         {
-            UserDataUtils.SetInt("PlayerHeart", 5);
+            UserDataUtils.SetInt("PlayerHeart", maxHeart);
         }
 
         MyFirebaseTracking.SetUserProperties("PlayerHeart",  GetHeart()+"");
