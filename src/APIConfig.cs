@@ -10,19 +10,19 @@ public class APIConfig : MonoBehaviour
     {
     public static APIConfig instance;
 
-    string API_SUBMIT_KEY_PUSH = "http://gameapi.example/api/submit_key_push";
-    string API_GET_AD_CONFIG = "http://gameapi.example/api/game_ads_config";
-    string API_GET_BASE_CONFIG = "http://gameapi.example/api/game_base_config";
+    string API_SUBMIT_KEY_PUSH = "https://gameapi.example/api/submit_key_push";
+    string API_GET_AD_CONFIG = "https://gameapi.example/api/game_ads_config";
+    string API_GET_BASE_CONFIG = "https://gameapi.example/api/game_base_config";
 
     //APIs User Data
-    string API_GET_USER_DATA = "http://gameapi.example/api/get_user_data";
-    string API_SET_USER_DATA = "http://gameapi.example/api/save_user_data";
-    string API_SET_USER_DATA_MULTI = "http://gameapi.example/api/save_user_data_multi";
-    string API_GET_USER_DATA_MULTI = "http://gameapi.example/api/get_user_data_multi";
+    string API_GET_USER_DATA = "https://gameapi.example/api/get_user_data";
+    string API_SET_USER_DATA = "https://gameapi.example/api/save_user_data";
+    string API_SET_USER_DATA_MULTI = "https://gameapi.example/api/save_user_data_multi";
+    string API_GET_USER_DATA_MULTI = "https://gameapi.example/api/get_user_data_multi";
 
-    string API_SET_FORCE_SET_USER_INFO_SYNC = "http://gameapi.example/api/force_set_user_info_sync";
-    string API_SET_FORCE_SET_USER_INFO_SYNC_BASIC = "http://gameapi.example/api/force_set_user_info_sync_basic";
-    string API_USER_LOGIN = "http://gameapi.example/api/login_and_get_data";
+    string API_SET_FORCE_SET_USER_INFO_SYNC = "https://gameapi.example/api/force_set_user_info_sync";
+    string API_SET_FORCE_SET_USER_INFO_SYNC_BASIC = "https://gameapi.example/api/force_set_user_info_sync_basic";
+    string API_USER_LOGIN = "https://gameapi.example/api/login_and_get_data";
 
     string passPhrase = "YOUR_PASS_PHRASE";
 
