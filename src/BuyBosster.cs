@@ -533,12 +533,15 @@ public class BuyBosster : MonoBehaviour
     }
 
     /// <summary>
-    /// Only sets the sprite, interactivity and price text. The button's active state and the icon
-    /// children are left as ShowLockItem or the scene set them.
+    /// Undoes ShowLockItem: hides lock child 0, shows child 1 and the price button, and writes the
+    /// price text.
     /// </summary>
     void ShowOpenItem(int id, int price)
     {
         LstIconBoost[id].sprite = listIcon[id];
+        LstIconBoost[id].transform.GetChild(0).gameObject.SetActive(false);
+        LstIconBoost[id].transform.GetChild(1).gameObject.SetActive(true);
+        LstBtnPrice[id].gameObject.SetActive(true);
         LstBtnPrice[id].GetComponent<Button>().interactable = true;
         txtPrice[id].text = price + "";
     }

@@ -70,12 +70,21 @@ public class ShopTests
     public void Job10_BoosterShopSellsBoostersForGemsAndOffersThePackWhenGemsAreShort()
     {
         GameScene.Reset();
-        PlayerPrefs.SetInt("Levels", 10);
         UIGamePlayHandle level = GameScene.LevelPopups(10);
+        PlayerPrefs.SetInt("Levels", 4);
+        PlayerPrefs.DeleteKey("TutorialSpeed");
         GameConstan.SetGem(GameSetting.PriceSpeed);
         level.showBoostIngame();
         EngineHost.Run(1f, 0.1f);
         BuyBosster boosters = BuyBosster.Instance;
+        Image speedPrice = GameScene.Field<Image[]>(boosters, "LstBtnPrice")[3];
+        Assert.False(speedPrice.gameObject.activeSelf);
+
+        // The speed booster opens after level 4: shown again, its price button is back.
+        PlayerPrefs.SetInt("Levels", 10);
+        boosters.gameObject.SetActive(false);
+        boosters.gameObject.SetActive(true);
+        Assert.True(speedPrice.gameObject.activeSelf);
         Assert.Equal(GameSetting.PriceSpeed.ToString(), boosters.GetComponentsInChildren<Text>(true).First(t => t.name == "txtPrice3").text);
 
         boosters.ClickBuyBoost(3);
