@@ -1561,6 +1561,7 @@ public class GameSetting : MonoBehaviour
         listUpgrade["Pan_Hotdog_Up"] = Pan_Hotdog_Up;
         listUpgrade["Machine_Coffee_Up"] = Machine_Coffee_Up;
         listUpgrade["Machine_Fried_Up"] = Machine_Fried_Up;
+        listUpgrade["Bun_Burger_Up"] = Bun_Burger_Up;
         listUpgrade["Meat_Up"] = Meat_Up;
         listUpgrade["Lectuce_Up"] = Lectuce_Up;
         listUpgrade["Tomato_Up"] = Tomato_Up;
@@ -1606,6 +1607,7 @@ public class GameSetting : MonoBehaviour
         listUpgrade["BBQSuppose_Up"] = BBQSuppose_Up;
         listUpgrade["BBQShirmp_Up"] = BBQShirmp_Up;
         listUpgrade["BBQCucumber_Up"] = BBQCucumber_Up;
+        listUpgrade["BBQLemon_Up"] = BBQLemon_Up;
         listUpgrade["BBQBeer_Up"] = BBQBeer_Up;
         listUpgrade["BBQSoup_Up"] = BBQSoup_Up;
 
@@ -1643,6 +1645,10 @@ public class GameSetting : MonoBehaviour
         if (listUpgrade.ContainsKey("Machine_Fried_Up"))
         {
             Machine_Fried_Up = listUpgrade["Machine_Fried_Up"];
+        }
+        if (listUpgrade.ContainsKey("Bun_Burger_Up"))
+        {
+            Bun_Burger_Up = listUpgrade["Bun_Burger_Up"];
         }
         if (listUpgrade.ContainsKey("Meat_Up"))
         {
@@ -1823,6 +1829,10 @@ public class GameSetting : MonoBehaviour
         if (listUpgrade.ContainsKey("BBQCucumber_Up"))
         {
             BBQCucumber_Up = listUpgrade["BBQCucumber_Up"];
+        }
+        if (listUpgrade.ContainsKey("BBQLemon_Up"))
+        {
+            BBQLemon_Up = listUpgrade["BBQLemon_Up"];
         }
         if (listUpgrade.ContainsKey("BBQBeer_Up"))
         {

@@ -125,12 +125,14 @@ public class ServiceTests
         GameScene.Reset();
         PlayerPrefs.SetInt("Levels", 5);
         GameConstan.SetCoin(500);
+        GameSetting.Bun_Burger_Up = 2;
         using var server = GameServer.Start(PassPhrase, GameSetting.SERVER_API_BASE_URL);
         GameScene.FacebookLogin();
         GameScene.BuildMap();
         UIMapHandle map = UIMapHandle.Instance;
         EngineHost.Run(1f, 0.1f);
         Assert.Equal(("500", "5"), ServerCopy(server, "coin", "max_level"));
+        Assert.Equal(2, JsonConvert.DeserializeObject<Dictionary<string, int>>(ServerCopy(server, "upgrade_list", "coin").Item1)["Bun_Burger_Up"]);
 
         GameConstan.AddCoin(20);
         EngineHost.Run(UserDataSyncBehavior.SYNC_INTERVAL, 0.1f);
