@@ -58,6 +58,7 @@ public class AudioManage : MonoBehaviour
     public void SettingSound(bool isPlay)
     {
         PlayerPrefsX.SetBool("SoundVol", isPlay);
+        _sound.mute = !isPlay;
         if (isPlay)
         {
             ManageSound.SetFloat("SoundVol", 0);
@@ -334,28 +335,27 @@ public class AudioManage : MonoBehaviour
         }
         else
         {
+            isPlayMusic = PlayerPrefsX.GetBool("MusicVol", true);
+            // A group is unmuted only if this pause muted it and the saved setting still has
+            // it on.
+            if (isPlayMusic && checkOpenMusic)
+            {
+                ManageSound.SetFloat("MusicVol", 0);
+            }
+            isPlaySound = PlayerPrefsX.GetBool("SoundVol", true);
+            if (isPlaySound && checkOpenSound)
+            {
+                ManageSound.SetFloat("SoundVol", 0);
+            }
             if (checkTimeScale)
             {
-                // The game was already frozen before the pause, so it stays frozen and the sound
-                // is left muted.
+                // The game was already frozen before the pause, so it stays frozen.
                 Time.timeScale = 0;
                 checkTimeScale = false;
             }
             else
             {
                 Time.timeScale = 1;
-                isPlayMusic = PlayerPrefsX.GetBool("MusicVol", true);
-                // A group is unmuted only if this pause muted it and the saved setting still has
-                // it on.
-                if (isPlayMusic && checkOpenMusic)
-                {
-                    ManageSound.SetFloat("MusicVol", 0);
-                }
-                isPlaySound = PlayerPrefsX.GetBool("SoundVol", true);
-                if (isPlaySound && checkOpenSound)
-                {
-                    ManageSound.SetFloat("SoundVol", 0);
-                }
                 // These calls run only while a UIMapHandle instance exists.
                 if (!GameSetting.isCheckTimeAdsPause && UIMapHandle.Instance)
                     UIMapHandle.Instance.CheckTimeWatchAds();

@@ -40,6 +40,20 @@ public class ServiceTests
         audio = GameScene.Audio();
         Assert.Equal(-80f, Volume(audio, "MusicVol"));
         Assert.Equal(0f, Volume(audio, "SoundVol"));
+
+        // Sound saved off at launch, then turned on: the effects play again.
+        audio.SettingSound(false);
+        GameScene.Relaunch();
+        audio = GameScene.Audio();
+        audio.SettingSound(true);
+        Assert.False(audio._sound.mute);
+
+        // With time frozen by an open menu, a pause and resume keep it frozen and bring the sound back.
+        Time.timeScale = 0;
+        EngineHost.Pause(true);
+        EngineHost.Pause(false);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.Equal(0f, Volume(audio, "SoundVol"));
     }
 
     static float Volume(AudioManage audio, string group)
